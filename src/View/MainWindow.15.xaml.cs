@@ -389,6 +389,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
         private async void fncSessionProcess()
         {
+            CheckSessionVlidate();
         }
        /// <summary>
        /// Clears the account choices and restarts sync tracking. SyncDate is set to now and both

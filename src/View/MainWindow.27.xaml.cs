@@ -162,6 +162,12 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             var value = EncryptString(Newtonsoft.Json.JsonConvert.SerializeObject(values));
 
+            // The day range and the sync time are also kept locally, where InvoiceSync and
+            // Autosync read them.
+            clsGeneral.SaveLabelFile(invdate, "InvDate");
+            clsGeneral.SaveLabelFile(time, "SyncTime");
+            AutosyncTime = time;
+
             DataConnecter dataConnecter = new DataConnecter();
             clsGeneral.SaveLabelFile("AdminSettings", value);
             // Slot 1 holds the admin settings.
