@@ -112,6 +112,11 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                     toTxnDateXmlElement.InnerText = DateTime.Parse(dateTo).ToString("yyyy-MM-dd");
                     txnFilterXmlElement.AppendChild(toTxnDateXmlElement);
 
+                    // Component lines are returned only when asked for.
+                    XmlElement includeComponentLineItemsXmlElement = xDoc.CreateElement("IncludeComponentLineItems");
+                    includeComponentLineItemsXmlElement.InnerText = "true";
+                    buildAssemblyQueryRqXmlElement.AppendChild(includeComponentLineItemsXmlElement);
+
                     strInputXMLDoc = xDoc.OuterXml;
 
                     Interop.QBXMLRP2.RequestProcessor2 requestProcessor = null;

@@ -350,10 +350,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             EditSequence = SQO.InnerText;
                                             break;
                                             case "UnitOfMeasureSetRef":
-                                            // InnerText of a ref joins the text of all its
-                                            // children, so UofM holds ListID and FullName run
-                                            // together, not the set name alone.
-                                            UofM = SQO.InnerText!=null?SQO.InnerText.ToString():"";
+                                            UofM = SQO.ChildNodes[1].InnerText;
                                             
                                             break;
  
@@ -404,7 +401,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             EditSequence = SQOAssm.InnerText;
                                             break;
                                             case "UnitOfMeasureSetRef":
-                                            UofM = SQOAssm.InnerText!=null?SQOAssm.InnerText.ToString():"";
+                                            UofM = SQOAssm.ChildNodes[1].InnerText;
                                             break;
                                     }
                                 }

@@ -1,5 +1,3 @@
-using Counting_Inventory_Moblie_Connector.ViewModel;
-using Counting_Inventory_Moblie_Connector.ViewModel.Helper;
 using Hardcodet.Wpf.TaskbarNotification;
 using System;
 using System.Collections.Generic;
@@ -10,7 +8,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows;
 using System.Windows.Markup;
-using Hardcodet.Wpf.TaskbarNotification.Interop;
 using System.Xml;
 using Interop.QBXMLRP2;
 using Newtonsoft.Json;

@@ -6,9 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Newtonsoft.Json;
 using System.Xml;
-using Counting_Inventory_Moblie_Connector.ClassFiles;
-using IniParser;
-using Counting_Inventory_Moblie_Connector.Service;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -320,13 +317,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                     else
                     {
 
-                        return "Updated";
+                        return "Received Quantity Update Failed Response from QuickBooks";
                     }
                 }
                 catch (Exception ex)
                 {
 
-                    return "Updated";
+                    return ex.Message;
                 }
             }
             catch (Exception ex)

@@ -1,5 +1,4 @@
 using Counting_Inventory_Moblie_Connector.Class;
-using Counting_Inventory_Moblie_Connector.DataAccess;
 using Microsoft.Win32;
 using Nancy;
 using Newtonsoft.Json;
@@ -390,7 +389,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// <summary>
         /// Writes val as the item's SalesPrice; no quantity changes. It sends an inventory-item mod
         /// and an inventory-assembly mod for the same ListID and EditSequence, so one call covers
-        /// either item type. Either Ret element in the response counts as success. The return
+        /// either item type: with continueOnError the mod of the other type fails and the matching
+        /// one still runs. Either Ret element in the response counts as success. The return
         /// strings match UpdateQtyCC, including "Account" when AccountSelectedName is blank.
         /// </summary>
         public string UpdateQtyPC(string item, string id, double val, string EditSequence)
@@ -411,7 +411,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     inputXMLDoc.AppendChild(qbXMLElement);
                     XmlElement qbXMLMsgsRqElement = inputXMLDoc.CreateElement("QBXMLMsgsRq");
                     qbXMLElement.AppendChild(qbXMLMsgsRqElement);
-                    qbXMLMsgsRqElement.SetAttribute("onError", "stopOnError");
+                    qbXMLMsgsRqElement.SetAttribute("onError", "continueOnError");
                     XmlElement ItemModRqElement = inputXMLDoc.CreateElement("ItemInventoryModRq");
                     qbXMLMsgsRqElement.AppendChild(ItemModRqElement);
                     XmlElement ItemModElement = inputXMLDoc.CreateElement("ItemInventoryMod");
@@ -519,7 +519,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     inputXMLDoc.AppendChild(qbXMLElement);
                     XmlElement qbXMLMsgsRqElement = inputXMLDoc.CreateElement("QBXMLMsgsRq");
                     qbXMLElement.AppendChild(qbXMLMsgsRqElement);
-                    qbXMLMsgsRqElement.SetAttribute("onError", "stopOnError");
+                    qbXMLMsgsRqElement.SetAttribute("onError", "continueOnError");
                     XmlElement ItemModRqElement = inputXMLDoc.CreateElement("ItemInventoryModRq");
                     qbXMLMsgsRqElement.AppendChild(ItemModRqElement);
                     XmlElement ItemModElement = inputXMLDoc.CreateElement("ItemInventoryMod");

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
-using Counting_Inventory.Operations;
-using Counting_Inventory.Model;
 using System.Runtime.InteropServices;
 using Interop.QBXMLRP2;
 using System.Xml;

@@ -4,13 +4,9 @@ using Counting_Inventory_Moblie_Connector.View;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
-using move.lotquant;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Nancy;
-using Nancy.ErrorHandling;
-using Nancy.Extensions;
-using Nancy.Hosting.Self;
 using Nancy.Json;
 using System;
 using System.Collections.Generic;
@@ -25,7 +21,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Xml;
 using static Microsoft.Office.Interop.Excel.XlBordersIndex;
-using PageOrientation = Microsoft.Office.Interop.Excel.PageOrientation;
 using Point = System.Drawing.Point;
 
 namespace Counting_Inventory_Moblie_Connector.View
@@ -103,7 +98,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             ItemInventoryQueryRq.SetAttribute("requestID", "0");
             XmlElement OwnerID = inputxmlDocument.CreateElement("OwnerID");
             // OwnerID 0 asks QuickBooks to include the public custom fields, which arrive as the
-            // DataExtRetList elements parsed below.
+            // DataExtRet elements parsed below.
             OwnerID.InnerText = "0";
             ItemInventoryQueryRq.AppendChild(OwnerID);
 
@@ -188,7 +183,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             case "SalesPrice":
                                 objitem.SalesPrice = itemInventoryDetails.InnerText;
                                 break;
-                            case "DataExtRetList":
+                            case "DataExtRet":
 
                                 // The data extension name is taken from child index 1 and its
                                 // value from child index 3. The name is then normalised by

@@ -3,8 +3,6 @@ using Interop.QBXMLRP2;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
 using Nancy;
-using Nancy.Bootstrapper;
-using Nancy.Conventions;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -17,7 +15,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Xml;
-using Counting_Inventory_Moblie_Connector.SettingForm;
 using System.Security.Cryptography;
 
 namespace Counting_Inventory_Moblie_Connector.View
@@ -214,7 +211,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                                         _ScanreportQB.SalesPrice = itemEleme.InnerText;
                                         break;
-                                    case "DataExtRetList":
+                                    case "DataExtRet":
 
                                         // In a custom field entry, ChildNodes[1] holds the field
                                         // name and ChildNodes[3] holds its value. The name is
@@ -274,18 +271,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 break;
                                             case "InventorySiteLocationRef":
 
-                                                // A location FullName is split on ':' and only the
-                                                // first segment, the site, is kept. "Main:Shelf A"
-                                                // gives "Main".
+                                                // A location FullName is split on ':' into site and
+                                                // bin. "Main:Shelf A" gives "Main" and "Shelf A".
                                                 var strlist = itemEleme.ChildNodes[1].InnerText.Split(delimiter);
+                                                _UnScanreport.Bin = strlist[1];
                                                 // The match is by substring: the scanned name must
                                                 // contain the QuickBooks name and the scanned site
-                                                // must contain this site. Bin.Contains("") is true
-                                                // for any non-null bin, so the bin plays no part.
+                                                // must contain this site. The scanned bin must equal
+                                                // this bin.
                                                 // ItemName must already be set, which relies on
                                                 // ItemInventoryRef coming before the location in the
                                                 // element order.
-                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName.Contains(_UnScanreport.ItemName) && x.Site.Contains(strlist[0]) && x.Bin.Contains(""));
+                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName.Contains(_UnScanreport.ItemName) && x.Site.Contains(strlist[0]) && (x.Bin ?? "") == _UnScanreport.Bin);
 
                                                 _UnScanreport.Site = strlist[0];
                                                 break;
@@ -330,9 +327,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             case "InventorySiteRef":
 
                                                 // A site FullName has no ':' of its own, so
-                                                // strlist[0] is normally the whole site name.
+                                                // strlist[0] is normally the whole site name. A site
+                                                // row has no bin, so only a scan without a bin matches.
                                                 var strlist = itemEleme.ChildNodes[1].InnerText.Split(delimiter);
-                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName.Contains(_UnScanreport.ItemName) && x.Site.Contains(strlist[0]) && x.Bin.Contains(""));
+                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName.Contains(_UnScanreport.ItemName) && x.Site.Contains(strlist[0]) && (x.Bin ?? "") == _UnScanreport.Bin);
 
                                                 _UnScanreport.Site = strlist[0];
                                                 break;

@@ -2,7 +2,6 @@ using Hardcodet.Wpf.TaskbarNotification;
 using Interop.QBXMLRP2;
 using Counting_Inventory_Moblie_Connector.Class;
 using Microsoft.Office.Interop.Excel;
-using Nancy.Hosting.Self;
 using Newtonsoft.Json;
 using System;
 using System.Linq;
@@ -20,7 +19,6 @@ using Microsoft.Win32;
 using System.Xml;
 using MaterialDesignThemes.Wpf;
 using System.Security.Cryptography;
-using Counting_Inventory_Moblie_Connector.CInventory;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -110,18 +108,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
         }
 
-        public async Task TransferInventoryItemGetRequestWindows()
-        {
-            await Task.Run(async  () =>
-            {
-            });
-        }
-        public async Task TransferInventoryItemUpdateRequestWindows()
-        {
-            await Task.Run(async  () =>
-            {
-            });
-        }
 
         /// <summary>
         /// Builds and posts a single-line qbXML TransferInventoryAdd request. When BinEnabled is

@@ -13,11 +13,8 @@ using System.Xml;
 using System.Windows.Input;
 using System.Windows.Controls;
 using Counting_Inventory_Moblie_Connector.Class;
-using static Counting_Inventory_Moblie_Connector.Class.clsStaticValues;
 using System.Windows.Forms;
-using Counting_Inventory_Moblie_Connector.DataAccess;
 using Newtonsoft.Json.Linq;
-using Nancy.ModelBinding;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
@@ -30,9 +27,7 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using Nancy;
 using Counting_Inventory_Moblie_Connector.com.quaravex.www;
-using static Counting_Inventory_Moblie_Connector.Class.clsSyncAPI;
 using System.Windows.Controls.Primitives;
-using Nancy.Extensions;
 using System.Collections.Concurrent;
 
 namespace Counting_Inventory_Moblie_Connector.View
@@ -345,7 +340,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.EditSequence = CurrentNode.InnerText;
                                             break;
                                         case "ParentRef":
-                                            Itemlist.parentItemName = CurrentNode.InnerText;
+                                            Itemlist.parentItemName = CurrentNode.ChildNodes[1].InnerText;
                                             break;
                                         case "SalesPrice":
                                             Itemlist.salesPrice = CurrentNode.InnerText;
@@ -432,7 +427,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.EditSequence = CurrentNode.InnerText;
                                             break;
                                         case "ParentRef":
-                                            Itemlist.parentItemName = CurrentNode.InnerText;
+                                            Itemlist.parentItemName = CurrentNode.ChildNodes[1].InnerText;
                                             break;
                                         case "SalesPrice":
                                             Itemlist.salesPrice = CurrentNode.InnerText;
@@ -591,7 +586,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.EditSequence = CurrentNode.InnerText;
                                             break;
                                         case "ParentRef":
-                                            Itemlist.parentItemName = CurrentNode.InnerText;
+                                            Itemlist.parentItemName = CurrentNode.ChildNodes[1].InnerText;
                                             break;
                                         case "SalesPrice":
                                             Itemlist.salesPrice = CurrentNode.InnerText;
@@ -662,7 +657,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.EditSequence = CurrentNode.InnerText;
                                             break;
                                         case "ParentRef":
-                                            Itemlist.parentItemName = CurrentNode.InnerText;
+                                            Itemlist.parentItemName = CurrentNode.ChildNodes[1].InnerText;
                                             break;
                                         case "SalesPrice":
                                             Itemlist.salesPrice = CurrentNode.InnerText;

@@ -13,7 +13,6 @@ using Counting_Inventory_Moblie_Connector;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Mail;
-using Counting_Inventory_Moblie_Connector.Models;
 using Newtonsoft.Json.Linq;
 
 namespace Counting_Inventory_Moblie_Connector.View

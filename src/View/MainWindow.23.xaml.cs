@@ -1,5 +1,4 @@
 using Counting_Inventory_Moblie_Connector.Class;
-using IOTServer;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -177,7 +176,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 case "SalesPrice":
                                     rep.SalesPrice = childNode.InnerText;
                                     break;
-                                case "DataExtRetList":
+                                case "DataExtRet":
                                     // The second child is read as the field name and the fourth as
                                     // its value. The name is upper-cased, with spaces, special
                                     // characters and slashes removed, so that "Width " and "WIDTH"

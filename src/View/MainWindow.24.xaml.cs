@@ -1,5 +1,4 @@
 using Counting_Inventory_Moblie_Connector.Class;
-using Counting_Inventory_Moblie_Connector.Service;
 using System;
 using System.ComponentModel;
 using System.Linq;

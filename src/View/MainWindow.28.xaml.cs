@@ -193,7 +193,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // finally below, so no connection stays open between runs.
                             rp = Activator.CreateInstance(Type.GetTypeFromCLSID(
                                     new Guid("45F5708E-3B43-4FA8-BE7E-A5F1849214CB"))) as RequestProcessor2;
-                            rp.OpenConnection("", "Label Connector");
+                            rp.OpenConnection("", "Count Inventory");
                             // qbFileOpenDoNotCare joins the company file in whatever mode it is
                             // already open in.
                             ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
@@ -297,16 +297,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 // always wins. Each order number it returns ends up once in aw.
                                 // Matches are collected first because removing from aw inside its
                                 // own foreach throws InvalidOperationException.
-                                List<InvoiceOrder> removeinvoice = new List<InvoiceOrder>();
+                                List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
 
                                 foreach (InvoiceOrder items in aw)
                                 {
                                     if (items.OrderNumber == procurement.OrderNumber)
                                     {
-                                        removeinvoice.Add(items);
+                                        removeorders.Add(items);
                                     }
                                 }
-                                foreach (InvoiceOrder items in removeinvoice)
+                                foreach (InvoiceOrder items in removeorders)
                                 {
                                     aw.Remove(items);
                                 }
@@ -411,7 +411,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             rp = Activator.CreateInstance(Type.GetTypeFromCLSID(
                                     new Guid("45F5708E-3B43-4FA8-BE7E-A5F1849214CB"))) as RequestProcessor2;
-                            rp.OpenConnection("", "Label Connector");
+                            rp.OpenConnection("", "Count Inventory");
                             ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                             resp = rp.ProcessRequest(ticket, requestXML);
                         }
@@ -490,16 +490,16 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                                 // The same merge by order number as in the first branch: the
                                 // accounting application's copy replaces any cached one.
-                                List<InvoiceOrder> removeinvoice = new List<InvoiceOrder>();
+                                List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
 
                                 foreach (InvoiceOrder items in aw)
                                 {
                                     if (items.OrderNumber == procurement.OrderNumber)
                                     {
-                                        removeinvoice.Add(items);
+                                        removeorders.Add(items);
                                     }
                                 }
-                                foreach (InvoiceOrder items in removeinvoice)
+                                foreach (InvoiceOrder items in removeorders)
                                 {
                                     aw.Remove(items);
                                 }
@@ -599,7 +599,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             rp = Activator.CreateInstance(Type.GetTypeFromCLSID(
                                     new Guid("45F5708E-3B43-4FA8-BE7E-A5F1849214CB"))) as RequestProcessor2;
-                            rp.OpenConnection("", "Label Connector");
+                            rp.OpenConnection("", "Count Inventory");
                             ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                             resp = rp.ProcessRequest(ticket, requestXML);
                         }
@@ -678,16 +678,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 // The same merge by order number: today's invoices from the
                                 // accounting application replace cached entries with the same
                                 // number.
-                                List<InvoiceOrder> removeinvoice = new List<InvoiceOrder>();
+                                List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
 
                                 foreach (InvoiceOrder items in aw)
                                 {
                                     if (items.OrderNumber == procurement.OrderNumber)
                                     {
-                                        removeinvoice.Add(items);
+                                        removeorders.Add(items);
                                     }
                                 }
-                                foreach (InvoiceOrder items in removeinvoice)
+                                foreach (InvoiceOrder items in removeorders)
                                 {
                                     aw.Remove(items);
                                 }
@@ -783,7 +783,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         rp = Activator.CreateInstance(Type.GetTypeFromCLSID(
                                 new Guid("45F5708E-3B43-4FA8-BE7E-A5F1849214CB"))) as RequestProcessor2;
-                        rp.OpenConnection("", "Label Connector");
+                        rp.OpenConnection("", "Count Inventory");
                         ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                         resp = rp.ProcessRequest(ticket, requestXML);
                     }

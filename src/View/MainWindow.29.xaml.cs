@@ -260,12 +260,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             break;
                                     }
                                 }
-                                // With a parent, the entry is the parent's full name + ":" + the
-                                // account's own FullName. Without one, the short Name is used. An
+                                // With a parent, the entry is the account's FullName, which already
+                                // holds the parent path. Without one, the short Name is used. An
                                 // account with no FullName is not added at all.
                                 if (parentFullName != "" && fullName != "")
                                 {
-                                    accountlist.Add(parentFullName + ":" + fullName);
+                                    accountlist.Add(fullName);
                                 }
                                 else if (fullName != "")
                                 {

@@ -17,7 +17,6 @@ using Nancy;
 using System.Windows.Documents;
 using System.Windows.Controls;
 using static Counting_Inventory_Moblie_Connector.Class.clsGeneral;
-using static Counting_Inventory_Moblie_Connector.Class.clsEnum;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -517,6 +516,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                 SPPriceChecker.Visibility = Visibility.Collapsed;
                 SPSettings.Visibility = Visibility.Collapsed;
                 SPSettingsForMobile.Visibility = Visibility.Visible;
+                await MobileSettings();
+            }
+        }
+
+        /// <summary>
+        /// Loads the mobile app's settings from the data service into the Settings for Mobile
+        /// page; OnLoad runs it once at start.
+        /// </summary>
+        private async System.Threading.Tasks.Task MobileSettings()
+        {
                 var result = string.Empty;
                 var httpClientHandler = new System.Net.Http.HttpClientHandler();
                 var client = new System.Net.Http.HttpClient(httpClientHandler);
@@ -580,7 +589,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     if (GetConfigSettings("CustomFieldList") != "")
                     {
                         List<CustomFieldList> listing = new List<CustomFieldList>();
-                        List<CustomFieldList> cfList = JsonConvert.DeserializeObject<List<CustomFieldList>>(clsGeneral.DecryptString(GetConfigSettings("CustomFieldList")));
+                        List<CustomFieldList> cfList = JsonConvert.DeserializeObject<List<CustomFieldList>>(DecryptString(GetConfigSettings("CustomFieldList")));
                         List<string> NewCFList = cfList.AsEnumerable().Select(x => x.Name).ToList();
                         if (NewCFList != null && NewCFList.Count > 0)
                         {
@@ -688,7 +697,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     if (GetConfigSettings("CustomFieldList") != "")
                     {
                         List<CustomFieldList> listing = new List<CustomFieldList>();
-                        List<CustomFieldList> cfList = JsonConvert.DeserializeObject<List<CustomFieldList>>(clsGeneral.DecryptString(GetConfigSettings("CustomFieldList")));
+                        List<CustomFieldList> cfList = JsonConvert.DeserializeObject<List<CustomFieldList>>(DecryptString(GetConfigSettings("CustomFieldList")));
                         List<string> NewCFList = cfList.AsEnumerable().Select(x => x.Name).ToList();
                         if (NewCFList != null && NewCFList.Count > 0)
                         {
@@ -716,7 +725,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
 
                 }
-            }
         }
 
         /// <summary>

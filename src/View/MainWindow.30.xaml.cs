@@ -16,7 +16,6 @@ using System.Windows.Threading;
 using System.Windows.Input;
 using MaterialDesignThemes.Wpf;
 using Nancy.Json;
-using Counting_Inventory_Moblie_Connector.Popup_Windows;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -87,9 +86,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         strVal = AddEditUpdateInvoice(lst, lst[0].CustomerFullName);
 
                         DataConnecter objPO = new DataConnecter();
-                        // An order number is reported only when the list holds more than one
-                        // order. Otherwise an empty OrderNumber goes back with the result.
-                        if (lst != null && lst.Count > 1)
+                        // The first entry's order number goes back with the result.
+                        if (lst != null && lst.Count > 0)
                         {
                             OrderNumber = lst[0].OrderNumber;
                         }
@@ -643,8 +641,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                             throw ex;
                         }
 
-                        // ItemImageString is passed as declared above. Nothing in the dispatcher
-                        // block assigns it.
+                        // The requested item's image, if the image folder lists one.
+                        ItemImageString = CategoryArray == null ? "" : CategoryArray.OfType<ClsItemImage>().Where(x => x.ItemName == result.Name2).Select(x => x.ItemImageString).FirstOrDefault() ?? "";
                         strVal = JsonConvert.SerializeObject(GetInventoryItemPC(result.Name2, ItemImageString));
                         ReturnVal rv = new ReturnVal();
                         string strEncryptedVal = EncryptString(strVal);

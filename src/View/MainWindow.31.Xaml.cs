@@ -1,6 +1,5 @@
 using Counting_Inventory_Moblie_Connector.Class;
 using Counting_Inventory_Moblie_Connector.com.quaravex.www;
-using Counting_Inventory_Moblie_Connector.QBSdkResponse;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -67,7 +66,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 ItemUpdateRequestWindowsPC();
             }
         }
-        private async Task CompanyFileConnectionWindows()
+        private async Task QBConnection()
         {
             try
             {
@@ -125,7 +124,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             catch (Exception)
             {
-                // A failure here hands control to QBConnection instead of restarting this loop.
                 QBConnection();
             }
         }
@@ -193,9 +191,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // the catch restarts the loop.
                         result = CreateInvoice(listitem, listitem[0].CustomerFullName, status);
                         com.quaravex.www.DataConnecter obj1 = new com.quaravex.www.DataConnecter();
-                        // The sales order number is only sent back when more than one line came
-                        // in. A single-line request reports an empty name.
-                        if (listitem != null && listitem.Count > 1)
+                        // The sales order number is taken from the first line.
+                        if (listitem != null && listitem.Count > 0)
                         {
                             processname = listitem[0].SalesOrderNumber;
                         }

@@ -12,14 +12,6 @@ using System.IO;
 using System.Diagnostics;
 using Newtonsoft.Json;
 using Counting_Inventory_Moblie_Connector.Class;
-using Counting_Inventory_Moblie_Connector.share;
-using Counting_Inventory_Moblie_Connector.Scratch_Code;
-using Rcl = Counting_Inventory_Moblie_Connector.Receiving.ReceivingClass;
-using Icl = Counting_Inventory_Moblie_Connector.InvoiceController;
-using Rectcll = Counting_Inventory_Moblie_Connector.BuildAssemblyBorrow.ReceiptController;
-using Pickcll = Counting_Inventory_Moblie_Connector.Packing.PackingController;
-using Adjustcll = Counting_Inventory_Moblie_Connector.InventoryAdjustment.InventoryAdjustment;
-using Counting_Inventory_Moblie_Connector.com.seldevex.www._2011.qbfc13;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -138,6 +130,18 @@ namespace Counting_Inventory_Moblie_Connector.View
         private async void menuLogout_Click(object sender, RoutedEventArgs e)
         {
             login();
+        }
+
+        /// <summary>
+        /// Signs out: SecretId is cleared, so every poller stops and the next start opens the
+        /// login page; then the login page opens and this window closes.
+        /// </summary>
+        private void login()
+        {
+            clsGeneral.SaveLabelFile("", "SecretId");
+            LoginPage loginPage = new LoginPage();
+            loginPage.Show();
+            this.Close();
         }
 
         /// <summary>
@@ -360,7 +364,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         tbl_user_Settings.Add("SetTime", TimePick != null ? TimePick.ToString() : "");
                         // EnableSync is "0" while the button still offers to enable sync, and "1"
                         // otherwise.
-                        if (btnInvoiceSync.Content == "Enable Sync at set time")
+                        if (btnInvoiceSync.Content as string == "Enable Sync at set time")
                         {
                             tbl_user_Settings.Add("EnableSync", "0");
                         }

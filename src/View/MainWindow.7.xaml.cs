@@ -1,15 +1,5 @@
 using Counting_Inventory_Moblie_Connector;
 using Counting_Inventory_Moblie_Connector.Class;
-using Counting_Inventory_Moblie_Connector.Core.Service;
-using Counting_Inventory_Moblie_Connector.domain;
-using Counting_Inventory_Moblie_Connector.Model.enums;
-using Counting_Inventory_Moblie_Connector.Class.TableModel;
-using Counting_Inventory_Moblie_Connector.Class.Services;
-using Counting_Inventory_Moblie_Connector.Tools;
-using Counting_Inventory_Moblie_Connector.View.Control;
-using Counting_Inventory_Moblie_Connector.View.Control.About;
-using Counting_Inventory_Moblie_Connector.View.Setting;
-using Counting_Inventory_Moblie_Connector.View.Spread;
 using MaterialDesignThemes.Wpf;
 using Microsoft.Win32;
 using System;
@@ -28,7 +18,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using Newtonsoft.Json;
 using System.Windows.Threading;
-using Counting_Inventory_Moblie_Connector.Model.DTO;
 using System.Windows.Interop;
 using Microsoft.Office.Interop.Excel;
 using System.Drawing;
@@ -36,7 +25,6 @@ using Button = System.Windows.Controls.Button;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using Range = Microsoft.Office.Interop.Excel.Range;
 using ScanreportQBcustom = Counting_Inventory_Moblie_Connector.Class.ScanreportQBcustom;
-using Counting_Inventory_Moblie_Connector.Core.Dto;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {

@@ -12,7 +12,6 @@ using Hardcodet.Wpf.TaskbarNotification;
 
 using MaterialDesignThemes.Wpf;
 using Newtonsoft.Json;
-using rLog = RollingLog;
 using System.Reflection;
 using Nancy;
 using System.Windows.Markup;
@@ -73,7 +72,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             try
             {
                 rp_ = new RequestProcessor2();
-                rp_.OpenConnection("", "Label Connector");
+                rp_.OpenConnection("", "Count Inventory");
                 // An empty path with qbFileOpenDoNotCare works against whichever company file is
                 // currently open.
                 ticket_ = rp_.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
@@ -573,6 +572,131 @@ namespace Counting_Inventory_Moblie_Connector.View
                 throw ex;
             }
 
+        }
+        /// <summary>
+        /// Applies the mobile app's edit of an invoice to the company file as one InvoiceModRq:
+        /// TxnID and EditSequence come from the first line, and each entry becomes one line mod,
+        /// an existing line by its TxnLineID and a new one as "-1". Returns "Updated", or the
+        /// status message of the reply.
+        /// </summary>
+        public string AddEditUpdateInvoice(List<InvoiceOrder> invoiceOrders, string customerFullName)
+        {
+            XmlDocument doc_1 = new XmlDocument();
+            doc_1.AppendChild(doc_1.CreateXmlDeclaration("1.0", null, null));
+            doc_1.AppendChild(doc_1.CreateProcessingInstruction("qbxml", "version=\"13.0\""));
+            XmlElement outer_1 = doc_1.CreateElement("QBXML");
+            doc_1.AppendChild(outer_1);
+            XmlElement Ledger_1 = doc_1.CreateElement("QBXMLMsgsRq");
+            outer_1.AppendChild(Ledger_1);
+            Ledger_1.SetAttribute("onError", "stopOnError");
+
+            XmlElement invoiceModRq = doc_1.CreateElement("InvoiceModRq");
+            Ledger_1.AppendChild(invoiceModRq);
+            XmlElement invoiceMod = doc_1.CreateElement("InvoiceMod");
+            invoiceModRq.AppendChild(invoiceMod);
+
+            XmlElement txnID = doc_1.CreateElement("TxnID");
+            txnID.InnerText = invoiceOrders[0].TxnID;
+            invoiceMod.AppendChild(txnID);
+            XmlElement editSequence = doc_1.CreateElement("EditSequence");
+            editSequence.InnerText = invoiceOrders[0].EditSequence;
+            invoiceMod.AppendChild(editSequence);
+            if (!string.IsNullOrEmpty(customerFullName))
+            {
+                XmlElement customerRef = doc_1.CreateElement("CustomerRef");
+                invoiceMod.AppendChild(customerRef);
+                XmlElement customerName = doc_1.CreateElement("FullName");
+                customerName.InnerText = customerFullName;
+                customerRef.AppendChild(customerName);
+            }
+
+            foreach (InvoiceOrder invoiceOrder in invoiceOrders)
+            {
+                XmlElement invoiceLineMod = doc_1.CreateElement("InvoiceLineMod");
+                invoiceMod.AppendChild(invoiceLineMod);
+
+                XmlElement txnLineID = doc_1.CreateElement("TxnLineID");
+                txnLineID.InnerText = string.IsNullOrEmpty(invoiceOrder.TxnLineID) ? "-1" : invoiceOrder.TxnLineID;
+                invoiceLineMod.AppendChild(txnLineID);
+
+                XmlElement itemRef = doc_1.CreateElement("ItemRef");
+                invoiceLineMod.AppendChild(itemRef);
+                XmlElement itemName = doc_1.CreateElement("FullName");
+                itemName.InnerText = invoiceOrder.ItemName;
+                itemRef.AppendChild(itemName);
+
+                XmlElement quantity = doc_1.CreateElement("Quantity");
+                quantity.InnerText = invoiceOrder.Quantity.ToString();
+                invoiceLineMod.AppendChild(quantity);
+
+                if (!string.IsNullOrEmpty(invoiceOrder.Site))
+                {
+                    XmlElement siteRef = doc_1.CreateElement("InventorySiteRef");
+                    invoiceLineMod.AppendChild(siteRef);
+                    XmlElement siteName = doc_1.CreateElement("FullName");
+                    siteName.InnerText = invoiceOrder.Site;
+                    siteRef.AppendChild(siteName);
+                    if (!string.IsNullOrEmpty(invoiceOrder.Bin))
+                    {
+                        // The location full name is the site and bin joined by a colon.
+                        XmlElement binRef = doc_1.CreateElement("InventorySiteLocationRef");
+                        invoiceLineMod.AppendChild(binRef);
+                        XmlElement binName = doc_1.CreateElement("FullName");
+                        binName.InnerText = invoiceOrder.Site + ":" + invoiceOrder.Bin;
+                        binRef.AppendChild(binName);
+                    }
+                }
+                if (!string.IsNullOrEmpty(invoiceOrder.SerialNumber))
+                {
+                    XmlElement serialNumber = doc_1.CreateElement("SerialNumber");
+                    serialNumber.InnerText = invoiceOrder.SerialNumber;
+                    invoiceLineMod.AppendChild(serialNumber);
+                }
+                else if (!string.IsNullOrEmpty(invoiceOrder.LotNumber))
+                {
+                    XmlElement lotNumber = doc_1.CreateElement("LotNumber");
+                    lotNumber.InnerText = invoiceOrder.LotNumber;
+                    invoiceLineMod.AppendChild(lotNumber);
+                }
+            }
+
+            string sendxml_1 = doc_1.OuterXml;
+            RequestProcessor2 rp_1 = null;
+            string ticket_1 = null;
+            string response_1 = null;
+            try
+            {
+                rp_1 = new RequestProcessor2();
+                rp_1.OpenConnection("", "Count Inventory");
+                ticket_1 = rp_1.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
+                response_1 = rp_1.ProcessRequest(ticket_1, sendxml_1);
+            }
+            catch (Exception ex)
+            {
+            }
+            finally
+            {
+                if (ticket_1 != null)
+                    rp_1.EndSession(ticket_1);
+                if (rp_1 != null)
+                    rp_1.CloseConnection();
+            }
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(response_1);
+                if (doc.GetElementsByTagName("InvoiceRet").Count > 0)
+                {
+                    return "Updated";
+                }
+                string QBstatus = string.Empty;
+                foreach (XmlNode xmlNode in doc.GetElementsByTagName("InvoiceModRs")) { QBstatus = xmlNode?.Attributes?["statusMessage"]?.Value; }
+                return QBstatus;
+            }
+            catch (Exception ex)
+            {
+                return "Update Failed";
+            }
         }
         /// <summary>
         /// Scales the image to fit inside 160×130 and keeps its aspect ratio. Small images are

@@ -13,11 +13,7 @@ using Counting_Inventory_Moblie_Connector.View;
 using Counting_Inventory_Moblie_Connector.Class;
 using System.Security.Cryptography;
 using Interop.QBFC13;
-using Counting_Inventory_Moblie_Connector.Loader;
 using System.Net.NetworkInformation;
-using Counting_Inventory_Moblie_Connector.Model;
-using Nancy.Hosting.Self;
-using Counting_Inventory_Moblie_Connector.Log;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {

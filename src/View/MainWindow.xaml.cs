@@ -23,9 +23,6 @@ using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
 using DataTable = System.Data.DataTable;
 using Microsoft.Win32;
-using ZXing;
-using ZXing.QrCode.Internal;
-using Ionic.Zip;
 using System.Web.Services.Description;
 using System.Web.UI.WebControls;
 using System.Runtime.CompilerServices;
@@ -34,20 +31,15 @@ using System.Threading;
 using System.Xml.Serialization;
 using System.Security.AccessControl;
 using System.Web.UI;
-using QbSync.QbXml.Objects;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
 using Control = System.Windows.Controls.Control;
 using Media = System.Windows.Media;
 using System.Media;
 using Counting_Inventory_Moblie_Connector.Properties;
 using Nancy;
-using Response = Nancy.Response;
-using System.Data.Entity.Spatial;
 using static Counting_Inventory_Moblie_Connector.Class.Global;
 using Button = System.Windows.Controls.Button;
 using Counting_Inventory_Moblie_Connector.Model_class;
-using Mono.Cecil;
-using Counting_Inventory_Moblie_Connector.Model_Control;
 using System.Windows.Media.TextFormatting;
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -57,7 +49,7 @@ namespace Counting_Inventory_Moblie_Connector.View
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Stays null until a session is opened, and the Autosync loop waits on it.
+        /// Stays null until a session is opened.
         /// </summary>
         private QBSessionManager sessionManager = null;
         private BackgroundWorker worker;
@@ -76,14 +68,10 @@ namespace Counting_Inventory_Moblie_Connector.View
         InvoiceOrder InvoiceOrder = new InvoiceOrder();
         private bool StockReport= true;
         private bool DataConnection = true;
-        private Decimal price = 0;
-        private Decimal cost = 0;
         private Decimal SOprice = 0;
         private Decimal SOcost = 0;
         private Decimal USprice = 0;
         private Decimal UScost = 0;
-        private Decimal qtybefore = 0;
-        private Decimal qtyAfter = 0;
         System.Media.SoundPlayer playalert= new System.Media.SoundPlayer(Properties.Resources.mixkit_melodic_gold_price_2000);
         List<Class.CustomFieldOrder> SetOrder = new List<Class.CustomFieldOrder>();
         /// <summary>
@@ -142,35 +130,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             });
         }
 
-        /// <summary>
-        /// Runs item sync and then invoice sync, in that order, for as long as AutoSyncing is set
-        /// and a session exists. It checks again every 3 seconds while idle and pauses 1 second
-        /// between rounds.
-        /// </summary>
-        public async Task Autosync()
-        {
-            await Task.Run(async () =>
-            {
-                while (true)
-                {
-                    // Both conditions are read again after each round, so clearing AutoSyncing
-                    // stops the loop only after the current item and invoice pass finishes.
-                    while (AutoSyncing && sessionManager!=null)
-                    {
-                        await Task.Run(async () =>
-                        {
-
-                            await ItemSyncBtn();
-                            await SyncInvoice();
-                        });                     
-                        GC.Collect();
-                        await Task.Delay(1000);
-                    }
-                    GC.Collect();
-                    await Task.Delay(3000);
-                }
-            });
-        }
         // window load event
         private async void OnLoad(object sender, RoutedEventArgs e)
         {

@@ -7,8 +7,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows;
 using System.Windows.Controls;
-using static Counting_Inventory_Moblie_Connector.Class.Common;
-using static Counting_Inventory_Moblie_Connector.Class.QBConnections;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {

@@ -13,14 +13,12 @@ using Microsoft.Win32;
 using Interop.QBXMLRP2;
 using Hardcodet.Wpf.TaskbarNotification;
 using Counting_Inventory_Moblie_Connector.View;
-using Counting_Inventory_Moblie_Connector.com.IStockScanner;
 using System.Windows.Controls;
 using System.Web;
 using MaterialDesignThemes.Wpf;
 using Brushes = System.Windows.Media.Brushes;
 using Newtonsoft.Json;
 using System.Xml;
-using MaterialDesignThemes.Wpf.Converters;
 using System.Security.Cryptography;
 
 namespace Counting_Inventory_Moblie_Connector.View
@@ -154,7 +152,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 }
                                 if (ProType != "" && FullPath != "")
                                 {
-                                    accountlist.Add(ProType + ":" + FullPath);
+                                    accountlist.Add(FullPath);
                                 }
                                 else if (FullPath != "")
                                 {
@@ -171,7 +169,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     cboboxaccount.SelectedIndex = 1;
                                 }));
                                 ConfigValues.Add("AccountSync", "1");
-                                ConfigValues.Add("AccountSyncCount", itemname.Count.ToString());
+                                ConfigValues.Add("AccountSyncCount", accountlist.Count.ToString());
                                 this.Dispatcher.Invoke((Action)(() =>
                                 {
                                     string SelectedAccount = cboboxaccount.Text.ToString();
@@ -183,7 +181,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             string invDate = txtInvDate.Text;
                             string setTime = timePicker.Text;
                             IDictionary<string, string> ConfigValues1 = new Dictionary<string, string>();
-                            if (btnconnect.Content == "Connect Company File")
+                            if (btnconnect.Content as string == "Connect Company File")
                             {
                                 ConfigValues1.Add("ConnectStatus", "0");
                                 ConfigValues1.Add("CompanyFileName", "");
@@ -199,7 +197,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             ConfigValues1.Add("AccountName", cboboxaccount.Text != null ? cboboxaccount.Text.ToString() : "");
                             ConfigValues1.Add("InvDate", invDate != null ? invDate.ToString() : "");
                             ConfigValues1.Add("SetTime", setTime != null ? setTime.ToString() : "");
-                            if (btnInvoiceSync.Content == "Enable Sync at set time")
+                            if (btnInvoiceSync.Content as string == "Enable Sync at set time")
                             {
                                 ConfigValues1.Add("EnableSync", "0");
                             }
@@ -374,7 +372,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         
                                         if (ProType != "" && FullPath != "")
                                         {
-                                            accountlist.Add(ProType + ":" + FullPath);
+                                            accountlist.Add(FullPath);
                                         }
                                         else if (FullPath != "")
                                         {
