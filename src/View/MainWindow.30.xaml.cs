@@ -31,6 +31,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task AddEditInvoiceGetRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -60,6 +62,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 AddEditInvoiceGetRequestWindows();
             }
+            });
         }
         /// <summary>
         /// Polls for add/edit invoice updates and writes them to the company file. It stops after
@@ -67,6 +70,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task AddEditInvoiceUpdateRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -99,6 +104,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 AddEditInvoiceUpdateRequestWindows();
             }
+            });
         }
         /// <summary>
         /// Daily automatic invoice sync. Each pass checks whether the wall clock's hour and minute
@@ -107,6 +113,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task Autosync()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -177,6 +185,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 Autosync();
                 Mouse.OverrideCursor = null;
             }
+            });
         }
         /// <summary>
         /// Event-handler entry point that awaits the long-running poll loop below. The same pattern
@@ -192,6 +201,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task InvoiceGetRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -216,6 +227,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 InvoiceGetRequestWindows();
             }
+            });
         }
         private async void InvoiceUpdateRequestWindows(System.Object sender, EventArgs e)
         {
@@ -227,6 +239,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task InvoiceUpdateRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -259,6 +273,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 InvoiceUpdateRequestWindows();
             }
+            });
         }
         private async void ItemGetRequestWindows(System.Object sender, EventArgs e)
         {
@@ -270,6 +285,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task ItemGetRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -292,6 +309,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemGetRequestWindows();
             }
+            });
         }
         private async void ItemUpdateRequestWindows(System.Object sender, EventArgs e)
         {
@@ -299,6 +317,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
         private async Task ItemUpdateRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -325,6 +345,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemUpdateRequestWindows();
             }
+            });
         }
         private async void ItemGetRequestWindows1(System.Object sender, EventArgs e)
         {
@@ -336,6 +357,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task ItemGetRequestWindows1()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 string strVal = "";
@@ -359,6 +382,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemGetRequestWindows1();
             }
+            });
         }
         private async void ItemUpdateRequestWindows1(System.Object sender, EventArgs e)
         {
@@ -370,6 +394,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task ItemUpdateRequestWindows1()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -405,6 +431,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemUpdateRequestWindows1();
             }
+            });
         }
         private async void ItemGetRequestWindowsCC(System.Object sender, EventArgs e)
         {
@@ -415,6 +442,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task ItemGetRequestWindowsCC()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -438,6 +467,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemGetRequestWindowsCC();
             }
+            });
         }
         private async void ItemUpdateRequestWindowsCC(System.Object sender, EventArgs e)
         {
@@ -445,6 +475,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
         private async Task ItemUpdateRequestWindowsCC()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 do
@@ -469,6 +501,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemUpdateRequestWindowsCC();
             }
+            });
         }
 
         /// <summary>
@@ -572,6 +605,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task ItemGetRequestWindowsPC()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 string strVal = "";
@@ -654,6 +689,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemGetRequestWindowsPC();
             }
+            });
         }
     }
 }

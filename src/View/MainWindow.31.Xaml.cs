@@ -29,6 +29,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async Task ItemUpdateRequestWindowsPC()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -65,9 +67,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // once and a new loop polls for a new request.
                 ItemUpdateRequestWindowsPC();
             }
+            });
         }
         private async Task QBConnection()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -126,6 +131,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 QBConnection();
             }
+            });
         }
         private async Task AutoMemoryFlush()
         {
@@ -156,6 +162,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
         private async Task SalesItemUpdateRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -212,9 +220,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 SalesItemUpdateRequestWindows();
             }
+            });
         }
         private async Task SalesItemGetRequestwindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
 
@@ -246,9 +257,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 SalesItemGetRequestwindows();
             }
+            });
         }
         private async Task TransferInventoryItemGetRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
 
@@ -279,9 +293,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 TransferInventoryItemGetRequestWindows();
             }
+            });
         }
         private async Task TransferInventoryItemUpdateRequestWindows()
         {
+            await Task.Run(() =>
+            {
             try
             {
 
@@ -313,6 +330,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 TransferInventoryItemUpdateRequestWindows();
             }
+            });
         }
         /// <summary>
         /// This loop polls until one reply other than NoDate or Error arrives, then ends. It never
@@ -320,6 +338,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private async void AlertTestConnection()
         {
+            await Task.Run(() =>
+            {
             try
             {
 
@@ -340,6 +360,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 AlertTestConnection();
             }
 
+            });
         }
         #endregion
 

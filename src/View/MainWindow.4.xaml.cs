@@ -133,8 +133,10 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
 
         /// <summary>
-        /// Signs out: SecretId is cleared, so every poller stops and the next start opens the
-        /// login page; then the login page opens and this window closes.
+        /// Signs out: SecretId is cleared, so the session check and the pollers that test it stop
+        /// after their current pass (the invoice pollers, the alert check and the daily sync do
+        /// not test it) and the next start opens the login page; then the login page opens and
+        /// this window closes.
         /// </summary>
         private void login()
         {

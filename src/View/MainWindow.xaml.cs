@@ -238,8 +238,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                     AdvancedInventory.IsChecked = false;
                 }
 
-                // AutoSyncing is read by the Autosync loop on another thread. It starts syncing
-                // only once sessionManager is also set.
+                // AutoSyncing is read by the Autosync loop on another thread. It syncs only while
+                // DataConnection is also set.
                 if (GetConfigSettings("SyncStart") == "1")
                 {
                     AutoSyncing = true;
@@ -600,12 +600,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             // starts, so the handlers see the stored path.
             ModGlobal.QBFILE = GetConfigSettings("CompanyFilePath");
 
-            // A second endless foreground loop that calls fncSessionProcess back to back with no
-            // pause between calls.
+            // A foreground loop that calls fncSessionProcess back to back with no pause between
+            // calls, until Log out clears SecretId.
             Thread AutoSleepStatus = new Thread(() =>
             {
 
-                while (true)
+                while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
                 {
 
                     fncSessionProcess();
