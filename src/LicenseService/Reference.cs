@@ -12,8 +12,6 @@ namespace Counting_Inventory_Moblie_Connector.LicenseService {
     [System.Web.Services.WebServiceBindingAttribute(Name="InventoryServiceSoap", Namespace="http://tempuri.org/")]
     public partial class InventoryService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private System.Threading.SendOrPostCallback GetTraySessionStateinvOperationCompleted;
-        
         private bool useDefaultCredentialsSetExplicitly;
         
         /// <remarks/>
@@ -53,35 +51,11 @@ namespace Counting_Inventory_Moblie_Connector.LicenseService {
         }
         
         /// <remarks/>
-        public event GetTraySessionStateinvCompletedEventHandler GetTraySessionStateinvCompleted;
-        
-        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetTraySessionStateinv", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetTraySessionStateinv(string EmailId) {
             object[] results = this.Invoke("GetTraySessionStateinv", new object[] {
                         EmailId});
             return ((string)(results[0]));
-        }
-        
-        /// <remarks/>
-        public void GetTraySessionStateinvAsync(string EmailId) {
-            this.GetTraySessionStateinvAsync(EmailId, null);
-        }
-        
-        /// <remarks/>
-        public void GetTraySessionStateinvAsync(string EmailId, object userState) {
-            if ((this.GetTraySessionStateinvOperationCompleted == null)) {
-                this.GetTraySessionStateinvOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetTraySessionStateinvOperationCompleted);
-            }
-            this.InvokeAsync("GetTraySessionStateinv", new object[] {
-                        EmailId}, this.GetTraySessionStateinvOperationCompleted, userState);
-        }
-        
-        private void OnGetTraySessionStateinvOperationCompleted(object arg) {
-            if ((this.GetTraySessionStateinvCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTraySessionStateinvCompleted(this, new GetTraySessionStateinvCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
         }
         
         private bool IsLocalFileSystemWebService(string url) {
