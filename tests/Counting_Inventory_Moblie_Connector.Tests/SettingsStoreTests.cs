@@ -24,6 +24,7 @@ namespace Counting_Inventory_Moblie_Connector.Tests
             {
                 clsget reader = new clsget();
                 Assert.Equal("0", reader.GetConfigSettings("QBConnectiontype"));
+                Assert.Equal("0", reader.GetConfigSettings("ConnectStatus"));
 
                 clsGeneral.SaveLabelFile(@"C:\Company\Sample.qbw", "CompanyFilePath");
                 Assert.Equal(@"C:\Company\Sample.qbw", reader.GetConfigSettings("CompanyFilePath"));
