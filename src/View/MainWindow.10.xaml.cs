@@ -86,6 +86,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                 XmlElement ItemFilterBuildAssembly = (XmlElement)BuildAssemblyQueryRq.AppendChild(inputXMLDoc2.CreateElement("ItemFilter"));
                 XmlElement FullNameBuildAssembly = (XmlElement)ItemFilterBuildAssembly.AppendChild(inputXMLDoc2.CreateElement("FullName"));
                 FullNameBuildAssembly.InnerText = ItemName;
+                // Component lines are returned only when asked for.
+                XmlElement IncludeComponentLineItems = (XmlElement)BuildAssemblyQueryRq.AppendChild(inputXMLDoc2.CreateElement("IncludeComponentLineItems"));
+                IncludeComponentLineItems.InnerText = "true";
                 string chkXML = inputXMLDoc2.OuterXml;                
  
                 RequestProcessor2 rp = null;

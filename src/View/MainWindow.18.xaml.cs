@@ -483,7 +483,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             {
                                 worker.ReportProgress(1, "Binding the Items list in excel report..");
                                 var info = Qbcustomscanlist.Find(x => x.ItemName.Contains(item.ItemName));
-                                if (!string.IsNullOrWhiteSpace(item.Qty) && info != null && Convert.ToDouble(item.Qty) > 0 && !string.IsNullOrWhiteSpace(item.QtyOnSales) && info.QtyOnSalesOrder != null && Convert.ToInt32(info.QtyOnSalesOrder) >0)
+                                if (!string.IsNullOrWhiteSpace(item.Qty) && info != null && Convert.ToDouble(item.Qty) > 0 && !string.IsNullOrWhiteSpace(item.QtyOnSales) && info.QtyOnSalesOrder != null && Convert.ToDouble(info.QtyOnSalesOrder) >0)
                                 {
                                     AddSOreportlineitem(worKsheeT, aux, item, info);
                                     aux++;

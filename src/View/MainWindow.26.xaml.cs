@@ -41,14 +41,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // has no date.
                 this.Dispatcher.Invoke(() =>
                 {
-                    FromDate = datefrom.SelectedDate.Value.ToString("MM/dd/yyyy");
-                    ToDate = dateto.SelectedDate.Value.ToString("MM/dd/yyyy");
+                    FromDate = datefrom.SelectedDate.Value.ToString("yyyy-MM-dd");
+                    ToDate = dateto.SelectedDate.Value.ToString("yyyy-MM-dd");
                 });
 
                 Excel.Worksheet worKsheeT;
                 if (FromDate != "" && ToDate != "")
                 {
-                    // Both dates go to the query as MM/dd/yyyy text, e.g. "03/01/2024".
+                    // Both dates go to the query as yyyy-MM-dd text, e.g. "2024-03-01", which
+                    // parses the same in every culture.
                     ArrayList cpGetBA = objBuildAssemblyLine.GetBALine(FromDate, ToDate);
                     if (cpGetBA.Count > 0)
                     {
@@ -94,7 +95,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 // heading spans the 15 report columns. The text is then written to
                                 // the merged range's top-left cell.
                                 worKsheeT.Range[worKsheeT.Cells[1, 2], worKsheeT.Cells[1, 15]].Merge();
-                                worKsheeT.Cells[1, 2] = "Example Trading Company";
+                                worKsheeT.Cells[1, 2] = GetConfigSettings("CompanyName");
                                 worKsheeT.Cells[1, 2].Font.Size = 14;
                                 worKsheeT.Cells[1, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                                 // The pickers are read again on the UI thread for the date-range

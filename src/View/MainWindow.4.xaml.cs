@@ -60,7 +60,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             if (StockReport && DataConnection)
             {
                 Show();
-                btnStockReport.IsChecked = true;
+                btnAbout.IsChecked = true;
                 SPDataConnection.Visibility = Visibility.Hidden;
                 SPconfigurationSetup.Visibility = Visibility.Hidden;
                 SPStockReport.Visibility = Visibility.Hidden;

@@ -575,9 +575,9 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
         /// <summary>
         /// Applies the mobile app's edit of an invoice to the company file as one InvoiceModRq:
-        /// TxnID and EditSequence come from the first line, and each entry becomes one line mod,
-        /// an existing line by its TxnLineID and a new one as "-1". Returns "Updated", or the
-        /// status message of the reply.
+        /// TxnID and EditSequence come from the first line, and each line becomes one line mod,
+        /// an existing line by its TxnLineID and a new one as "-1", inside its group's mod when it
+        /// has one. Returns "Updated", or the status message of the reply.
         /// </summary>
         public string AddEditUpdateInvoice(List<InvoiceOrder> invoiceOrders, string customerFullName)
         {
@@ -610,10 +610,33 @@ namespace Counting_Inventory_Moblie_Connector.View
                 customerRef.AppendChild(customerName);
             }
 
+            // A group comes back as its header row (Type "Group") and its lines, which carry the
+            // header's InvType; plain lines carry InvType 0. Each group is sent as one
+            // InvoiceLineGroupMod holding its lines.
             foreach (InvoiceOrder invoiceOrder in invoiceOrders)
             {
+                if (invoiceOrder.Type == "Group")
+                {
+                    XmlElement invoiceLineGroupMod = doc_1.CreateElement("InvoiceLineGroupMod");
+                    invoiceMod.AppendChild(invoiceLineGroupMod);
+                    XmlElement groupLineID = doc_1.CreateElement("TxnLineID");
+                    groupLineID.InnerText = invoiceOrder.TxnLineID;
+                    invoiceLineGroupMod.AppendChild(groupLineID);
+                    foreach (InvoiceOrder groupLine in invoiceOrders.Where(l => l.Type != "Group" && l.InvType == invoiceOrder.InvType))
+                    {
+                        AddInvoiceLineMod(invoiceLineGroupMod, groupLine);
+                    }
+                }
+                else if (invoiceOrder.InvType == 0)
+                {
+                    AddInvoiceLineMod(invoiceMod, invoiceOrder);
+                }
+            }
+
+            void AddInvoiceLineMod(XmlElement parent, InvoiceOrder invoiceOrder)
+            {
                 XmlElement invoiceLineMod = doc_1.CreateElement("InvoiceLineMod");
-                invoiceMod.AppendChild(invoiceLineMod);
+                parent.AppendChild(invoiceLineMod);
 
                 XmlElement txnLineID = doc_1.CreateElement("TxnLineID");
                 txnLineID.InnerText = string.IsNullOrEmpty(invoiceOrder.TxnLineID) ? "-1" : invoiceOrder.TxnLineID;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Counting_Inventory_Moblie_Connector.Class;
@@ -40,8 +41,11 @@ namespace Counting_Inventory_Moblie_Connector.Tests
             string config = File.ReadAllText(configPath);
             File.WriteAllText(companyFile, CompanyFile);
             Environment.SetEnvironmentVariable("QBXML_COMPANY_FILE", companyFile);
+            CultureInfo culture = CultureInfo.CurrentCulture;
             try
             {
+                // The report passes its dates as yyyy-MM-dd, which a UK machine reads as a US one does.
+                CultureInfo.CurrentCulture = new CultureInfo("en-GB");
                 ArrayList lines = new clsBuildAssemblyLine().GetBALine("2024-03-01", "2024-03-31");
 
                 Assert.Equal(new[] { "Bolt", "Washer" }, lines.Cast<clsBuildAssemblyLine>().Select(l => l.ItemName));
@@ -67,6 +71,7 @@ namespace Counting_Inventory_Moblie_Connector.Tests
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
                 File.WriteAllText(configPath, config);
                 Environment.SetEnvironmentVariable("QBXML_COMPANY_FILE", null);
                 File.Delete(companyFile);
