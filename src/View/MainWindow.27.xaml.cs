@@ -53,9 +53,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                     fileDialog.Multiselect = false;
                     fileDialog.Title = "Open a Company";
                     fileDialog.ValidateNames = false;
-                    // The dialog result is not checked. On cancel, FileName is an empty string, so
-                    // QBFILE and the path box are set to empty.
-                    fileDialog.ShowDialog();
+                    // On cancel the chosen file and the startup step stay as they were.
+                    if (fileDialog.ShowDialog() != true)
+                        return;
                     ModGlobal.QBFILE = fileDialog.FileName;
                     txtnewfileselection1.Text = fileDialog.FileName;
                     // The button caption follows the saved ConnectStatus. Other handlers read this
@@ -169,13 +169,16 @@ namespace Counting_Inventory_Moblie_Connector.View
             AutosyncTime = time;
 
             DataConnecter dataConnecter = new DataConnecter();
-            clsGeneral.SaveLabelFile("AdminSettings", value);
+            clsGeneral.SaveLabelFile(value, "AdminSettings");
             // Slot 1 holds the admin settings.
             var isSaved = dataConnecter.SaveSettings(1, clientId, value);
 
             Mouse.OverrideCursor = null;
 
-            MessageBox.Show("Settings Saved Successfully !", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            if (isSaved)
+                MessageBox.Show("Settings Saved Successfully !", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            else
+                MessageBox.Show("Something went wrong, Please try again later.", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
 
         private void btnSave_Clicked(object sender, RoutedEventArgs e)
@@ -310,7 +313,10 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             Mouse.OverrideCursor = null;
 
-            MessageBox.Show("Settings for mobile Saved Successfully !", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            if (isSaved)
+                MessageBox.Show("Settings for mobile Saved Successfully !", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            else
+                MessageBox.Show("Something went wrong, Please try again later.", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
 
         private void BarcodeCheck_Checked(object sender, RoutedEventArgs e)

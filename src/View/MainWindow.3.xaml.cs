@@ -429,69 +429,78 @@ namespace Counting_Inventory_Moblie_Connector.View
                     SettingsprogressBar1.Value = 0;
                     SettingsprogressBar1.Visibility = Visibility.Visible;
                 }));
-                var result = string.Empty;
-                var httpClientHandler = new System.Net.Http.HttpClientHandler();
-                var client = new System.Net.Http.HttpClient(httpClientHandler);
-                var requestUri = new Uri(string.Format("https://www.inventory-connector.example/Live/InventoryService55/DataConnecter.asmx/GetSettings?ClientId=" + clientId + "&loop=3", string.Empty));
-                var response = await client.GetAsync(requestUri);
-                if (response.IsSuccessStatusCode)
+                try
                 {
-                    result = response.Content.ReadAsStringAsync().Result;
-                }
-                if (!string.IsNullOrEmpty(result))
-                {
-                    JObject decResponse = JObject.Parse(DecryptString(result));
-                    string CustomField =
-                    (string)decResponse["CustomField"];
-                    string MinMax =
-                    (string)decResponse["MinMax"];
-                    string ImageCheckValue =
-                    (string)decResponse["ImageCheck"];
-                    string ImagePath =
-                    (string)decResponse["ImagePath"];
+                    var result = string.Empty;
+                    var httpClientHandler = new System.Net.Http.HttpClientHandler();
+                    var client = new System.Net.Http.HttpClient(httpClientHandler);
+                    var requestUri = new Uri(string.Format("https://www.inventory-connector.example/Live/InventoryService55/DataConnecter.asmx/GetSettings?ClientId=" + clientId + "&loop=3", string.Empty));
+                    var response = await client.GetAsync(requestUri);
+                    if (response.IsSuccessStatusCode)
+                    {
+                        result = response.Content.ReadAsStringAsync().Result;
+                    }
+                    if (!string.IsNullOrEmpty(result))
+                    {
+                        JObject decResponse = JObject.Parse(DecryptString(result));
+                        string CustomField =
+                        (string)decResponse["CustomField"];
+                        string MinMax =
+                        (string)decResponse["MinMax"];
+                        string ImageCheckValue =
+                        (string)decResponse["ImageCheck"];
+                        string ImagePath =
+                        (string)decResponse["ImagePath"];
 
-                    // MinMax and ImageCheck must be present in the response, since ToString on a
-                    // missing key throws. Nothing in this handler catches that, so the wait cursor
-                    // and progress bar would stay as set above.
-                    if (MinMax.ToString() == "1")
-                    {
-                        MinMaxcheck.IsChecked = true;
-                    }
-                    else
-                    {
-                        MinMaxcheck.IsChecked = false;
-                    }
-                    if (ImageCheckValue.ToString() == "1")
-                    {
-                        ImageCheck.IsChecked = true;
+                        // MinMax and ImageCheck must be present in the response, since ToString on a
+                        // missing key throws; the catch below then clears the wait cursor and the
+                        // progress bar.
+                        if (MinMax.ToString() == "1")
+                        {
+                            MinMaxcheck.IsChecked = true;
+                        }
+                        else
+                        {
+                            MinMaxcheck.IsChecked = false;
+                        }
+                        if (ImageCheckValue.ToString() == "1")
+                        {
+                            ImageCheck.IsChecked = true;
 
-                    }
-                    else
-                    {
+                        }
+                        else
+                        {
                         
-                        ImageCheck.IsChecked = false;
-                    }
-                    if (!string.IsNullOrEmpty(ImagePath))
-                    {
-                        txtnewfileselection1.Text = ImagePath;
+                            ImageCheck.IsChecked = false;
+                        }
+                        if (!string.IsNullOrEmpty(ImagePath))
+                        {
+                            txtnewfileselection1.Text = ImagePath;
+                        }
+                        else
+                        {
+                            txtnewfileselection1.Text = "";
+                        }
                     }
                     else
                     {
+                        // With no response, both options and the image path are cleared.
+                        MinMaxcheck.IsChecked = false;
+                        ImageCheck.IsChecked = false;
                         txtnewfileselection1.Text = "";
                     }
+                    // Custom fields are loaded whether or not the server returned settings, and before
+                    // the progress bar is hidden.
+                    getWindowsCustomFields();
+                    SettingsprogressBar1.Visibility = Visibility.Collapsed;
+                    Mouse.OverrideCursor = null;
                 }
-                else
+                catch (Exception)
                 {
-                    // With no response, both options and the image path are cleared.
-                    MinMaxcheck.IsChecked = false;
-                    ImageCheck.IsChecked = false;
-                    txtnewfileselection1.Text = "";
+                    // An unreachable service leaves the panel usable again instead of ending the program.
+                    SettingsprogressBar1.Visibility = Visibility.Collapsed;
+                    Mouse.OverrideCursor = null;
                 }
-                // Custom fields are loaded whether or not the server returned settings, and before
-                // the progress bar is hidden.
-                getWindowsCustomFields();
-                SettingsprogressBar1.Visibility = Visibility.Collapsed;
-                Mouse.OverrideCursor = null;
             }
             else
             {
@@ -516,7 +525,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                 SPPriceChecker.Visibility = Visibility.Collapsed;
                 SPSettings.Visibility = Visibility.Collapsed;
                 SPSettingsForMobile.Visibility = Visibility.Visible;
-                await MobileSettings();
+                try
+                {
+                    await MobileSettings();
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 

@@ -376,7 +376,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         }
                         var encryptedsetting = EncryptString(JsonConvert.SerializeObject(tbl_user_Settings));
                         com.quaravex.www.DataConnecter shareObj = new com.quaravex.www.DataConnecter();
-                        clsGeneral.SaveLabelFile("AdminSettings", encryptedsetting);
+                        clsGeneral.SaveLabelFile(encryptedsetting, "AdminSettings");
                         shareObj.SaveSettings(1, clientId, encryptedsetting);
                         MessageBox.Show("Company File Updated Successfully", "Moblie Connector", MessageBoxButton.OK, MessageBoxImage.Information);
                         btnconnect.Content = "Disconnect Company File";                        
@@ -765,11 +765,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                 var encryptedsetting = EncryptString(JsonConvert.SerializeObject(tbl_user_Settings));
                 com.quaravex.www.DataConnecter shareObj = new com.quaravex.www.DataConnecter();
                 shareObj.CustomFieldSetting(clientId, cus_fields, CompanyFileName);
-                clsGeneral.SaveLabelFile("Settings", encryptedsetting);
+                clsGeneral.SaveLabelFile(encryptedsetting, "Settings");
                 // Settings type 3 holds the custom-field, min/max and image options; the connect
                 // handler writes type 1.
-                shareObj.SaveSettings(3, clientId, encryptedsetting);
-                if (ls.Count > 0)
+                bool isSaved = shareObj.SaveSettings(3, clientId, encryptedsetting);
+                if (!isSaved)
+                {
+                    Application.Current.Dispatcher.Invoke(() => { Mouse.OverrideCursor = null; });
+                    MessageBox.Show("Something went wrong, Please try again later.", "Moblie Connector");
+                }
+                else if (ls.Count > 0)
                 {
                     Application.Current.Dispatcher.Invoke(() => { Mouse.OverrideCursor = null; });
                     MessageBox.Show("Saved to enable the selected Custom Fields in inventory screen.", "Moblie Connector");
@@ -783,6 +788,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             catch (Exception)
             {
                 Application.Current.Dispatcher.Invoke(() => { Mouse.OverrideCursor = null; });
+                MessageBox.Show("Something went wrong, Please try again later.", "Moblie Connector");
             }
 
         }
@@ -837,11 +843,11 @@ namespace Counting_Inventory_Moblie_Connector.View
         private void RunProgressSyncChanged(int percent, string ProgressStatus)
         {
             itemsyncprogressBar.Visibility = Visibility.Visible;
-            // The reported percentage is added to the current bar value, so the worker must report
-            // increments, not running totals; e.g. three reports of 20 leave the bar at 60.
-            itemsyncprogressBar.Value = itemsyncprogressBar.Value + percent;
             if (ProgressStatus != "Count")
             {
+                // The reported percentage is added to the current bar value, so the worker must
+                // report increments, not running totals; e.g. three reports of 20 leave the bar at 60.
+                itemsyncprogressBar.Value = itemsyncprogressBar.Value + percent;
                 lblfooter.Text = ProgressStatus;
             }
             else

@@ -166,7 +166,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 this.Dispatcher.Invoke((Action)(() =>
                                 {
                                     cboboxaccount.ItemsSource = accountlist;
-                                    cboboxaccount.SelectedIndex = 1;
+                                    cboboxaccount.SelectedIndex = 0;
                                 }));
                                 ConfigValues.Add("AccountSync", "1");
                                 ConfigValues.Add("AccountSyncCount", accountlist.Count.ToString());
@@ -208,7 +208,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             string SaveValues = EncryptString(JsonConvert.SerializeObject(ConfigValues1));
                             DataConnecter webservice = new DataConnecter();
-                            clsGeneral.SaveLabelFile("AdminSettings", SaveValues);
+                            clsGeneral.SaveLabelFile(SaveValues, "AdminSettings");
                             webservice.SaveSettings(1, clientId, SaveValues);
                             MessageBox.Show(xnList.Count.ToString() + " Accounts Synced Successfully.", "Moblie Connector");
                             StartUpGuide("Step-4");
@@ -334,6 +334,32 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 List<Sitelist> sitelist = new List<Sitelist>();
                                 List<BinList> BinListss = new List<BinList>();
                                 List<CustomFieldList> customField = new List<CustomFieldList>();
+                                // The inventory items of the reply are the item names sent to the
+                                // server, read as ItemSync reads them.
+                                foreach (XmlElement itemNode in doc.GetElementsByTagName("ItemInventoryRet"))
+                                {
+                                    NameList name = new NameList();
+                                    foreach (XmlNode childNode in itemNode.ChildNodes)
+                                    {
+                                        switch (childNode.Name)
+                                        {
+                                            case "FullName":
+                                                string itemName = childNode.InnerText.Substring(childNode.InnerText.LastIndexOf(':') + 1);
+                                                name.child = name.ItemName = itemName != "" ? itemName : childNode.InnerText;
+                                                break;
+                                            case "ParentRef":
+                                                name.parent = childNode.ChildNodes[1].InnerText;
+                                                break;
+                                            case "BarCodeValue":
+                                                name.BarcodeValue = childNode.InnerText;
+                                                break;
+                                            case "SalesDesc":
+                                                name.Desc = childNode.InnerText;
+                                                break;
+                                        }
+                                    }
+                                    itemname.Add(name);
+                                }
                                 var xnList = doc.GetElementsByTagName("AccountRet");
                                 if (xnList != null && xnList.Count > 0)
                                 {
@@ -408,7 +434,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             this.Dispatcher.Invoke((Action)(() =>
                                             {
                                                 cboboxaccount.ItemsSource = accountlist;
-                                                cboboxaccount.SelectedIndex = 1;
+                                                cboboxaccount.SelectedIndex = 0;
                                             }));
                                             ConfigValues.Add("AccountSync", "1");
                                             ConfigValues.Add("AccountSyncCount", itemname.Count.ToString());
@@ -533,6 +559,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         ValidateNames = false
                     };
                     Nullable<bool> dialogOpen = directory.ShowDialog();
+                    if (dialogOpen != true)
+                        return;
                     ModGlobal.QBFILE = directory.FileName;
                     btnconnect.Content = "Connect Company File ";
                     lblfooter.Text = "";
