@@ -300,7 +300,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // This extension is added when the user types a file name without one.
                         saveFile.DefaultExt = "xlsx";
                         // Check if user did not cancel out of dialog.
-                        if (saveFile.ShowDialog() == true)
+                        if (this.Dispatcher.Invoke(() => saveFile.ShowDialog()) == true)
                         {
                             // Save the file to user-defined location.
                             worKbooK.SaveAs(saveFile.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);

@@ -563,7 +563,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 sfd.FilterIndex = 0;
                                 sfd.FileName = "";
                                 sfd.DefaultExt = "xlsx";
-                                if (sfd.ShowDialog() == true)
+                                if (Dispatcher.Invoke(() => sfd.ShowDialog()) == true)
                                 {
                                     // The workbook is saved under the chosen name, and with alerts
                                     // off any existing file of that name is replaced.

@@ -305,7 +305,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         saveFileDialog1.FilterIndex = 0;
                         saveFileDialog1.FileName = "";
                         saveFileDialog1.DefaultExt = "xlsx";
-                        bool? res = saveFileDialog1.ShowDialog();
+                        bool? res = this.Dispatcher.Invoke(() => saveFileDialog1.ShowDialog());
                         if (res == true)
                         {
                             // The file type follows the default workbook format, while DefaultExt

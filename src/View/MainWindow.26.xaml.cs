@@ -181,9 +181,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         FileName = "",
                                         DefaultExt = "xlsx"
                                     };
-                                    // ShowDialog returns a nullable bool, and only an explicit
-                                    // true saves. On cancel nothing is written.
-                                    Nullable<bool> result = dlg.ShowDialog();
+                                    // The dialog runs on the window's thread. ShowDialog returns a
+                                    // nullable bool, and only an explicit true saves. On cancel
+                                    // nothing is written.
+                                    Nullable<bool> result = this.Dispatcher.Invoke(() => dlg.ShowDialog());
                                     if (result == true)
                                     {
                                         // xlNoChange keeps the workbook's current access mode. The

@@ -516,7 +516,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         dlg.FilterIndex = 0;
                         dlg.FileName = "";
                         dlg.DefaultExt = "xlsx";
-                        Nullable<bool> result = dlg.ShowDialog();
+                        Nullable<bool> result = this.Dispatcher.Invoke(() => dlg.ShowDialog());
 
                         if (result == true)
                         {
