@@ -60,7 +60,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             // exception.
             if (scannedresult == "Error")
             {
-                System.Windows.Input.Mouse.OverrideCursor = null;
+                this.Dispatcher.Invoke(() => { System.Windows.Input.Mouse.OverrideCursor = null; });
                 System.Windows.MessageBox.Show("There is something error in getting scanned items list from server.", "Moblie Connector", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }

@@ -60,7 +60,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             // throwing, so this check has to come before decryption.
             if (scanneditemlist == "Error")
             {
-                Mouse.OverrideCursor = null;
+                Dispatcher.Invoke(() => { Mouse.OverrideCursor = null; });
                 MessageBox.Show("There is something error in getting scanned items list from server.", "Moblie Connector", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
             }

@@ -56,7 +56,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             // encrypted data. Stopping here keeps that text out of decryption.
             if (response == "Error")
             {
-                Mouse.OverrideCursor = null;
+                this.Dispatcher.Invoke(new Action(() => { Mouse.OverrideCursor = null; }));
                 System.Windows.MessageBox.Show("There is something error in getting scanned items list from server.", "Moblie Connector", MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
             }
