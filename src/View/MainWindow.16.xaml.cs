@@ -217,6 +217,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             Worksheet worKsheeT = null;
             Workbook worKbooK = null;
+            Microsoft.Office.Interop.Excel.Application excel = null;
             try
             {
                 b.ReportProgress(0, "Completed the Binding..");
@@ -224,7 +225,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 if (responseString.Contains("ItemInventoryRet") || responseString.Contains("ItemSitesRet"))
                 {
                     b.ReportProgress(0, "Initializing excel Report..");
-                    Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
+                    excel = new Microsoft.Office.Interop.Excel.Application();
                     excel.Visible = false;
                     // With alerts off, SaveAs replaces an existing file without Excel asking.
                     excel.DisplayAlerts = false;
@@ -305,7 +306,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // Save the file to user-defined location.
                             worKbooK.SaveAs(saveFile.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             worKbooK.Close(Type.Missing, Type.Missing, Type.Missing);
-                            excel.Quit();
                             b.ReportProgress(0, "Created the Report.");
                         }
                     }
@@ -326,7 +326,15 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 worKsheeT = null;
                 worKbooK = null;
+                this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
                 throw ex;
+            }
+            finally
+            {
+                // Excel is quit after a save, a cancel or an error alike; with alerts off, an
+                // unsaved workbook is dropped without a prompt.
+                if (excel != null)
+                    excel.Quit();
             }
         }
     }

@@ -365,6 +365,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                     Worksheet worKsheeT = null;
                     Workbook xlWorkBook = null;
+                    Microsoft.Office.Interop.Excel.Application xlApp = null;
                     try
                     {
 
@@ -374,7 +375,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         if (response.Contains("ItemInventoryRet") || response.Contains("ItemSitesRet"))
                         {
                             worker.ReportProgress(0, "Initializing excel Report..");
-                            var xlApp = new Microsoft.Office.Interop.Excel.Application();
+                            xlApp = new Microsoft.Office.Interop.Excel.Application();
 
                             // Make it invisible, otherwise will show the Excel sheet
                             xlApp.Visible = false;
@@ -572,12 +573,12 @@ System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflect
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 
                                     xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                                    xlApp.Quit();
                                     worker.ReportProgress(0, "Created the Report.");
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
                             }
                             finally
                             {
@@ -592,9 +593,16 @@ System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflect
                     }
                     catch (Exception ex)
                     {
-
+                        Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
                         worKsheeT = null;
                         xlWorkBook = null;
+                    }
+                    finally
+                    {
+                        // Excel is quit after a save, a cancel or an error alike; with alerts off,
+                        // an unsaved workbook is dropped without a prompt.
+                        if (xlApp != null)
+                            xlApp.Quit();
                     }
 
             }

@@ -201,6 +201,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // Work sheet 
                 Microsoft.Office.Interop.Excel.Worksheet worKsheeT;
                 Microsoft.Office.Interop.Excel.Workbook workbook;
+                Microsoft.Office.Interop.Excel.Application excel = null;
                 try
                 {
                     worker.ReportProgress(0, "Completed the Binding..");
@@ -212,7 +213,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     // Create a new Excel Sheet
                     worker.ReportProgress(0, "Initializing excel Report..");
-                    Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
+                    excel = new Microsoft.Office.Interop.Excel.Application();
                     excel.Visible = false;
                     // With alerts off, SaveAs replaces an existing file without asking.
                     excel.DisplayAlerts = false;
@@ -314,7 +315,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
 
                             workbook.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
-                            excel.Quit();
                             worker.ReportProgress(0, "Created the Report.");
                         }
                     }
@@ -332,7 +332,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                     worKsheeT = null;
                     workbook = null;
+                    this.Dispatcher.Invoke(new Action(() => System.Windows.MessageBox.Show(theException.Message)));
                     throw theException;
+                }
+                finally
+                {
+                    // Excel is quit after a save, a cancel or an error alike; with alerts off, an
+                    // unsaved workbook is dropped without a prompt.
+                    if (excel != null)
+                        excel.Quit();
                 }
 
             }

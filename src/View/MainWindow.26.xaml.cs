@@ -20,7 +20,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         private void workerBA_DoWork(object sender, DoWorkEventArgs e)
         {
             // Any exception from reading the pickers, querying or building the workbook ends up in
-            // the empty catch below, so the run stops without a message.
+            // the catch below, which shows its message on the window's thread.
             try
             {
                 // These instance fields are zeroed at the start of every run; none of them is read
@@ -74,7 +74,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             BAlist.Add(ppr);
 
                         }
-                        Excel.Application xlexcel;
+                        Excel.Application xlexcel = null;
                         Excel.Workbook xlWorkBook;
                         try
                         {
@@ -191,7 +191,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // file type follows the extension chosen in the dialog.
                                         xlWorkBook.SaveAs(dlg.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                                         xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                                        xlexcel.Quit();
                                         bw.ReportProgress(0, "Created the Report.");
                                     }
                                 }
@@ -214,6 +213,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                             xlWorkBook = null;
                             throw ex;
                         }
+                        finally
+                        {
+                            // Excel is quit after a save, a cancel or an error alike; with alerts
+                            // off, an unsaved workbook is dropped without a prompt.
+                            if (xlexcel != null)
+                                xlexcel.Quit();
+                        }
                     }
                     else
                     {
@@ -224,8 +230,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
             }
         }
     }

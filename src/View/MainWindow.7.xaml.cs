@@ -116,7 +116,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             }
             worker.ReportProgress(0, "Received the response from QuickBooks");
-            Microsoft.Office.Interop.Excel.Application visexcel;
+            Microsoft.Office.Interop.Excel.Application visexcel = null;
             Microsoft.Office.Interop.Excel.Workbook visworkbook;
             Microsoft.Office.Interop.Excel.Worksheet worksheet;
             try
@@ -522,7 +522,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             visworkbook.SaveAs(dlg.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             visworkbook.Close(Type.Missing, Type.Missing, Type.Missing);
-                            visexcel.Quit();
                             worker.ReportProgress(0, "Created the Report.");
                         }
                     }
@@ -554,7 +553,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                 Class.Global.StockReport = true;
                 worksheet = null;
                 visworkbook = null;
+                this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
                 throw ex;
+            }
+            finally
+            {
+                // Excel is quit after a save, a cancel or an error alike; with alerts off, an
+                // unsaved workbook is dropped without a prompt.
+                if (visexcel != null)
+                    visexcel.Quit();
             }
         }
     }
