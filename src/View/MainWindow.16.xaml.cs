@@ -161,14 +161,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                             case "ListID":
                                 objitem.ListID = itemInventoryDetails.InnerText;
                                 break;
-                            case "FullName":
+                            case "Name":
                                 objitem.ItemName = itemInventoryDetails.InnerText;
                                 break;
                             case "ParentRef":
-                                // Relies on FullName having been read earlier in this element. If
-                                // ParentRef came first, the FullName case would overwrite the
-                                // prefixed name. Index 1 is taken as the parent's FullName inside
-                                // ParentRef.
+                                // Relies on Name having been read earlier in this element. If
+                                // ParentRef came first, the Name case would overwrite the prefixed
+                                // name. Index 1 is taken as the parent's FullName inside ParentRef,
+                                // so the result is the sub-item's full name.
                                 objitem.ItemName = itemInventoryDetails.ChildNodes[1].InnerText + ":" + objitem.ItemName;
                                 break;
                             case "SalesDesc":
@@ -261,11 +261,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                     foreach (ScanReport item in sclist)
                     {
                         b.ReportProgress(1, "Binding the scanned Item in excel report..");
-                        // Picks the first QuickBooks item whose full name contains the scanned
-                        // name, so a short scanned name can match a longer item listed earlier.
-                        // With no match, an empty item is used so the scanned row is still
-                        // written.
-                        ScanreportQBcustom itemTable = ScItems.Find(x => x.ItemName.Contains(item.ItemName));
+                        // Picks the QuickBooks item whose full name equals the scanned name. With
+                        // no match, an empty item is used so the scanned row is still written.
+                        ScanreportQBcustom itemTable = ScItems.Find(x => x.ItemName == item.ItemName);
                         itemTable = itemTable == null ? new ScanreportQBcustom() : itemTable;
                         AddCycleCountreportlineitem(worKsheeT, rowc, item, itemTable);
                         rowc++;

@@ -175,7 +175,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             foreach (XmlElement itemEleme in item.ChildNodes)
                             {
 
-                                // This relies on FullName coming before ParentRef in the returned
+                                // This relies on Name coming before ParentRef in the returned
                                 // element order. ParentRef prefixes the existing name and would
                                 // lose it if the order were reversed.
                                 switch (itemEleme.Name)
@@ -184,8 +184,10 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                                         _ScanreportQB.ListID = itemEleme.InnerText;
                                         break;
-                                    case "FullName":
+                                    case "Name":
 
+                                        // The item's own name; with the parent's full name put
+                                        // before it below, a sub-item gets its full name.
                                         _ScanreportQB.ItemName = itemEleme.InnerText;
                                         break;
                                     case "ParentRef":
@@ -275,14 +277,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 // bin. "Main:Shelf A" gives "Main" and "Shelf A".
                                                 var strlist = itemEleme.ChildNodes[1].InnerText.Split(delimiter);
                                                 _UnScanreport.Bin = strlist[1];
-                                                // The match is by substring: the scanned name must
-                                                // contain the QuickBooks name and the scanned site
-                                                // must contain this site. The scanned bin must equal
-                                                // this bin.
+                                                // The scanned name must equal the QuickBooks name,
+                                                // the scanned site must contain this site and the
+                                                // scanned bin must equal this bin.
                                                 // ItemName must already be set, which relies on
                                                 // ItemInventoryRef coming before the location in the
                                                 // element order.
-                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName.Contains(_UnScanreport.ItemName) && x.Site.Contains(strlist[0]) && (x.Bin ?? "") == _UnScanreport.Bin);
+                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName == _UnScanreport.ItemName && x.Site.Contains(strlist[0]) && (x.Bin ?? "") == _UnScanreport.Bin);
 
                                                 _UnScanreport.Site = strlist[0];
                                                 break;
@@ -330,7 +331,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 // strlist[0] is normally the whole site name. A site
                                                 // row has no bin, so only a scan without a bin matches.
                                                 var strlist = itemEleme.ChildNodes[1].InnerText.Split(delimiter);
-                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName.Contains(_UnScanreport.ItemName) && x.Site.Contains(strlist[0]) && (x.Bin ?? "") == _UnScanreport.Bin);
+                                                unscanitem = deserializeJsonfromdoc.Find(x => x.ItemName == _UnScanreport.ItemName && x.Site.Contains(strlist[0]) && (x.Bin ?? "") == _UnScanreport.Bin);
 
                                                 _UnScanreport.Site = strlist[0];
                                                 break;
@@ -419,10 +420,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                             foreach (var item in deserializeJsonfromdoc)
                             {
                                 worker.ReportProgress(1, "Binding the scanned Item in excel report..");
-                                // The QuickBooks item is matched where its name contains the
-                                // scanned name, and the first match wins. With no match, an empty
-                                // record is used so the scanned row is still written.
-                                var info = Qbcustomscanlist.Find(x => x.ItemName.Contains(item.ItemName));
+                                // The QuickBooks item is matched where its full name equals the
+                                // scanned name. With no match, an empty record is used so the
+                                // scanned row is still written.
+                                var info = Qbcustomscanlist.Find(x => x.ItemName == item.ItemName);
 
                                 info = info == null ? new ScanreportQBcustom() : info;
                                 Addreportlineitem(worKsheeT, aux, item, info);
@@ -483,7 +484,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             foreach (var item in Totalreportlist)
                             {
                                 worker.ReportProgress(1, "Binding the Items list in excel report..");
-                                var info = Qbcustomscanlist.Find(x => x.ItemName.Contains(item.ItemName));
+                                var info = Qbcustomscanlist.Find(x => x.ItemName == item.ItemName);
                                 if (!string.IsNullOrWhiteSpace(item.Qty) && info != null && Convert.ToDouble(item.Qty) > 0 && !string.IsNullOrWhiteSpace(item.QtyOnSales) && info.QtyOnSalesOrder != null && Convert.ToDouble(info.QtyOnSalesOrder) >0)
                                 {
                                     AddSOreportlineitem(worKsheeT, aux, item, info);
@@ -537,7 +538,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             foreach (var item in SOreportlist)
                             {
                                 worker.ReportProgress(1, "Binding the unscanned Item in excel report..");
-                                var info = Qbcustomscanlist.Find(x => x.ItemName.Contains(item.ItemName));
+                                var info = Qbcustomscanlist.Find(x => x.ItemName == item.ItemName);
                                 if (!string.IsNullOrWhiteSpace(item.Qty) && info != null && Convert.ToDouble(item.Qty) > 0)
                                 {
                                     AddUnscannedreportlineitem(worKsheeT, aux, info, item);

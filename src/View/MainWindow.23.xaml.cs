@@ -152,15 +152,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 case "ListID":
                                     rep.ListID = childNode.InnerText;
                                     break;
-                                case "FullName":
+                                case "Name":
                                     rep.ItemName = childNode.InnerText;
                                     break;
                                 case "ParentRef":
                                     {
-                                        // This prefixes the parent's name, taken from the
-                                        // ParentRef's second child, onto the name gathered so far.
-                                        // It relies on FullName appearing before ParentRef among
-                                        // the item's children.
+                                        // This prefixes the parent's full name, taken from the
+                                        // ParentRef's second child, onto the item's own Name, which
+                                        // gives the sub-item's full name. It relies on Name
+                                        // appearing before ParentRef among the item's children.
                                         rep.ItemName = childNode.ChildNodes[1].InnerText + ":" + rep.ItemName;
                                     }
                                     break;
@@ -261,10 +261,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                     foreach (var item in scanitemlist)
                     {
                         worker.ReportProgress(1, "Binding the scanned Item in excel report..");
-                        // Matching is by substring, and the first QuickBooks item whose name
-                        // contains the scanned name wins. For example, a scan of "Blue" matches
-                        // "Rugs:Blue" or "Rugs:Blue Large", whichever was listed first.
-                        var qbitem = qboReportitemlist.Find(x => x.ItemName.Contains(item.ItemName));
+                        // The QuickBooks item whose full name equals the scanned name is used, so
+                        // a scan of "Rugs:Blue" never takes "Rugs:Blue Large".
+                        var qbitem = qboReportitemlist.Find(x => x.ItemName == item.ItemName);
                         // With no match, an empty item is used so the scan row is still written,
                         // just with blank QuickBooks columns.
                         qbitem = qbitem == null ? new TransferScanreportQBcustom() : qbitem;
