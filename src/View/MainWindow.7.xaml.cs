@@ -498,6 +498,22 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         }
                     }
+                    // A list that ends on sub-items leaves its group open; its Other and Total
+                    // rows are written here as a following top-level item would write them.
+                    if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
+                    {
+                        parentitemsOther.ItemName = !string.IsNullOrEmpty(parentitemsOther.ItemName) ? parentitemsOther.ItemName + " - Other" : parentitems.ItemName + " - Other";
+                        Addeditem(worksheet, i1, parentitemsOther);
+                        i1++;
+                        parentitems.OnHand = Convert.ToDouble(parentitems.OnHand).ToString();
+                        parentitems.Available = Convert.ToDouble(parentitems.Available).ToString();
+                        parentitems.OnPo = Convert.ToDouble(parentitems.OnPo).ToString();
+                        parentitems.OnSalesOrder = Convert.ToDouble(parentitems.OnSalesOrder).ToString();
+                        parentitems.ItemName = "Total " + parentitems.ItemName;
+                        Addeditem(worksheet, i1, parentitems);
+                        worksheet.Range[worksheet.Cells[i1, 2], worksheet.Cells[i1, 5]].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                        i1++;
+                    }
                     try
                     {
                         worker.ReportProgress(0, "Completed the Binding..");
