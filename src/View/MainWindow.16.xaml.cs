@@ -301,8 +301,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // Check if user did not cancel out of dialog.
                         if (this.Dispatcher.Invoke(() => saveFile.ShowDialog()) == true)
                         {
-                            // Save the file to user-defined location.
-                            worKbooK.SaveAs(saveFile.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                            // Save the file to user-defined location; a name ending in .xls is saved
+                            // in that older format.
+                            worKbooK.SaveAs(saveFile.FileName.ToString(), saveFile.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             worKbooK.Close(Type.Missing, Type.Missing, Type.Missing);
                             b.ReportProgress(0, "Created the Report.");
                         }

@@ -568,8 +568,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 if (Dispatcher.Invoke(() => sfd.ShowDialog()) == true)
                                 {
                                     // The workbook is saved under the chosen name, and with alerts
-                                    // off any existing file of that name is replaced.
-                                    xlWorkBook.SaveAs(sfd.FileName.ToString(), System.Reflection.Missing.Value,
+                                    // off any existing file of that name is replaced. A name ending
+                                    // in .xls is saved in that older format.
+                                    xlWorkBook.SaveAs(sfd.FileName.ToString(), sfd.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing,
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Type.Missing, XlSaveAsAccessMode.xlNoChange,
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 

@@ -308,9 +308,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                         bool? res = this.Dispatcher.Invoke(() => saveFileDialog1.ShowDialog());
                         if (res == true)
                         {
-                            // The file type follows the default workbook format, while DefaultExt
-                            // supplies "xlsx" when the user types no extension.
-                            workbook.SaveAs(saveFileDialog1.FileName.ToString(), System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
+                            // A name ending in .xls is saved in that older format, any other in the
+                            // default workbook format; DefaultExt supplies "xlsx" when the user
+                            // types no extension.
+                            workbook.SaveAs(saveFileDialog1.FileName.ToString(), saveFileDialog1.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? Microsoft.Office.Interop.Excel.XlFileFormat.xlExcel8 : System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
 
 
                             workbook.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);

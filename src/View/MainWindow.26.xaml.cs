@@ -187,9 +187,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     Nullable<bool> result = this.Dispatcher.Invoke(() => dlg.ShowDialog());
                                     if (result == true)
                                     {
-                                        // xlNoChange keeps the workbook's current access mode. The
-                                        // file type follows the extension chosen in the dialog.
-                                        xlWorkBook.SaveAs(dlg.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                                        // xlNoChange keeps the workbook's current access mode. A name
+                                        // ending in .xls is saved in that older format; any other
+                                        // name gets the default workbook format.
+                                        xlWorkBook.SaveAs(dlg.FileName.ToString(), dlg.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? Excel.XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                                         xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
                                         bw.ReportProgress(0, "Created the Report.");
                                     }

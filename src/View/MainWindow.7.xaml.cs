@@ -536,7 +536,8 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         if (result == true)
                         {
-                            visworkbook.SaveAs(dlg.FileName.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                            // A name ending in .xls is saved in that older format.
+                            visworkbook.SaveAs(dlg.FileName.ToString(), dlg.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             visworkbook.Close(Type.Missing, Type.Missing, Type.Missing);
                             worker.ReportProgress(0, "Created the Report.");
                         }

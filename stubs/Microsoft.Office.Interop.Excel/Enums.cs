@@ -24,4 +24,9 @@ namespace Microsoft.Office.Interop.Excel
     {
         xlNoChange = 1,
     }
+
+    public enum XlFileFormat
+    {
+        xlExcel8 = 56,
+    }
 }
