@@ -529,9 +529,8 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
           
             
-            // Everything after this request, including the background handlers started at the end,
-            // runs only if the request does not throw. A non-success status just leaves the
-            // response empty.
+            // A failed request (for example with the network down) or a non-success status just
+            // leaves the response empty, so the background handlers started at the end still run.
             string response = string.Empty;
             using (var handler = new HttpClientHandler())
             using (var client = new HttpClient(handler))
@@ -539,11 +538,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // The format string has no placeholders, so Format returns the concatenated URL
                 // unchanged. clientId is inserted as is.
                 var url = new Uri(string.Format("https://www.inventory-service.example/AIT/Live/InventoryService55/DataConnecter.asmx/GetSettings?ClientId="+clientId+"&loop=1", string.Empty));
-                var result = await client.GetAsync(url);
-
-                if (result.IsSuccessStatusCode)
+                try
                 {
-                    response = result.Content.ReadAsStringAsync().Result;
+                    var result = await client.GetAsync(url);
+
+                    if (result.IsSuccessStatusCode)
+                    {
+                        response = result.Content.ReadAsStringAsync().Result;
+                    }
+                }
+                catch (Exception)
+                {
                 }
             }
             // An empty or missing SyncTime shows 12:00 AM in the picker.
