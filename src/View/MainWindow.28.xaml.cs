@@ -28,13 +28,16 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// <summary>
 		/// InvoiceSync
 		/// </summary>
-		private async void InvoiceSync()
+		private bool InvoiceSync()
         {
             // Loads the cached invoice list from the online service and drops entries older than
             // the configured window. It then queries invoices from the accounting application over
             // COM, merges them by order number, and saves, shows and uploads the result.
             // Everything inside runs through the UI dispatcher, including the waited download and
-            // the COM call, so the window does not respond until the sync ends.
+            // the COM call, so the window does not respond until the sync ends. It returns true
+            // only when the upload went through; a failed request, parse or upload is shown to the
+            // user and returns false.
+            bool synced = false;
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
                 String TermsDate = String.Empty;
@@ -199,15 +202,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                             ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                             resp = rp.ProcessRequest(ticket, requestXML);
                         }
-                        catch (COMException)
+                        catch (COMException ex)
                         {
                             // Clears any cursor override so the window does not stay busy after
-                            // the request fails. resp stays null in this case.
+                            // the request fails, shows the error and ends the sync.
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 Mouse.OverrideCursor = null;
+                                MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                             }));
+                            return;
 
                         }
                         finally
@@ -222,9 +227,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         try
                         {
                             XmlDocument xmlDoc = new XmlDocument();
-                            // If the request above failed, resp is still null and LoadXml throws.
-                            // The catch below then only clears the cursor, so nothing is counted,
-                            // shown or uploaded in that run.
+                            // A failure from here on is caught below, which clears the cursor and
+                            // shows the error, and the run does not count as synced.
                             xmlDoc.LoadXml(resp);
                             XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
 
@@ -329,16 +333,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // every invoice just read.
                             string sd = EncryptString(JsonConvert.SerializeObject(aw));
                             dc.SyncSaveInvoices(clientId, sd);
+                            synced = true;
 
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
                             // Any failure while parsing, saving the count or uploading ends up
-                            // here. The cursor override is cleared, and the sync is not retried in
-                            // this call.
+                            // here. The cursor override is cleared and the error shown, and the
+                            // sync is not retried in this call.
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 Mouse.OverrideCursor = null;
+                                MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
                             }));
                         }
 
@@ -415,13 +421,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                             ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                             resp = rp.ProcessRequest(ticket, requestXML);
                         }
-                        catch (COMException)
+                        catch (COMException ex)
                         {
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 Mouse.OverrideCursor = null;
+                                MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                             }));
+                            return;
 
                         }
                         finally
@@ -432,8 +440,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         try
                         {
                             XmlDocument xmlDoc = new XmlDocument();
-                            // As in the first branch, a failed request leaves resp null, and this
-                            // throws into the catch below.
+                            // As in the first branch, a failure from here on lands in the catch
+                            // below.
                             xmlDoc.LoadXml(resp);
 
                             XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
@@ -515,12 +523,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                             DataConnecter dc = new DataConnecter();
                             string sd = EncryptString(JsonConvert.SerializeObject(aw));
                             dc.SyncSaveInvoices(clientId, sd);
+                            synced = true;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 Mouse.OverrideCursor = null;
+                                MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
                             }));
 
                         }
@@ -603,13 +613,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                             ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                             resp = rp.ProcessRequest(ticket, requestXML);
                         }
-                        catch (COMException)
+                        catch (COMException ex)
                         {
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 Mouse.OverrideCursor = null;
+                                MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                             }));
+                            return;
 
                         }
                         finally
@@ -621,8 +633,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         try
                         {
                             XmlDocument xmlDoc = new XmlDocument();
-                            // As above, a null resp from a failed request throws here and skips
-                            // the count and upload.
+                            // As above, a failure from here on lands in the catch below.
                             xmlDoc.LoadXml(resp);
 
                             XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
@@ -702,12 +713,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                             DataConnecter dc = new DataConnecter();
                             string sd = EncryptString(JsonConvert.SerializeObject(aw));
                             dc.SyncSaveInvoices(clientId, sd);
+                            synced = true;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 Mouse.OverrideCursor = null;
+                                MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
                             }));
 
                         }
@@ -787,13 +800,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                         ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                         resp = rp.ProcessRequest(ticket, requestXML);
                     }
-                    catch (COMException)
+                    catch (COMException ex)
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             Mouse.OverrideCursor = null;
+                            MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                         }));
+                        return;
 
                     }
                     finally
@@ -869,18 +884,21 @@ namespace Counting_Inventory_Moblie_Connector.View
                         DataConnecter dc = new DataConnecter();
                         string sd = EncryptString(JsonConvert.SerializeObject(lstInvoice));
                         dc.SyncSaveInvoices(clientId, sd);
+                        synced = true;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // Any failure while parsing, saving or uploading lands here. Only the
-                        // cursor override is cleared.
+                        // Any failure while parsing, saving or uploading lands here. The cursor
+                        // override is cleared and the error shown.
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             Mouse.OverrideCursor = null;
+                            MessageBox.Show(ex.Message, "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Warning);
                         }));
                     }
                 }
             }));
+            return synced;
         }
     }
 }

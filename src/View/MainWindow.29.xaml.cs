@@ -515,10 +515,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                         System.Windows.Input.Mouse.OverrideCursor = Cursors.Wait;
                     }));
                     // ConnectQuickBooksCompanyFile also sets MultiSite through the out parameter.
-                    // Invoices are synced only when it returns exactly "Company file connected".
-                    if (ConnectQuickBooksCompanyFile(out MultiSite) == "Company file connected")
+                    // Invoices are synced only when it returns exactly "Company file connected";
+                    // any other status is shown instead of the success message. InvoiceSync shows
+                    // its own error and returns false when the sync fails.
+                    string connectResult = ConnectQuickBooksCompanyFile(out MultiSite);
+                    bool synced = connectResult == "Company file connected" && InvoiceSync();
+                    if (synced)
                     {
-                        InvoiceSync();
                         // The same timestamp format is stored in settings and shown in the label.
                         clsGeneral.SaveLabelFile(System.DateTime.Now.ToString("MM-dd-yyyy hh:mm"), "AutoSyncDate");
                         this.Dispatcher.Invoke(() =>
@@ -530,11 +533,23 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         System.Windows.Input.Mouse.OverrideCursor = null;
                     }));
-                    System.Windows.MessageBox.Show("Invoices Sync Successfully ", "Mobile Connector",
-                                MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    if (synced)
+                    {
+                        System.Windows.MessageBox.Show("Invoices Sync Successfully ", "Mobile Connector",
+                                    MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    }
+                    else if (connectResult != "Company file connected")
+                    {
+                        System.Windows.MessageBox.Show(connectResult, "Mobile Connector",
+                                    MessageBoxButton.OK, MessageBoxImage.Warning);
+                    }
                 }
                 catch (Exception ex)
                 {
+                    System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                    {
+                        System.Windows.Input.Mouse.OverrideCursor = null;
+                    }));
                     System.Windows.MessageBox.Show(ex.Message.ToString(), "Mobile Connector",
                             MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }

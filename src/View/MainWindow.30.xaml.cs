@@ -149,15 +149,19 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         Mouse.OverrideCursor = Cursors.Wait;
                                     });
-                                    InvoiceSync();
-                                    // The stored label and the on-screen text use the same
-                                    // "MM-dd-yyyy hh:mm" format. That is a 12-hour clock with no
-                                    // AM/PM marker, so 14:30 shows as 02:30.
-                                    clsGeneral.SaveLabelFile(DateTime.Now.ToString("MM-dd-yyyy hh:mm"), "AutoSyncDate");
-                                    this.Dispatcher.Invoke(() =>
+                                    // The last sync date moves only when InvoiceSync reports the
+                                    // upload went through; it shows its own error otherwise.
+                                    if (InvoiceSync())
                                     {
-                                        AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy hh:mm");
-                                    });
+                                        // The stored label and the on-screen text use the same
+                                        // "MM-dd-yyyy hh:mm" format. That is a 12-hour clock with no
+                                        // AM/PM marker, so 14:30 shows as 02:30.
+                                        clsGeneral.SaveLabelFile(DateTime.Now.ToString("MM-dd-yyyy hh:mm"), "AutoSyncDate");
+                                        this.Dispatcher.Invoke(() =>
+                                        {
+                                            AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy hh:mm");
+                                        });
+                                    }
                                     Thread.Sleep(30000);
                                     Application.Current.Dispatcher.Invoke(() =>
                                     {
