@@ -106,14 +106,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                         ticket = rp.BeginSession("", Interop.QBXMLRP2.QBFileMode.qbFileOpenDoNotCare);
                         result = rp.ProcessRequest(ticket, requestXml);
                     }
-                    catch (COMException)
+                    catch (COMException ex)
                     {
-                        // Only COM failures are caught here. Other exceptions go to the outer
-                        // catch, which also only clears the wait cursor.
+                        // Only COM failures are caught here: the error is shown and the sync ends.
+                        // Other exceptions go to the outer catch, which only clears the wait
+                        // cursor.
                         System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
                         {
                             System.Windows.Input.Mouse.OverrideCursor = null;
+                            System.Windows.MessageBox.Show(ex.Message, "Moblie Connector");
                         }));
+                        return;
                     }
                     finally
                     {
@@ -454,6 +457,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
                         {
                             System.Windows.Input.Mouse.OverrideCursor = null;
+                            System.Windows.MessageBox.Show(ex.Message, "Moblie Connector");
                         }));
                     }
                 }

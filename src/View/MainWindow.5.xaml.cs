@@ -177,14 +177,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                             }
                             catch (COMException ex)
                             {
-                                // A failed QuickBooks call leaves resp1 null. LoadXml below then
-                                // throws, and the catch at the end of the parse block handles it.
-                                // In that case the user sees no message, only the reset cursor and
-                                // the re-enabled button.
+                                // A failed QuickBooks call resets the cursor, re-enables the
+                                // button, shows the error and ends the sync before any parsing.
                                 Application.Current.Dispatcher.Invoke(
                                     delegate { Mouse.OverrideCursor = null; });
 
                                 btnsycItemAct.IsEnabled = true;
+                                MessageBox.Show(ex.Message, "Moblie Connector");
+                                return;
                             }
                             finally
                             {
@@ -726,6 +726,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     delegate { Mouse.OverrideCursor = null; });
 
                                 btnsycItemAct.IsEnabled = true;
+                                MessageBox.Show(ex.Message, "Moblie Connector");
                             }
 
 
