@@ -109,7 +109,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             if (dtfile == dtitem || dtfile < dtitem)
                             {
                                 // Records that at least one stale entry was dropped, which selects
-                                // the today-only request further down.
+                                // the last branch further down.
                                 numinvo = 1;
                                 removeinvoice.Add(items);
                             }
@@ -122,9 +122,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                         aw.Remove(items);
                     }
                     // Branch selection: istrue stays 0 when no cached invoice had a date, and
-                    // numinvo stays 0 when none was old enough to drop. In either case the full
-                    // window is requested. The today-only request in the last branch runs only
-                    // after at least one cached invoice was dropped.
+                    // numinvo stays 0 when none was old enough to drop. Every branch requests the
+                    // full window; the last one runs after at least one cached invoice was
+                    // dropped.
                     if (istrue == 0)
                     {
                         // Create a new XmlDocument
@@ -537,11 +537,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     else
                     {
-                        // In this branch at least one cached invoice was dropped as stale, so the
-                        // request shrinks to today alone: FromDate is reset to now and both
-                        // FromTxnDate and ToTxnDate get today's date. Older invoices reach the
-                        // upload only as the cached entries that survived the pruning above.
-                        FromDate = dtoday.ToString();
+                        // In this branch at least one cached invoice was dropped as stale. The
+                        // full window is still requested, so invoices backdated, edited or entered
+                        // on days without a sync replace or join the cached entries that survived
+                        // the pruning above.
                         // Create a new XmlDocument
 
                         XmlDocument doc = new XmlDocument();
@@ -574,8 +573,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         // Create child element <FromTxnDate>
                         XmlElement fromTxnDate = doc.CreateElement("FromTxnDate");
-                        // FromTxnDate here is today's date, so only invoices dated today are
-                        // returned.
+                        // As in the other branches, FromTxnDate is the first day of the window.
                         fromTxnDate.InnerText = DateTime.Parse(FromDate).ToString("yyyy-MM-dd");
                         txnDateRangeFilter.AppendChild(fromTxnDate);
 
@@ -686,7 +684,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 }
                                 invoices.Add(procurement);
 
-                                // The same merge by order number: today's invoices from the
+                                // The same merge by order number: the window's invoices from the
                                 // accounting application replace cached entries with the same
                                 // number.
                                 List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
