@@ -411,7 +411,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     this.Dispatcher.Invoke(() =>
                                     {
                                         cboboxaccount.ItemsSource = accountlist;
-                                        cboboxaccount.SelectedIndex = 1;
+                                        cboboxaccount.SelectedIndex = 0;
                                     });
                                     ConfigValues.Add("AccountSync", "1");
                                     ConfigValues.Add("AccountSyncCount", namelist.Count.ToString());
