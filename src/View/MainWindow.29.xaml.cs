@@ -633,9 +633,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                       MessageBoxButton.OKCancel, MessageBoxImage.Warning) == MessageBoxResult.OK)
                 {
                     DataConnecter service = new DataConnecter();
-                    string updateResult = service.DeleteInvoice(clientId);
+                    string updateResult = string.Empty;
+                    try
+                    {
+                        updateResult = service.DeleteInvoice(clientId);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Windows.MessageBox.Show(ex.Message, "Mobile Connector",
+                            MessageBoxButton.OK, MessageBoxImage.Warning);
+                    }
                     // The local count and date are reset only when the service returns "1";
-                    // otherwise they keep their values.
+                    // otherwise, a failed call included, they keep their values.
                     if (updateResult == "1")
                     {
                         System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
