@@ -510,11 +510,14 @@ namespace Counting_Inventory_Moblie_Connector.View
 
         /// <summary>
         /// Keeps CategoryArray, the in-memory item image list, in step with the image folder next
-        /// to the selected company file. The whole scan runs inside Dispatcher.Invoke because it
-        /// reads a text box.
+        /// to the selected company file. The loop runs off the window's thread, as the pollers do,
+        /// so the restart from the catch returns at once; the whole scan runs inside
+        /// Dispatcher.Invoke because it reads a text box.
         /// </summary>
         private async Task ItemGetInventoryImage()
         {
+            await Task.Run(() =>
+            {
             try
             {
                 while (true)
@@ -596,6 +599,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 ItemGetInventoryImage();
             }
+            });
         }
 
         private async void ItemGetRequestWindowsPC(System.Object sender, EventArgs e)
