@@ -187,7 +187,10 @@ namespace Counting_Inventory_Moblie_Connector.View
             catch (Exception ex)
             {
                 Autosync();
-                Mouse.OverrideCursor = null;
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    Mouse.OverrideCursor = null;
+                });
             }
             });
         }
