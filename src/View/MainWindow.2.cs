@@ -32,13 +32,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             try
                             {
-                                Class.Global.imageCount = itemFilecount;
-                                Class.Global.ItemImageLastModifiedDate = ItemLastModified;
                                 CategoryArray = new ArrayList();
                                 foreach (var lineArr in File.ReadAllLines(Environment.ExpandEnvironmentVariables(ItemManifestFile)).ToList())
                                 {
                                     Class.ClsItemImage newCategory = new Class.ClsItemImage();
                                     string[] ItemArray = lineArr.Split(',');
+                                    // A blank line or one with fewer than four fields is skipped.
+                                    if (ItemArray.Length < 4) continue;
                                     newCategory.ItemName = ItemArray[3];
                                     string strItemData = "";
                                     if (!string.IsNullOrWhiteSpace(Convert.ToString(ItemArray[2])))
@@ -52,6 +52,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         }
                                     }
                                 }//end for each
+                                // The cache is updated only after a full load, so a load that
+                                // fails partway is tried again on the next call.
+                                Class.Global.imageCount = itemFilecount;
+                                Class.Global.ItemImageLastModifiedDate = ItemLastModified;
                             }
                             catch (Exception ex)
                             {

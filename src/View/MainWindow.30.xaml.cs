@@ -549,14 +549,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     var ItemImageLastModifiedDate = File.GetLastWriteTime(bulkImageCsv).ToString();
                                     // The list is rebuilt only when the manifest's last-write time
                                     // or the file count differs from the values cached in Global.
-                                    // The cache is updated before parsing, so a parse that fails
-                                    // partway is not retried until something changes again.
+                                    // The cache is updated only after a full parse, so a parse that
+                                    // fails partway is tried again on the next pass.
                                     if (ItemImageLastModifiedDate != Global.ItemImageLastModifiedDate || Global.imageCount != FileCount)
                                     {
                                         try
                                         {
-                                            Global.imageCount = FileCount;
-                                            Global.ItemImageLastModifiedDate = ItemImageLastModifiedDate;
                                             CategoryArray = new ArrayList();
                                             foreach (var res in File.ReadAllLines(Environment.ExpandEnvironmentVariables(bulkImageCsv)).ToList())
                                             {
@@ -564,9 +562,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 // This is a plain comma split with no quoting.
                                                 // Column 2 is the image file, relative to the image
                                                 // folder, and column 3 is the item name. A row with
-                                                // fewer than four fields throws and aborts the whole
-                                                // reload.
+                                                // fewer than four fields, a blank one included, is
+                                                // skipped.
                                                 string[] val1 = res.Split(',');
+                                                if (val1.Length < 4) continue;
                                                 item1.ItemName = val1[3];
                                                 var itmImageString = "";
                                                 if (!string.IsNullOrWhiteSpace(Convert.ToString(val1[2])))
@@ -586,6 +585,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     }
                                                 }
                                             }
+                                            Global.imageCount = FileCount;
+                                            Global.ItemImageLastModifiedDate = ItemImageLastModifiedDate;
                                         }
                                         catch (Exception ex)
                                         {
@@ -651,13 +652,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             {
                                                 try
                                                 {
-                                                    Global.imageCount = FileCount;
-                                                    Global.ItemImageLastModifiedDate = ItemImageLastModifiedDate;
                                                     CategoryArray = new ArrayList();
                                                     foreach (var res in File.ReadAllLines(Environment.ExpandEnvironmentVariables(bulkImageCsv)).ToList())
                                                     {
                                                         ClsItemImage item1 = new ClsItemImage();
                                                         string[] val1 = res.Split(',');
+                                                        if (val1.Length < 4) continue;
                                                         item1.ItemName = val1[3];
                                                         var itmImageString = "";
                                                         if (!string.IsNullOrWhiteSpace(Convert.ToString(val1[2])))
@@ -671,6 +671,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                             }
                                                         }
                                                     }
+                                                    Global.imageCount = FileCount;
+                                                    Global.ItemImageLastModifiedDate = ItemImageLastModifiedDate;
                                                 }
                                                 catch (Exception ex)
                                                 {
