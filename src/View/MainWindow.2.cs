@@ -10,7 +10,7 @@ namespace Counting_Inventory_Moblie_Connector.View
     {
         private void SetLastSyncDate()
         {
-            AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy hh:mm");
+            AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy HH:mm");
 
         }
         private void LoadItemImages()

@@ -527,10 +527,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     if (synced)
                     {
                         // The same timestamp format is stored in settings and shown in the label.
-                        clsGeneral.SaveLabelFile(System.DateTime.Now.ToString("MM-dd-yyyy hh:mm"), "AutoSyncDate");
+                        clsGeneral.SaveLabelFile(System.DateTime.Now.ToString("MM-dd-yyyy HH:mm"), "AutoSyncDate");
                         this.Dispatcher.Invoke(() =>
                         {
-                            AutoSyncDate.Text = "Last Sync Date: " + System.DateTime.Now.ToString("MM-dd-yyyy hh:mm");
+                            AutoSyncDate.Text = "Last Sync Date: " + System.DateTime.Now.ToString("MM-dd-yyyy HH:mm");
                         });
                     }
                     System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>

@@ -154,12 +154,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (InvoiceSync())
                                     {
                                         // The stored label and the on-screen text use the same
-                                        // "MM-dd-yyyy hh:mm" format. That is a 12-hour clock with no
-                                        // AM/PM marker, so 14:30 shows as 02:30.
-                                        clsGeneral.SaveLabelFile(DateTime.Now.ToString("MM-dd-yyyy hh:mm"), "AutoSyncDate");
+                                        // "MM-dd-yyyy HH:mm" format, a 24-hour clock, so 14:30 shows
+                                        // as 14:30.
+                                        clsGeneral.SaveLabelFile(DateTime.Now.ToString("MM-dd-yyyy HH:mm"), "AutoSyncDate");
                                         this.Dispatcher.Invoke(() =>
                                         {
-                                            AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy hh:mm");
+                                            AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy HH:mm");
                                         });
                                     }
                                     Thread.Sleep(30000);
