@@ -162,7 +162,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             AutoSyncDate.Text = "Last Sync Date: " + DateTime.Now.ToString("MM-dd-yyyy HH:mm");
                                         });
                                     }
-                                    Thread.Sleep(30000);
+                                    // A full minute's pause takes the clock past the scheduled
+                                    // minute, so one day's sync runs once.
+                                    Thread.Sleep(60000);
                                     Application.Current.Dispatcher.Invoke(() =>
                                     {
                                         Mouse.OverrideCursor = null;
