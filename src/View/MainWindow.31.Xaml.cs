@@ -118,12 +118,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 }
                             }
                         }
-                        // This SecretId check sits inside the reply branch, so a cleared SecretId
-                        // only stops this loop after a reply other than NoDate or Error.
-                        if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
-                        {
-                            break;
-                        }
+                    }
+                    // A cleared SecretId stops this loop after any reply, NoDate and Error
+                    // included.
+                    if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
+                    {
+                        break;
                     }
                 }
             }
