@@ -206,9 +206,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         foreach (XmlElement InventoryAdjRetNode in InventoryAdjRetNodeList)
                         {
-                            // One LotList per adjustment. ItmColFlg is reset here, so a match in
-                            // one adjustment does not carry into the next.
+                            // objAdjHeader keeps the adjustment's header values, and each line
+                            // below gets its own LotList copied from it. ItmColFlg is reset per
+                            // line, so a match on one line does not carry into the next.
                             LotList objLotList = new LotList();
+                            LotList objAdjHeader = objLotList;
                             ItmColFlg = false;
                             foreach (XmlElement InventoryAdjRetNodeChildNode in InventoryAdjRetNode.ChildNodes)
                             {
@@ -228,6 +230,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         objLotList.bin = "";
                                         break;
                                     case "InventoryAdjustmentLineRet":
+                                        objLotList = new LotList { TxnID = objAdjHeader.TxnID, EditSequence = objAdjHeader.EditSequence, site = objAdjHeader.site, bin = objAdjHeader.bin };
+                                        ItmColFlg = false;
                                         foreach (XmlElement InventoryAdjustmentLineRet in InventoryAdjRetNodeChildNode.ChildNodes)
                                         {
                                             switch (InventoryAdjustmentLineRet.Name)

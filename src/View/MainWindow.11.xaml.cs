@@ -166,12 +166,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         foreach (object childItem1 in InventoryAdjustment)
                         {
-                            // One LotList per adjustment transaction. Header values (TxnID,
-                            // EditSequence, site) are set once, and each line overwrites the line
-                            // fields on this same object.
+                            // Header values (TxnID, EditSequence, site) are set once on
+                            // adjustmentHeader, and each line below gets its own LotList copied
+                            // from it, so a listed line is not overwritten by later lines.
                             getlotlist = new LotList();
-                            // Reset per transaction so that a match in one adjustment does not let
-                            // another adjustment's lines through.
+                            LotList adjustmentHeader = getlotlist;
+                            // Reset per transaction and per line so that a match on one line does
+                            // not let other lines through.
                             check = false;
                             XmlElement ItemChild = (XmlElement)childItem1;
 
@@ -195,6 +196,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         getlotlist.bin = "";
                                         break;
                                     case "InventoryAdjustmentLineRet":
+                                        getlotlist = new LotList { TxnID = adjustmentHeader.TxnID, EditSequence = adjustmentHeader.EditSequence, site = adjustmentHeader.site, bin = adjustmentHeader.bin };
+                                        check = false;
                                         foreach (XmlElement LineItem in item.ChildNodes)
                                         {
                                             switch (LineItem.Name)
