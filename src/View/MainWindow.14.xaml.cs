@@ -172,6 +172,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             FullNameInner.InnerText = InvoiceOrder.ItemName;
                                             ItemFilter.AppendChild(FullNameInner);
                                             string inputXmlInner = inputXMLDocInner.OuterXml;
+                                            // Cleared so that a failed lookup leaves no reply
+                                            // instead of the previous line's.
+                                            responseInner = null;
                                             try
                                             {
                                                 // Each item lookup opens its own connection and
@@ -206,10 +209,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             // This reloads the same document the invoice came
                                             // from, so InvoiceRetList no longer reflects the
                                             // invoice afterwards. Only the element already taken
-                                            // from it is still walked. A null responseInner throws
-                                            // here and ends the whole loop through the outer
-                                            // catch, keeping the lines added so far.
-                                            outputXMLiaDoc.LoadXml(responseInner);
+                                            // from it is still walked. A failed lookup loads an
+                                            // empty reply, so the line gets no barcode.
+                                            outputXMLiaDoc.LoadXml(responseInner ?? "<QBXML />");
                                             // ItemQueryRq answers with the element type matching
                                             // the item's kind, so normally only one of these three
                                             // lists has an entry.
@@ -391,12 +393,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                         FullNameInner.InnerText = InvoiceOrder.ItemName;
                                                         ItemFilter.AppendChild(FullNameInner);
                                                         string inputXmlInner = inputXMLDocInner.OuterXml;
+                                                        responseInner = null;
                                                         try
                                                         {
                                                             rp = new RequestProcessor2();
                                                             rp.OpenConnection("", "Count Inventory");
                                                             // This lookup runs in its own session like the one
-                                                            // above, and the same ticket reset applies.
+                                                            // above, and the same ticket and reply resets
+                                                            // apply.
                                                             ticketInner = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                                                             responseInner = rp.ProcessRequest(ticketInner, inputXmlInner);
                                                         }
@@ -419,7 +423,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                         // loop came from. The group element being walked
                                                         // stays usable because it was already taken from the
                                                         // document.
-                                                        outputXMLiaDoc.LoadXml(responseInner);
+                                                        outputXMLiaDoc.LoadXml(responseInner ?? "<QBXML />");
                                                         XmlNodeList ItemInventoryRetList = outputXMLiaDoc.GetElementsByTagName("ItemInventoryRet");
                                                         XmlNodeList ItemInventoryAssemblyRetList = outputXMLiaDoc.GetElementsByTagName("ItemInventoryAssemblyRet");
                                                         XmlNodeList ItemNonInventoryRetList = outputXMLiaDoc.GetElementsByTagName("ItemNonInventoryRet");

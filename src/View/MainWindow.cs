@@ -185,8 +185,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                         // Cleared before each item session so the finally
                                                         // block below ends only a ticket begun for this
                                                         // line, never one left over from the previous line's
-                                                        // lookup.
+                                                        // lookup, and so a failed lookup leaves no reply.
                                                         result = null;
+                                                        response3 = null;
                                                         try
                                                         {
                                                             // Create the session manager object
@@ -210,7 +211,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                 request.CloseConnection();
                                                         }
 
-                                                        xml3.LoadXml(response3);
+                                                        // A failed lookup loads an empty reply, so the line
+                                                        // keeps a quantity on hand of 0.
+                                                        xml3.LoadXml(response3 ?? "<QBXML />");
                                                         XmlNodeList ItemInventoryRet = xml3.GetElementsByTagName("ItemInventoryRet");
                                                         XmlNodeList ItemInventoryAssemblyRet = xml3.GetElementsByTagName("ItemInventoryAssemblyRet");
                                                         XmlNodeList ItemNonInventoryRet = xml3.GetElementsByTagName("ItemNonInventoryRet");
@@ -503,8 +506,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 string strrequest3 = requestDoc3.OuterXml;
                                                 // Cleared before each lookup so the finally block
                                                 // ends only the session begun for this item, not one
-                                                // from an earlier line.
+                                                // from an earlier line, and so a failed lookup leaves
+                                                // no reply.
                                                 itemTicket = null;
+                                                itemResponse = null;
                                                 try
                                                 {
                                                     // Create the session manager object
@@ -528,7 +533,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                         request.CloseConnection();
                                                 }
 
-                                                xml.LoadXml(itemResponse);
+                                                // A failed lookup loads an empty reply, so the line
+                                                // gets no barcode.
+                                                xml.LoadXml(itemResponse ?? "<QBXML />");
                                                 XmlNodeList ItemInventoryRet = xml.GetElementsByTagName("ItemInventoryRet");
                                                 XmlNodeList ItemInventoryAssemblyRet = xml.GetElementsByTagName("ItemInventoryAssemblyRet");
                                                 XmlNodeList ItemNonInventoryRet = xml.GetElementsByTagName("ItemNonInventoryRet");
@@ -670,10 +677,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                             ItemFilter.AppendChild(FilterFullName);
 
                                                             string strrequest3 = requestDoc3.OuterXml;
-                                                            // Cleared for the same reason as in the top-level
+                                                            // Cleared for the same reasons as in the top-level
                                                             // line branch: the finally block must end only this
-                                                            // component's session.
+                                                            // component's session, and a failed lookup leaves
+                                                            // no reply.
                                                             itemTicket = null;
+                                                            itemResponse = null;
                                                             try
                                                             {
                                                                 // Create the session manager object
@@ -697,7 +706,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                     request.CloseConnection();
                                                             }
 
-                                                            xml.LoadXml(itemResponse);
+                                                            xml.LoadXml(itemResponse ?? "<QBXML />");
                                                             XmlNodeList ItemInventoryRet = xml.GetElementsByTagName("ItemInventoryRet");
                                                             XmlNodeList ItemInventoryAssemblyRet = xml.GetElementsByTagName("ItemInventoryAssemblyRet");
                                                             XmlNodeList ItemNonInventoryRet = xml.GetElementsByTagName("ItemNonInventoryRet");
