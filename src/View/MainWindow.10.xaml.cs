@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
@@ -331,10 +332,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             break;
                                         case "QuantityOnSalesOrder":
  
-                                            // Parsed as a double and written back with the current
+                                            // Parsed as a double with the invariant culture of
+                                            // qbXML numbers and written back with the current
                                             // culture, so "3.00000" becomes "3". Text that does
                                             // not parse throws and ends parsing with empty lists.
-                                            double Qtyonsalesorder = Convert.ToDouble(SQO.InnerText);
+                                            double Qtyonsalesorder = Convert.ToDouble(SQO.InnerText, CultureInfo.InvariantCulture);
                                             QuantityOnSalesOrder = Qtyonsalesorder.ToString();
                                             break;
                                         case "DataExtRet":
@@ -387,7 +389,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             BarCodeValue = SQOAssm.InnerText;
                                             break;
                                         case "QuantityOnSalesOrder":
-                                            double Qtyonsalesorder = Convert.ToDouble(SQOAssm.InnerText);
+                                            double Qtyonsalesorder = Convert.ToDouble(SQOAssm.InnerText, CultureInfo.InvariantCulture);
                                             QuantityOnSalesOrder = Qtyonsalesorder.ToString();
                                             break;
                                         case "DataExtRet":
@@ -483,7 +485,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     objclsItem.FullItemName = objclsItem.Item.Split(new char[] { ':' })[objclsItem.Item.Split(new char[] { ':' }).Length - 1];
                                                     break;
                                                 case "QuantityOnHand":
-                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText);
+                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText, CultureInfo.InvariantCulture);
                                                     break;
                                             }
                                         }
@@ -587,7 +589,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     objclsItem.FullItemName = objclsItem.Item.Split(new char[] { ':' })[objclsItem.Item.Split(new char[] { ':' }).Length - 1];
                                                     break;
                                                 case "QuantityOnHand":
-                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText);
+                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText, CultureInfo.InvariantCulture);
                                                     break;
                                             }
                                         }
@@ -687,7 +689,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     objclsItem.FullItemName = objclsItem.Item.Split(new char[] { ':' })[objclsItem.Item.Split(new char[] { ':' }).Length - 1];
                                                     break;
                                                 case "QuantityOnHand":
-                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText);
+                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText, CultureInfo.InvariantCulture);
                                                     break;
                                             }
                                         }
@@ -789,7 +791,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     objclsItem.FullItemName = objclsItem.Item.Split(new char[] { ':' })[objclsItem.Item.Split(new char[] { ':' }).Length - 1];
                                                     break;
                                                 case "QuantityOnHand":
-                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText);
+                                                    objclsItem.QtyOnHand = Convert.ToDouble(itemattributes.InnerText, CultureInfo.InvariantCulture);
                                                     break;
                                             }
                                         }

@@ -1,5 +1,6 @@
 using Hardcodet.Wpf.TaskbarNotification;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
@@ -403,7 +404,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 break;
 
                                             case "QuantityOnHand":
-                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText);
+                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText, CultureInfo.InvariantCulture);
                                                 break;
                                         }
                                     }
@@ -481,7 +482,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 break;
 
                                             case "QuantityOnHand":
-                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText);
+                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText, CultureInfo.InvariantCulture);
                                                 break;
                                         }
                                     }
@@ -554,7 +555,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 break;
 
                                             case "QuantityOnHand":
-                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText);
+                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText, CultureInfo.InvariantCulture);
                                                 break;
 
 
@@ -624,7 +625,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 break;
 
                                             case "QuantityOnHand":
-                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText);
+                                                _clsItem.QtyOnHand = Convert.ToDouble(item.InnerText, CultureInfo.InvariantCulture);
                                                 break;
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Linq;
@@ -285,10 +286,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     }
                                     else if (Xmldocument.Name.Equals("Quantity"))
                                     {
-                                        // Quantity is parsed with the current culture and throws
-                                        // on text it cannot read. That exception ends the whole
-                                        // loop through the outer catch.
-                                        InvoiceOrder.Quantity = Convert.ToDouble(Xmldocument.InnerText);
+                                        // Quantity is parsed with the invariant culture of qbXML
+                                        // numbers and throws on text it cannot read. That
+                                        // exception ends the whole loop through the outer catch.
+                                        InvoiceOrder.Quantity = Convert.ToDouble(Xmldocument.InnerText, CultureInfo.InvariantCulture);
                                     }
                                     else if (Xmldocument.Name.Equals("TxnLineID"))
                                     {
@@ -341,7 +342,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             invoiceOrderLineGroup.ItemName = trnGroup.ChildNodes[1].InnerText;
                                             break;
                                         case "Quantity":
-                                            invoiceOrderLineGroup.Quantity = Convert.ToDouble(trnGroup.InnerText);
+                                            invoiceOrderLineGroup.Quantity = Convert.ToDouble(trnGroup.InnerText, CultureInfo.InvariantCulture);
                                             break;
                                         // The header row is added when TotalAmount is reached. In
                                         // the response this comes after ItemGroupRef and Quantity
@@ -493,7 +494,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 }
                                                 else if (Xmldocument.Name.Equals("Quantity"))
                                                 {
-                                                    InvoiceOrder.Quantity = Convert.ToDouble(Xmldocument.InnerText);
+                                                    InvoiceOrder.Quantity = Convert.ToDouble(Xmldocument.InnerText, CultureInfo.InvariantCulture);
                                                 }
                                                 else if (Xmldocument.Name.Equals("TxnLineID"))
                                                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -133,8 +134,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             case "QuantityOnSalesOrder":
                                                 // Parsing to a double and back trims the trailing
                                                 // zeros in the response, for example "12.00000"
-                                                // becomes "12". Both steps use the current culture.
-                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText).ToString();
+                                                // becomes "12". The text is read with the invariant
+                                                // culture of qbXML numbers and written back with the
+                                                // current culture.
+                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture).ToString();
                                                 break;
                                             case "QuantityOnHand":
                                                 ItemInventory.TotalQtyOnHand = node.InnerText;
@@ -181,7 +184,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 ItemInventory.EditSequence = node.InnerText;
                                                 break;
                                             case "QuantityOnSalesOrder":
-                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText).ToString();
+                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture).ToString();
                                                 break;
                                             case "QuantityOnHand":
                                                 ItemInventory.TotalQtyOnHand = node.InnerText;
@@ -307,7 +310,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 ItemInventory.EditSequence = node.InnerText;
                                                 break;
                                             case "QuantityOnSalesOrder":
-                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText).ToString();
+                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture).ToString();
                                                 break;
                                             case "QuantityOnHand":
                                                 ItemInventory.TotalQtyOnHand = node.InnerText;
@@ -349,7 +352,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 ItemInventory.EditSequence = node.InnerText;
                                                 break;
                                             case "QuantityOnSalesOrder":
-                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText).ToString();
+                                                ItemInventory.QuantityOnSalesOrder = Convert.ToDouble(node.InnerText, CultureInfo.InvariantCulture).ToString();
                                                 break;
                                             case "QuantityOnHand":
                                                 ItemInventory.TotalQtyOnHand = node.InnerText;

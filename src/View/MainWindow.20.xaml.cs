@@ -4,6 +4,7 @@ using Counting_Inventory_Moblie_Connector.Class;
 using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -43,18 +44,18 @@ namespace Counting_Inventory_Moblie_Connector.View
             worKsheeT.Cells[rowcount, 8] = customData.Width;
             worKsheeT.Cells[rowcount, 9] = customData.Length;
             worKsheeT.Cells[rowcount, 10] = customData.Cost;  
-            // A blank cost adds nothing. Text that decimal.Parse cannot read under the current
-            // culture throws after columns 1 to 10 are already written.
+            // A blank cost adds nothing. The qbXML text is read with the invariant culture, and
+            // text that decimal.Parse cannot read throws after columns 1 to 10 are already written.
             if (!string.IsNullOrWhiteSpace(customData.Cost))
             {
-              UScost = UScost + decimal.Parse(customData.Cost);
+              UScost = UScost + decimal.Parse(customData.Cost, CultureInfo.InvariantCulture);
             }           
             worKsheeT.Cells[rowcount, 11] = customData.SalesPrice;  
             // A blank price is skipped. A non-numeric price throws after the cost has already been
             // added to UScost.
             if (!string.IsNullOrWhiteSpace(customData.SalesPrice))
             {
-                 USprice = USprice + decimal.Parse(customData.SalesPrice);
+                 USprice = USprice + decimal.Parse(customData.SalesPrice, CultureInfo.InvariantCulture);
             }     
            worKsheeT.Cells[rowcount, 1].HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
            worKsheeT.Cells[rowcount, 11].Borders[Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
@@ -83,12 +84,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             // it have been written.
             if (!string.IsNullOrWhiteSpace(commonData.Cost))
             {
-                SOcost = SOcost + decimal.Parse(commonData.Cost);
+                SOcost = SOcost + decimal.Parse(commonData.Cost, CultureInfo.InvariantCulture);
             }           
             worKsheeT.Cells[rowcount, 11] = commonData.SalesPrice; 
             if (!string.IsNullOrWhiteSpace(commonData.SalesPrice))
             {
-                SOprice = SOprice + decimal.Parse(commonData.SalesPrice);
+                SOprice = SOprice + decimal.Parse(commonData.SalesPrice, CultureInfo.InvariantCulture);
             }   
             worKsheeT.Cells[rowcount, 1].HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
             worKsheeT.Cells[rowcount, 11].Borders[Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;

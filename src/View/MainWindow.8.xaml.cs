@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -320,12 +321,13 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             var qty = saleOrder.ShipQty;
 
-                            string Quantity = saleOrder.ShipQty.ToString();
+                            string Quantity = saleOrder.ShipQty.ToString(CultureInfo.InvariantCulture);
                             // A null Rate is sent as zero. A non-numeric Rate throws
                             // FormatException, which is caught by the outer handler, so the method
                             // returns "". Decimal keeps its scale, so "2.50" stays "2.50", and
-                            // only a bare zero comes back as "0".
-                            string price = Convert.ToDecimal(saleOrder.Rate != null ? saleOrder.Rate : "0").ToString();
+                            // only a bare zero comes back as "0". Quantity, rate and amount are
+                            // read and written with the invariant culture of qbXML numbers.
+                            string price = Convert.ToDecimal(saleOrder.Rate != null ? saleOrder.Rate : "0", CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
                             if (price == "0")
                             {
                                 price = "0.00";
@@ -343,7 +345,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // Decimal multiplication adds the scales of both numbers: 3 × 2.50
                             // gives "7.50". A quantity of 0 times a price of 5 gives "0", which is
                             // then padded to "0.00".
-                            string amount = (Convert.ToDecimal(Quantity) * Convert.ToDecimal(price)).ToString();
+                            string amount = (Convert.ToDecimal(Quantity, CultureInfo.InvariantCulture) * Convert.ToDecimal(price, CultureInfo.InvariantCulture)).ToString(CultureInfo.InvariantCulture);
                             if (amount == "0")
                             {
                                 amount = "0.00";
@@ -649,7 +651,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 itemRef.AppendChild(itemName);
 
                 XmlElement quantity = doc_1.CreateElement("Quantity");
-                quantity.InnerText = invoiceOrder.Quantity.ToString();
+                quantity.InnerText = invoiceOrder.Quantity.ToString(CultureInfo.InvariantCulture);
                 invoiceLineMod.AppendChild(quantity);
 
                 if (!string.IsNullOrEmpty(invoiceOrder.Site))

@@ -1,6 +1,7 @@
 using Counting_Inventory_Moblie_Connector.View;
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Web;
 using System.Xml;
@@ -233,7 +234,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                         {
                                                                             // The cast truncates toward zero, so "12.75" becomes
                                                                             // 12 and "-2.5" becomes -2.
-                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText));
+                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText), CultureInfo.InvariantCulture);
                                                                         }
                                                                     }
                                                                 }
@@ -249,7 +250,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                     {
                                                                         if (elements.Name.Equals("QuantityOnHand"))
                                                                         {
-                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText));
+                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText), CultureInfo.InvariantCulture);
                                                                         }
                                                                     }
                                                                 }
@@ -265,7 +266,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                     {
                                                                         if (elements.Name.Equals("QuantityOnHand"))
                                                                         {
-                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText));
+                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText), CultureInfo.InvariantCulture);
                                                                         }
                                                                     }
                                                                 }
@@ -290,9 +291,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 }
                                                 else if (element.Name.Equals("Quantity"))
                                                 {
-                                                    salesOrder.Quantity = System.Convert.ToDouble(element.InnerText);
+                                                    salesOrder.Quantity = System.Convert.ToDouble(element.InnerText, CultureInfo.InvariantCulture);
                                                     // ShipQty starts equal to the ordered quantity.
-                                                    salesOrder.ShipQty = Convert.ToDouble(element.InnerText);
+                                                    salesOrder.ShipQty = Convert.ToDouble(element.InnerText, CultureInfo.InvariantCulture);
                                                 }
                                                 else if (element.Name.Equals("TxnLineID"))
                                                 {
