@@ -157,7 +157,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     string chkim = string.Empty;
                     // A single total over all builds. Every returned row gets the same value,
                     // whatever its site or bin.
-                    int qtyonbuildassemble = 0;
+                    double qtyonbuildassemble = 0;
                     if (BuildAssemblyRetNodeList.Count > 0)
                     {
                         foreach (var BuildAssemblyRetNode in BuildAssemblyRetNodeList)
@@ -188,11 +188,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 // the lot lookup below.
                                                 if (chkim == ItemName)
                                                 {
-                                                    // Convert.ToInt32 rejects fractional text such as
-                                                    // "2.5". The FormatException ends parsing and
-                                                    // returns empty lists. For example, two builds
-                                                    // needing 3 each give QtyOnBA "6".
-                                                    qtyonbuildassemble +=Convert.ToInt32(BAIteminvlini.InnerText);
+                                                    // Fractional quantities such as "2.5" are kept.
+                                                    // For example, two builds needing 3 each give
+                                                    // QtyOnBA "6".
+                                                    qtyonbuildassemble +=Convert.ToDouble(BAIteminvlini.InnerText, CultureInfo.InvariantCulture);
                                                 }
                                                 break;
                                                

@@ -165,8 +165,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     fullnameelement.InnerText = data.FullItemName.ToString();
 
                     XmlNode qtytotransferelement = inventorylineitem.AppendChild(doc.CreateElement("QuantityToTransfer"));
-                    // In the site-only branch the quantity text is sent exactly as given, without
-                    // the rounding used in the bin branch.
+                    // In the site-only branch the quantity text is sent exactly as given.
                     qtytotransferelement.InnerText = data.TransferQty.ToString();
                     // The lot number goes out only when LotsEnabled is "1" and a list exists, and
                     // only the first lot is used. An empty list throws
@@ -311,10 +310,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                     tofullnameelement.InnerText = data.ToSiteName.ToString() + ":" + data.DestSiteBin;
 
                     XmlNode qtytotransferelement = inventorylineitem.AppendChild(doc.CreateElement("QuantityToTransfer"));
-                    // An empty quantity sends "0". Otherwise it is parsed as a double and rounded
-                    // to the nearest whole number, halves to even ("2.5" gives 2, "3.6" gives 4).
-                    // A negative value overflows UInt32, and the outer catch returns that message.
-                    qtytotransferelement.InnerText = data.TransferQty != "" ? Convert.ToUInt32(Convert.ToDouble(data.TransferQty)).ToString() : "0";
+                    // An empty quantity sends "0". Otherwise it is parsed as a double and sent with
+                    // its fraction, since qbXML quantities are decimal ("2.5" stays 2.5).
+                    qtytotransferelement.InnerText = data.TransferQty != "" ? Convert.ToDouble(data.TransferQty, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture) : "0";
                     if (GetConfigSettings("LotsEnabled").ToString() == "1")
                     {
                         if (data.LotNumberList != null)
@@ -470,7 +468,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     tofullnameelement.InnerText = data.ToSiteName.Trim().ToString() + ":" + data.DestSiteBin.Trim();
 
                     XmlNode qtytotransferelement = inventorylineitem.AppendChild(doc.CreateElement("QuantityToTransfer"));
-                    qtytotransferelement.InnerText = Convert.ToInt64(Convert.ToDouble(data.TransferQty)).ToString();
+                    qtytotransferelement.InnerText = Convert.ToDouble(data.TransferQty, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
 
                     string qbxml = doc.OuterXml;
                 
