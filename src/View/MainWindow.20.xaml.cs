@@ -410,8 +410,8 @@ namespace Counting_Inventory_Moblie_Connector.View
 
         /// <summary>
         /// Posts one transfer line with site and bin location references, whatever BinEnabled says.
-        /// Every name is trimmed, and no lot number is sent. Returns "Updated" or the text of an
-        /// exception.
+        /// Every name is trimmed, and no lot number is sent. Returns "Updated", a failure text or
+        /// the text of an exception.
         /// </summary>
         public string Updatetrans01(clsgriddata data)
         {
@@ -501,10 +501,12 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                     }
                
-                    // The response is never read, so "Updated" only means no exception escaped
-                    // while building the XML. A connection failure (response set to null above) or
-                    // a QuickBooks rejection still returns "Updated".
-                    return "Updated";
+                    // As in Updatetrans, only a TransferInventoryRet in the response means the
+                    // transfer was saved. A connection failure leaves response null, and LoadXml
+                    // throws into the catch below, which returns the message.
+                    XmlDocument responsedoc = new XmlDocument();
+                    responsedoc.LoadXml(response);
+                    return responsedoc.GetElementsByTagName("TransferInventoryRet").Count > 0 ? "Updated" : "Received Quantity Transfer Failed Response from QuickBooks";
                 
             }
            
