@@ -871,10 +871,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     else if (site.Trim() == "01")
                     {
-                        // For "01", rows that agree on FullItemName, QtyOnHand and SiteName
-                        // collapse to the first one. For example, bins Main:A1 and Main:B2 both
-                        // holding 4 return one row carrying A1's bin.
-                        var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName }).Select(x => x).ToList();
+                        // For "01", rows that agree on FullItemName, QtyOnHand, SiteName and Bin
+                        // collapse to the first one. Bins Main:A1 and Main:B2 both holding 4 stay
+                        // two rows.
+                        var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
                         List<clsItem> results = new List<clsItem>();
                         foreach (var x in xyz)
                         {
@@ -900,7 +900,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     return InventoryList;
                 }else if (site.Trim() == "01")
                 {
-                    var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName }).Select(x => x).ToList();
+                    var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
                     List<clsItem> results = new List<clsItem>();
                     foreach (var x in xyz)
                     {
@@ -924,7 +924,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             else if (site.Trim() == "01")
             {
-                var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName }).Select(x => x).ToList();
+                var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
                 List<clsItem> results = new List<clsItem>();
                 foreach (var x in xyz)
                 {
