@@ -785,8 +785,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         public void UpdateLotQty(clsItem ItemData)
         {
             // Sends one InventoryAdjustmentModRq for the first entry of ItemData.LotNumberList
-            // only. An empty or null list throws before anything is sent, and the outer catch
-            // swallows it, so the caller cannot tell whether the change was applied.
+            // only. An empty or null list, a failed connection and a rejected modification all
+            // throw to the caller, so returning means the change was applied.
             try
             {
                 XmlDocument requestXmlDoc = new XmlDocument();// Create the XML request
@@ -833,10 +833,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                     rp = new RequestProcessor2();
                     rp.OpenConnection("", "Count Inventory");
                     ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
-                    // The response is discarded, so a rejected modification is not reported.
-                    rp.ProcessRequest(ticket, xmlStr);
+                    // A rejected modification comes back without an InventoryAdjustmentRet, and
+                    // its status message is thrown.
+                    XmlDocument responseXmlDoc = new XmlDocument();
+                    responseXmlDoc.LoadXml(rp.ProcessRequest(ticket, xmlStr));
+                    if (responseXmlDoc.GetElementsByTagName("InventoryAdjustmentRet").Count == 0)
+                        throw new Exception(responseXmlDoc.SelectSingleNode("//InventoryAdjustmentModRs")?.Attributes?["statusMessage"]?.Value ?? "Lot quantity update failed");
                 }
-                catch (Exception) { }//no connection with Quickbooks
+                catch (Exception) { throw; }//no connection with Quickbooks, reported to the caller
                 finally
                 {
                     // ticket is only set after rp was created, so rp is non-null whenever
@@ -847,7 +851,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         rp.CloseConnection();
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
         #endregion
 
