@@ -118,6 +118,16 @@ namespace Counting_Inventory_Moblie_Connector
                         }
                         return err.Message;
                     }
+                    finally
+                    {
+                        // On every path but success the session begun here is ended and the
+                        // connection closed. The kept shared manager keeps its connection.
+                        if (sessionManager != null && ModGlobal.sessionManager != sessionManager)
+                        {
+                            try { sessionManager.EndSession(); } catch { }
+                            try { sessionManager.CloseConnection(); } catch { }
+                        }
+                    }
                 }
 
             }
@@ -207,6 +217,13 @@ namespace Counting_Inventory_Moblie_Connector
             catch (System.Exception Exp)
             {
                 return objclsItem;
+            }
+            finally
+            {
+                // connectToQB opens a new connection and session on every call, so both are
+                // ended here on every path.
+                try { sessionManager.EndSession(); } catch { }
+                try { sessionManager.CloseConnection(); } catch { }
             }
             // Reached when the item-site list is null, giving an empty list.
             return objclsItem;
