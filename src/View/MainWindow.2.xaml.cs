@@ -29,8 +29,9 @@ namespace Counting_Inventory_Moblie_Connector.View
         private void getWindowsCustomFields()
         {
             // Any exception from the service calls, decryption, JSON parsing or the loop ends up
-            // in the catch below and is dropped. The controls are then left in whatever state they
-            // had reached: the cleared state set here, or partly filled if the loop had started.
+            // in the catch below, which tells the user. The controls are then left in whatever
+            // state they had reached: the cleared state set here, or partly filled if the loop had
+            // started.
             try
             {
                 string customFieldString = "";
@@ -415,6 +416,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             catch (Exception er)
             {
+                MessageBox.Show("The custom fields could not be loaded: " + er.Message, "Moblie Connector", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
     }
