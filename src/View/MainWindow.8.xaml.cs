@@ -34,6 +34,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         public string CreateInvoice(List<SalesOrder> clsGridSalesOrderLines, string FullName, string Editable)
         {
+            if (clsGridSalesOrderLines.Count == 0)
+                return "";
             SalesOrder salesOrder = new SalesOrder();
             XmlDocument doc_ = new XmlDocument();
             XmlDocument requestXmlDoc_ = new XmlDocument();
@@ -52,9 +54,8 @@ namespace Counting_Inventory_Moblie_Connector.View
             custaddRq_.SetAttribute("requestID", "0");
 
             XmlElement query_ = doc_.CreateElement("RefNumber");
-            // An empty list throws here, outside any try block, so callers must pass at least one
-            // line. The order number is taken from the first line only, and every line is assumed
-            // to belong to that order.
+            // The order number is taken from the first line only, and every line is assumed to
+            // belong to that order.
             query_.InnerText = clsGridSalesOrderLines[0].SalesOrderNumber.ToString();
             custaddRq_.AppendChild(query_);
 
@@ -80,7 +81,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                 response_ = rp_.ProcessRequest(ticket_, sendxml_);  // This is the final response which we can load into XML Doc.                   
 
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                // An editable invoice needs the order's addresses, so it is not sent without them.
+                if (Editable == "Yes")
+                    return "Invoice Not Created";
+            }
             finally
             {
                 // ticket_ is only set once BeginSession has succeeded. The session is ended before
@@ -96,8 +102,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                 //Below Code is used to Load data & compare attributes
                 XmlDocument doc = new XmlDocument();
                 // If the query failed, response_ is still null and LoadXml throws. That is
-                // swallowed below, so every address field stays null and is later written as an
-                // empty element.
+                // swallowed below, so every address field stays null; only an invoice that links
+                // to the order lines is still sent then.
                 doc.LoadXml(response_);
 
                 XmlNodeList custRetNodeList = doc.GetElementsByTagName("SalesOrderRet");
