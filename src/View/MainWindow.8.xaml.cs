@@ -752,11 +752,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                     var newWidth = (int)(actualImage.Width * ratio);
                     var newHeight = (int)(actualImage.Height * ratio);
                     System.Drawing.Bitmap newImage = new System.Drawing.Bitmap(newWidth, newHeight);
-                    System.Drawing.Graphics.FromImage(newImage).DrawImage(actualImage, 0, 0, newWidth, newHeight);
+                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(newImage))
+                        graphics.DrawImage(actualImage, 0, 0, newWidth, newHeight);
                     System.Drawing.Bitmap ImmGoBmp = new System.Drawing.Bitmap(newImage);
 
                     System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
                     data = (byte[])converter.ConvertTo(ImmGoBmp, typeof(byte[]));
+                    ImmGoBmp.Dispose();
+                    newImage.Dispose();
+                    actualImage.Dispose();
 
                     return Convert.ToBase64String(data);
                 }
