@@ -285,9 +285,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                             var records1 = (from x in sitenode.Cast<XmlNode>().ToList()
                                             where !(x.InnerXml.Contains("<ParentSiteRef>"))
                                             select x);
-                            // Every named site, top-level ones included, also becomes a bin below.
+                            // Only named sites with a parent become bins below.
                             var records = (from x in sitenode.Cast<XmlNode>().ToList()
-                                           where (x.InnerXml.Contains("<Name>"))
+                                           where (x.InnerXml.Contains("<Name>") && x.InnerXml.Contains("<ParentSiteRef>"))
                                            select x);
                             foreach (XmlElement vendorNode in records1)
                             {
@@ -329,8 +329,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             break;
                                     }
                                 }
-                                // A bin under "Main" named "A1" becomes "Main:A1". A top-level
-                                // site has no parent, so "Main" becomes ":Main".
+                                // A bin under "Main" named "A1" becomes "Main:A1".
                                 bin.BinName = parSite + ":" + childName;                               
                                 binlist.Add(bin);
                             }

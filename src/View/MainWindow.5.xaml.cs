@@ -477,11 +477,10 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                                     var NonBinResult = queryLinq.Select(x => x).ToList();
 
-                                    // Every site with a Name matches here, top-level ones
-                                    // included. A top-level site therefore also becomes a bin with
-                                    // an empty parent, for example ":Main".
+                                    // Only sites with a parent are bins, so a top-level site
+                                    // never becomes a bin with an empty parent such as ":Main".
                                     var query = from x in SiteRef.AsEnumerable()
-                                        where x.InnerXml.Contains("<Name>")
+                                        where x.InnerXml.Contains("<Name>") && x.InnerXml.Contains("<ParentSiteRef>")
                                         select x;
 
                                     var BinResult = query.Select(x => x).ToList();
