@@ -291,7 +291,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     try
                     {
                         // Create Save As dialog box and configure it.
-                        SaveFileDialog saveFile = new SaveFileDialog();
+                        SaveFileDialog saveFile = this.Dispatcher.Invoke(() => new SaveFileDialog());
                         saveFile.InitialDirectory = ""; //path
                         saveFile.Filter = "Excel Files|*.xls;*.xlsx;*.xlsm";
                         saveFile.FilterIndex = 0;

@@ -559,7 +559,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             try
                             {
-                                SaveFileDialog sfd = new SaveFileDialog();
+                                SaveFileDialog sfd = Dispatcher.Invoke(() => new SaveFileDialog());
                                 sfd.InitialDirectory = @"";
                                 sfd.Filter = "Excel Files|*.xls;*.xlsx;*.xlsm";
                                 sfd.FilterIndex = 0;

@@ -299,7 +299,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                     try
                     {
-                        Microsoft.Win32.SaveFileDialog saveFileDialog1 = new Microsoft.Win32.SaveFileDialog();
+                        Microsoft.Win32.SaveFileDialog saveFileDialog1 = this.Dispatcher.Invoke(() => new Microsoft.Win32.SaveFileDialog());
                         saveFileDialog1.InitialDirectory = "";
                         saveFileDialog1.Filter = "Excel Files|*.xls;*.xlsx;*.xlsm";
                         saveFileDialog1.FilterIndex = 0;

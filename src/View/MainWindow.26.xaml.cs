@@ -173,15 +173,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 j = j + 2;
                                 try
                                 {
-                                    Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog
+                                    Microsoft.Win32.SaveFileDialog dlg = this.Dispatcher.Invoke(() => new Microsoft.Win32.SaveFileDialog
                                     {
                                         InitialDirectory = "",
                                         Filter = "Excel Files|*.xls;*.xlsx;*.xlsm",
                                         FilterIndex = 0,
                                         FileName = "",
                                         DefaultExt = "xlsx"
-                                    };
-                                    // The dialog runs on the window's thread. ShowDialog returns a
+                                    });
+                                    // The dialog is made and shown on the window's thread. ShowDialog returns a
                                     // nullable bool, and only an explicit true saves. On cancel
                                     // nothing is written.
                                     Nullable<bool> result = this.Dispatcher.Invoke(() => dlg.ShowDialog());

@@ -526,7 +526,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         Microsoft.Office.Interop.Excel.Borders borders = UsedRange.Borders;
                         borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
                         borders.Weight = 2d;
-                        Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
+                        Microsoft.Win32.SaveFileDialog dlg = this.Dispatcher.Invoke(() => new Microsoft.Win32.SaveFileDialog());
                         dlg.InitialDirectory = "";
                         dlg.Filter = "Excel Files|*.xls;*.xlsx;*.xlsm";
                         dlg.FilterIndex = 0;
