@@ -6,7 +6,7 @@ using Counting_Inventory_Moblie_Connector.Class;
 namespace Counting_Inventory_Moblie_Connector.View
 {
   /// <summary>
-  /// MainWindow.xaml 的交互逻辑
+  /// Interaction logic for MainWindow.xaml
   /// </summary>
   public partial class MainWindow : Window
   {
@@ -16,19 +16,15 @@ namespace Counting_Inventory_Moblie_Connector.View
     /// </summary>
     private void CfCheckBox6_UnChecked(object sender, RoutedEventArgs e)
     {
-      bool? isChecked = this.CfCheckBox6.IsChecked;
-      bool flag = false;
       // Only a definite false gets through. A null (indeterminate) IsChecked leaves SetOrder and
       // the boxes unchanged.
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
       // With an empty SetOrder there is nothing to remove or renumber.
-      if (valueOrDefault && this.SetOrder.Count > 0)
+      if (this.CfCheckBox6.IsChecked == false && this.SetOrder.Count > 0)
       {
-        this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox6.Content.ToString().ToLower()))).Select<CustomFieldOrder, int>((Func<CustomFieldOrder, int>) (x => x.index)).FirstOrDefault<int>();
         // The match is on the checkbox Content text, ignoring case, so it has to equal the field
         // text stored when the box was ticked. If no entry matches, FindIndex gives -1 and nothing
         // changes.
-        int index = this.SetOrder.FindIndex((Predicate<CustomFieldOrder>) (a => a.field.ToLower().Equals(this.CfCheckBox6.Content.ToString().ToLower())));
+        int index = this.SetOrder.FindIndex(a => a.field.ToLower().Equals(this.CfCheckBox6.Content.ToString().ToLower()));
         if (index != -1)
         {
           this.SetOrder.RemoveAt(index);
@@ -113,28 +109,25 @@ namespace Counting_Inventory_Moblie_Connector.View
     {
       int index = 0;
       CustomFieldOrder customFieldOrder = new CustomFieldOrder();
-      bool? isChecked = this.CfCheckBox7.IsChecked;
-      bool flag = true;
       // Only a definite true gets through. A null IsChecked adds nothing.
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault)
+      if (this.CfCheckBox7.IsChecked == true)
       {
         if (this.SetOrder.Count > 0)
         {
           // Duplicate check by Content text, ignoring case. If the field is already in SetOrder,
           // nothing is added and the box keeps its number.
-          string str = this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox7.Content.ToString().ToLower()))).Select<CustomFieldOrder, string>((Func<CustomFieldOrder, string>) (x => x.field)).FirstOrDefault<string>();
-          if (str == null)
+          string existingField = this.SetOrder.AsEnumerable().Where(x => x.field.ToLower().Equals(this.CfCheckBox7.Content.ToString().ToLower())).Select(x => x.field).FirstOrDefault();
+          if (existingField == null)
           {
             // The new entry goes last. index is its 0-based list position and value is the 1-based
             // number shown. For example, with 3 fields already chosen, index is 3 and the box
             // shows 4.
             index = this.SetOrder.Count;
-            int num2 = index + 1;
-            this.txtselection7.Text = num2.ToString();
+            int value = index + 1;
+            this.txtselection7.Text = value.ToString();
             customFieldOrder.index = index;
             customFieldOrder.field = this.CfCheckBox7.Content.ToString();
-            customFieldOrder.value = num2;
+            customFieldOrder.value = value;
             // label ties this entry to txtselection7, so renumbering after a later untick knows
             // which box to rewrite.
             customFieldOrder.label = 7;
@@ -145,11 +138,11 @@ namespace Counting_Inventory_Moblie_Connector.View
         else
         {
           // This is the first field chosen, so index is 0 and the box shows 1.
-          int num3 = index + 1;
-          this.txtselection7.Text = num3.ToString();
+          int value = index + 1;
+          this.txtselection7.Text = value.ToString();
           customFieldOrder.index = index;
           customFieldOrder.field = this.CfCheckBox7.Content.ToString();
-          customFieldOrder.value = num3;
+          customFieldOrder.value = value;
           customFieldOrder.label = 7;
           this.SetOrder.Add(customFieldOrder);
         }
@@ -162,15 +155,11 @@ namespace Counting_Inventory_Moblie_Connector.View
     /// </summary>
     private void CfCheckBox7_UnChecked(object sender, RoutedEventArgs e)
     {
-      bool? isChecked = this.CfCheckBox7.IsChecked;
-      bool flag = false;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault && this.SetOrder.Count > 0)
+      if (this.CfCheckBox7.IsChecked == false && this.SetOrder.Count > 0)
       {
-        this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox7.Content.ToString().ToLower()))).Select<CustomFieldOrder, int>((Func<CustomFieldOrder, int>) (x => x.index)).FirstOrDefault<int>();
         // A case-insensitive Content match is the only link between this checkbox and its entry. A
         // result of -1 leaves everything unchanged.
-        int index = this.SetOrder.FindIndex((Predicate<CustomFieldOrder>) (a => a.field.ToLower().Equals(this.CfCheckBox7.Content.ToString().ToLower())));
+        int index = this.SetOrder.FindIndex(a => a.field.ToLower().Equals(this.CfCheckBox7.Content.ToString().ToLower()));
         if (index != -1)
         {
           this.SetOrder.RemoveAt(index);
@@ -248,24 +237,21 @@ namespace Counting_Inventory_Moblie_Connector.View
     {
       int index = 0;
       CustomFieldOrder customFieldOrder = new CustomFieldOrder();
-      bool? isChecked = this.CfCheckBox8.IsChecked;
-      bool flag = true;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault)
+      if (this.CfCheckBox8.IsChecked == true)
       {
         if (this.SetOrder.Count > 0)
         {
           // If the field is already present, ignoring case, nothing is added.
-          string str = this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox8.Content.ToString().ToLower()))).Select<CustomFieldOrder, string>((Func<CustomFieldOrder, string>) (x => x.field)).FirstOrDefault<string>();
-          if (str == null)
+          string existingField = this.SetOrder.AsEnumerable().Where(x => x.field.ToLower().Equals(this.CfCheckBox8.Content.ToString().ToLower())).Select(x => x.field).FirstOrDefault();
+          if (existingField == null)
           {
             // For example, with 2 fields already chosen, index is 2 and txtselection8 shows 3.
             index = this.SetOrder.Count;
-            int num2 = index + 1;
-            this.txtselection8.Text = num2.ToString();
+            int value = index + 1;
+            this.txtselection8.Text = value.ToString();
             customFieldOrder.index = index;
             customFieldOrder.field = this.CfCheckBox8.Content.ToString();
-            customFieldOrder.value = num2;
+            customFieldOrder.value = value;
             customFieldOrder.label = 8;
             this.SetOrder.Add(customFieldOrder);
             return;
@@ -274,11 +260,11 @@ namespace Counting_Inventory_Moblie_Connector.View
         else
         {
           // This is the first field chosen, so index is 0 and the box shows 1.
-          int num3 = index + 1;
-          this.txtselection8.Text = num3.ToString();
+          int value = index + 1;
+          this.txtselection8.Text = value.ToString();
           customFieldOrder.index = index;
           customFieldOrder.field = this.CfCheckBox8.Content.ToString();
-          customFieldOrder.value = num3;
+          customFieldOrder.value = value;
           customFieldOrder.label = 8;
           this.SetOrder.Add(customFieldOrder);
         }
@@ -291,13 +277,9 @@ namespace Counting_Inventory_Moblie_Connector.View
     /// </summary>
     private void CfCheckBox8_UnChecked(object sender, RoutedEventArgs e)
     {
-      bool? isChecked = this.CfCheckBox8.IsChecked;
-      bool flag = false;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault && this.SetOrder.Count > 0)
+      if (this.CfCheckBox8.IsChecked == false && this.SetOrder.Count > 0)
       {
-        this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox8.Content.ToString().ToLower()))).Select<CustomFieldOrder, int>((Func<CustomFieldOrder, int>) (x => x.index)).FirstOrDefault<int>();
-        int index = this.SetOrder.FindIndex((Predicate<CustomFieldOrder>) (a => a.field.ToLower().Equals(this.CfCheckBox8.Content.ToString().ToLower())));
+        int index = this.SetOrder.FindIndex(a => a.field.ToLower().Equals(this.CfCheckBox8.Content.ToString().ToLower()));
         if (index != -1)
         {
           this.SetOrder.RemoveAt(index);
@@ -374,24 +356,21 @@ namespace Counting_Inventory_Moblie_Connector.View
     {
       int index = 0;
       CustomFieldOrder customFieldOrder = new CustomFieldOrder();
-      bool? isChecked = this.CfCheckBox9.IsChecked;
-      bool flag = true;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault)
+      if (this.CfCheckBox9.IsChecked == true)
       {
         if (this.SetOrder.Count > 0)
         {
           // A duplicate field text, ignoring case, adds nothing.
-          string str = this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox9.Content.ToString().ToLower()))).Select<CustomFieldOrder, string>((Func<CustomFieldOrder, string>) (x => x.field)).FirstOrDefault<string>();
-          if (str == null)
+          string existingField = this.SetOrder.AsEnumerable().Where(x => x.field.ToLower().Equals(this.CfCheckBox9.Content.ToString().ToLower())).Select(x => x.field).FirstOrDefault();
+          if (existingField == null)
           {
             // For example, with 5 fields already chosen, index is 5 and txtselection9 shows 6.
             index = this.SetOrder.Count;
-            int num2 = index + 1;
-            this.txtselection9.Text = num2.ToString();
+            int value = index + 1;
+            this.txtselection9.Text = value.ToString();
             customFieldOrder.index = index;
             customFieldOrder.field = this.CfCheckBox9.Content.ToString();
-            customFieldOrder.value = num2;
+            customFieldOrder.value = value;
             customFieldOrder.label = 9;
             this.SetOrder.Add(customFieldOrder);
             return;
@@ -400,11 +379,11 @@ namespace Counting_Inventory_Moblie_Connector.View
         else
         {
           // This is the first field chosen, so index is 0 and the box shows 1.
-          int num3 = index + 1;
-          this.txtselection9.Text = num3.ToString();
+          int value = index + 1;
+          this.txtselection9.Text = value.ToString();
           customFieldOrder.index = index;
           customFieldOrder.field = this.CfCheckBox9.Content.ToString();
-          customFieldOrder.value = num3;
+          customFieldOrder.value = value;
           customFieldOrder.label = 9;
           this.SetOrder.Add(customFieldOrder);
         }
@@ -417,13 +396,9 @@ namespace Counting_Inventory_Moblie_Connector.View
     /// </summary>
     private void CfCheckBox9_UnChecked(object sender, RoutedEventArgs e)
     {
-      bool? isChecked = this.CfCheckBox9.IsChecked;
-      bool flag = false;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault && this.SetOrder.Count > 0)
+      if (this.CfCheckBox9.IsChecked == false && this.SetOrder.Count > 0)
       {
-        this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox9.Content.ToString().ToLower()))).Select<CustomFieldOrder, int>((Func<CustomFieldOrder, int>) (x => x.index)).FirstOrDefault<int>();
-        int index = this.SetOrder.FindIndex((Predicate<CustomFieldOrder>) (a => a.field.ToLower().Equals(this.CfCheckBox9.Content.ToString().ToLower())));
+        int index = this.SetOrder.FindIndex(a => a.field.ToLower().Equals(this.CfCheckBox9.Content.ToString().ToLower()));
         if (index != -1)
         {
           this.SetOrder.RemoveAt(index);
@@ -500,24 +475,21 @@ namespace Counting_Inventory_Moblie_Connector.View
     {
       int index = 0;
       CustomFieldOrder customFieldOrder = new CustomFieldOrder();
-      bool? isChecked = this.CfCheckBox10.IsChecked;
-      bool flag = true;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault)
+      if (this.CfCheckBox10.IsChecked == true)
       {
         if (this.SetOrder.Count > 0)
         {
           // A duplicate field text, ignoring case, adds nothing.
-          string str = this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox10.Content.ToString().ToLower()))).Select<CustomFieldOrder, string>((Func<CustomFieldOrder, string>) (x => x.field)).FirstOrDefault<string>();
-          if (str == null)
+          string existingField = this.SetOrder.AsEnumerable().Where(x => x.field.ToLower().Equals(this.CfCheckBox10.Content.ToString().ToLower())).Select(x => x.field).FirstOrDefault();
+          if (existingField == null)
           {
             // For example, with 1 field already chosen, index is 1 and txtselection10 shows 2.
             index = this.SetOrder.Count;
-            int num2 = index + 1;
-            this.txtselection10.Text = num2.ToString();
+            int value = index + 1;
+            this.txtselection10.Text = value.ToString();
             customFieldOrder.index = index;
             customFieldOrder.field = this.CfCheckBox10.Content.ToString();
-            customFieldOrder.value = num2;
+            customFieldOrder.value = value;
             customFieldOrder.label = 10;
             this.SetOrder.Add(customFieldOrder);
             return;
@@ -526,11 +498,11 @@ namespace Counting_Inventory_Moblie_Connector.View
         else
         {
           // This is the first field chosen, so index is 0 and the box shows 1.
-          int num3 = index + 1;
-          this.txtselection10.Text = num3.ToString();
+          int value = index + 1;
+          this.txtselection10.Text = value.ToString();
           customFieldOrder.index = index;
           customFieldOrder.field = this.CfCheckBox10.Content.ToString();
-          customFieldOrder.value = num3;
+          customFieldOrder.value = value;
           customFieldOrder.label = 10;
           this.SetOrder.Add(customFieldOrder);
         }
@@ -543,13 +515,9 @@ namespace Counting_Inventory_Moblie_Connector.View
     /// </summary>
     private void CfCheckBox10_UnChecked(object sender, RoutedEventArgs e)
     {
-      bool? isChecked = this.CfCheckBox10.IsChecked;
-      bool flag = false;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault && this.SetOrder.Count > 0)
+      if (this.CfCheckBox10.IsChecked == false && this.SetOrder.Count > 0)
       {
-        this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox10.Content.ToString().ToLower()))).Select<CustomFieldOrder, int>((Func<CustomFieldOrder, int>) (x => x.index)).FirstOrDefault<int>();
-        int index = this.SetOrder.FindIndex((Predicate<CustomFieldOrder>) (a => a.field.ToLower().Equals(this.CfCheckBox10.Content.ToString().ToLower())));
+        int index = this.SetOrder.FindIndex(a => a.field.ToLower().Equals(this.CfCheckBox10.Content.ToString().ToLower()));
         if (index != -1)
         {
           this.SetOrder.RemoveAt(index);
@@ -626,24 +594,21 @@ namespace Counting_Inventory_Moblie_Connector.View
     {
       int index = 0;
       CustomFieldOrder customFieldOrder = new CustomFieldOrder();
-      bool? isChecked = this.CfCheckBox11.IsChecked;
-      bool flag = true;
-      bool valueOrDefault = isChecked.GetValueOrDefault() == flag && isChecked.HasValue;
-      if (valueOrDefault)
+      if (this.CfCheckBox11.IsChecked == true)
       {
         if (this.SetOrder.Count > 0)
         {
           // A duplicate field text, ignoring case, adds nothing.
-          string str = this.SetOrder.AsEnumerable<CustomFieldOrder>().Where<CustomFieldOrder>((Func<CustomFieldOrder, bool>) (x => x.field.ToLower().Equals(this.CfCheckBox11.Content.ToString().ToLower()))).Select<CustomFieldOrder, string>((Func<CustomFieldOrder, string>) (x => x.field)).FirstOrDefault<string>();
-          if (str == null)
+          string existingField = this.SetOrder.AsEnumerable().Where(x => x.field.ToLower().Equals(this.CfCheckBox11.Content.ToString().ToLower())).Select(x => x.field).FirstOrDefault();
+          if (existingField == null)
           {
             // For example, with 4 fields already chosen, index is 4 and txtselection11 shows 5.
             index = this.SetOrder.Count;
-            int num2 = index + 1;
-            this.txtselection11.Text = num2.ToString();
+            int value = index + 1;
+            this.txtselection11.Text = value.ToString();
             customFieldOrder.index = index;
             customFieldOrder.field = this.CfCheckBox11.Content.ToString();
-            customFieldOrder.value = num2;
+            customFieldOrder.value = value;
             customFieldOrder.label = 11;
             this.SetOrder.Add(customFieldOrder);
             return;
@@ -652,11 +617,11 @@ namespace Counting_Inventory_Moblie_Connector.View
         else
         {
           // This is the first field chosen, so index is 0 and the box shows 1.
-          int num3 = index + 1;
-          this.txtselection11.Text = num3.ToString();
+          int value = index + 1;
+          this.txtselection11.Text = value.ToString();
           customFieldOrder.index = index;
           customFieldOrder.field = this.CfCheckBox11.Content.ToString();
-          customFieldOrder.value = num3;
+          customFieldOrder.value = value;
           customFieldOrder.label = 11;
           this.SetOrder.Add(customFieldOrder);
         }
