@@ -16,7 +16,7 @@ namespace Counting_Inventory_Moblie_Connector.Class
         /// that is not present is never added. A missing file or appSettings section, or any I/O
         /// error, is swallowed, so nothing reaches the caller.
         /// </summary>
-        public static void SaveLabelFile(string labelFolder, string labelKey)
+        public static void SaveLabelFile(string labelValue, string labelKey)
         {
             try
             {
@@ -38,7 +38,7 @@ namespace Counting_Inventory_Moblie_Connector.Class
                     var keyToUpdate = appSettings.Elements("add").FirstOrDefault(e => e.Attribute("key")?.Value == labelKey);
                     if (keyToUpdate != null)
                     {
-                        keyToUpdate.SetAttributeValue("value", labelFolder);
+                        keyToUpdate.SetAttributeValue("value", labelValue);
                         configDocument.Save(configPath);
                     }
                 }
