@@ -200,7 +200,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     else
                     {
-                        timePicker.Text = "12:00 AM".ToString();
+                        timePicker.Text = "12:00 AM";
                     }
                     if (EnableSync.ToString() == "1")
                     {
@@ -219,7 +219,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 else
                 {
-                    timePicker.Text = "12:00 AM".ToString();
+                    timePicker.Text = "12:00 AM";
                 }
                 // Only the first unfinished step of the startup guide is shown. Not connected
                 // gives Step-2, no accounts synced gives Step-3, and items not synced gives
@@ -359,10 +359,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                         PCprogressBar.Visibility = Visibility.Visible;
 
                     }));
-                    var service54Class = new DataConnecter();
+                    var dataConnecter = new DataConnecter();
                     // The service result is decrypted and then parsed as a list. A body that
                     // parses to null makes the Count below throw, and the catch handles that.
-                    List<PCSettingsList> pcsettinglist = JsonConvert.DeserializeObject<List<PCSettingsList>>(DecryptString(service54Class.GetPriceCheckerSettings(clientId)));
+                    List<PCSettingsList> pcsettinglist = JsonConvert.DeserializeObject<List<PCSettingsList>>(DecryptString(dataConnecter.GetPriceCheckerSettings(clientId)));
                     // Only the first settings entry is used. An empty list sets all three
                     // multipliers to "1" and leaves PcCheckBox as it was.
                     if (pcsettinglist.Count > 0)
@@ -370,7 +370,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         txtDesignerPM.Text = pcsettinglist[0].designerPriceMultiplier;
                         txtWholesalePM.Text = pcsettinglist[0].wholesalePriceMultiplier;
                         txtSalePM.Text = pcsettinglist[0].salePriceMultiplier;
-                        bool Pch = Convert.ToBoolean(pcsettinglist[0].EnableBin);
+                        bool Pch = pcsettinglist[0].EnableBin;
                         if (Pch == true)
                         {
                             PcCheckBox.IsChecked = true;
@@ -603,7 +603,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                     // order, which is what the pick-verify index refers to.
                     if (GetConfigSettings("CustomFieldList") != "")
                     {
-                        List<CustomFieldList> listing = new List<CustomFieldList>();
                         List<CustomFieldList> cfList = JsonConvert.DeserializeObject<List<CustomFieldList>>(DecryptString(GetConfigSettings("CustomFieldList")));
                         List<string> NewCFList = cfList.AsEnumerable().Select(x => x.Name).ToList();
                         if (NewCFList != null && NewCFList.Count > 0)
@@ -616,8 +615,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // first field is then selected.
                             if (CustomFieldPickVerify != "" && CustomFieldPickVerify != "-1")
                             {
-                                string drp = CustomFieldPickVerify;
-                                drpPickverifyColumn.SelectedIndex = Convert.ToInt32(drp);
+                                drpPickverifyColumn.SelectedIndex = Convert.ToInt32(CustomFieldPickVerify);
 
                             }
                             else
@@ -711,7 +709,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                     if (GetConfigSettings("CustomFieldList") != "")
                     {
-                        List<CustomFieldList> listing = new List<CustomFieldList>();
                         List<CustomFieldList> cfList = JsonConvert.DeserializeObject<List<CustomFieldList>>(DecryptString(GetConfigSettings("CustomFieldList")));
                         List<string> NewCFList = cfList.AsEnumerable().Select(x => x.Name).ToList();
                         if (NewCFList != null && NewCFList.Count > 0)
