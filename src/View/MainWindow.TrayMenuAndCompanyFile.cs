@@ -462,8 +462,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 clsGeneral.SaveLabelFile(((ComboBox)sender).SelectedItem as string, "AccountSelectedName");
                 clsGeneral.SaveLabelFile(DateTime.Now.ToString(), "SyncDate");
-                string ss = ((ComboBox)sender).SelectedItem as string;
-                txtAccountName.Text = ss;
+                txtAccountName.Text = ((ComboBox)sender).SelectedItem as string;
             }
         }
 
@@ -525,7 +524,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         private void SaveCustomField_Click(object sender, RoutedEventArgs e)
         {
             var tbl_user_Settings = new Dictionary<string, string>();
-            string CompanyFileName = ClsCommon.LoginMailID;
+            string loginMailId = ClsCommon.LoginMailID;
             Application.Current.Dispatcher.Invoke(() => { Mouse.OverrideCursor = Cursors.Wait; });
             try
             {
@@ -764,7 +763,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 tbl_user_Settings.Add("ImagePath", txtnewfileselection1.Text != null ? txtnewfileselection1.Text.ToString() : "");
                 var encryptedsetting = EncryptString(JsonConvert.SerializeObject(tbl_user_Settings));
                 com.quaravex.www.DataConnecter shareObj = new com.quaravex.www.DataConnecter();
-                shareObj.CustomFieldSetting(clientId, cus_fields, CompanyFileName);
+                shareObj.CustomFieldSetting(clientId, cus_fields, loginMailId);
                 clsGeneral.SaveLabelFile(encryptedsetting, "Settings");
                 // Settings type 3 holds the custom-field, min/max and image options; the connect
                 // handler writes type 1.
