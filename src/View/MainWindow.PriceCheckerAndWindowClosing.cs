@@ -211,12 +211,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             // The decrypted settings are parsed as a JSON array, and only the first entry is used.
             // This call sits outside every try block, so a service or parse failure reaches the
             // caller rather than yielding an empty list.
-            List<PCSettingsList> Ooutput = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PCSettingsList>>(DecryptString(service.GetPriceCheckerSettings(clientId)));
-            if (Ooutput.Count > 0)
+            List<PCSettingsList> priceCheckerSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PCSettingsList>>(DecryptString(service.GetPriceCheckerSettings(clientId)));
+            if (priceCheckerSettings.Count > 0)
             {
-                designerPM = Ooutput[0].designerPriceMultiplier;
-                wholeSalePM = Ooutput[0].wholesalePriceMultiplier;
-                salePM = Ooutput[0].salePriceMultiplier;
+                designerPM = priceCheckerSettings[0].designerPriceMultiplier;
+                wholeSalePM = priceCheckerSettings[0].wholesalePriceMultiplier;
+                salePM = priceCheckerSettings[0].salePriceMultiplier;
             }
             if (GetConfigSettings("QBConnectiontype") == "0")
             {
@@ -358,9 +358,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             // upper-cased, and special characters, whitespace and
                                             // slashes are stripped. So a field called "Width" or
                                             // "Le ngth" still matches WIDTH or LENGTH.
-                                            DataExt = Convert.ToString(CurrentNode.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt.ToString()), @"\s+", "").Replace("/", "");
-                                            DataExtValue = Convert.ToString(CurrentNode.ChildNodes[3].InnerText);
+                                            DataExt = CurrentNode.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt), @"\s+", "").Replace("/", "");
+                                            DataExtValue = CurrentNode.ChildNodes[3].InnerText;
                                             if (DataExt == "WIDTH")
                                             {
                                                 Itemlist.width = DataExtValue;
@@ -437,9 +437,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.description = CurrentNode.InnerText;
                                             break;
                                         case "DataExtRet":
-                                            DataExt = Convert.ToString(CurrentNode.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt.ToString()), @"\s+", "").Replace("/", "");
-                                            DataExtValue = Convert.ToString(CurrentNode.ChildNodes[3].InnerText);
+                                            DataExt = CurrentNode.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt), @"\s+", "").Replace("/", "");
+                                            DataExtValue = CurrentNode.ChildNodes[3].InnerText;
                                             if (DataExt == "WIDTH")
                                             {
                                                 Itemlist.width = DataExtValue;
@@ -596,9 +596,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.description = CurrentNode.InnerText;
                                             break;
                                         case "DataExtRet":
-                                            DataExt = Convert.ToString(CurrentNode.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt.ToString()), @"\s+", "").Replace("/", "");
-                                            DataExtValue = Convert.ToString(CurrentNode.ChildNodes[3].InnerText);
+                                            DataExt = CurrentNode.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt), @"\s+", "").Replace("/", "");
+                                            DataExtValue = CurrentNode.ChildNodes[3].InnerText;
                                             if (DataExt == "WIDTH")
                                             {
                                                 Itemlist.width = DataExtValue;
@@ -667,9 +667,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             Itemlist.description = CurrentNode.InnerText;
                                             break;
                                         case "DataExtRet":
-                                            DataExt = Convert.ToString(CurrentNode.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt.ToString()), @"\s+", "").Replace("/", "");
-                                            DataExtValue = Convert.ToString(CurrentNode.ChildNodes[3].InnerText);
+                                            DataExt = CurrentNode.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                            DataExt = Regex.Replace(RemoveSpecialCharacters(DataExt), @"\s+", "").Replace("/", "");
+                                            DataExtValue = CurrentNode.ChildNodes[3].InnerText;
                                             if (DataExt == "WIDTH")
                                             {
                                                 Itemlist.width = DataExtValue;
@@ -895,7 +895,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
         }
 
-        #region  AllowScreenSaver()
         /// <summary>
         /// On closing, the execution state saved in fPreviousExecutionState is restored, which ends
         /// the keep-awake request. SetThreadExecutionState returns 0 when it fails, and in that
@@ -910,7 +909,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 Environment.Exit(0);
             }
         }
-        #endregion
 
     }
 }
