@@ -406,7 +406,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// </summary>
         private void txtInvDate_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
-            var input = new string(txtInvDate.Text.Trim().ToString().Where(char.IsDigit).ToArray());
+            var input = new string(txtInvDate.Text.Trim().Where(char.IsDigit).ToArray());
             int val;
             // Fails when no digits are left, or when the digits exceed int range. In both cases
             // the box is cleared.
@@ -424,9 +424,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 else
                 {
-                    String input1 = input.ToString();
-                    String output = input1.Substring(0, input1.Length - 1);
-                    txtInvDate.Text = output.ToString();
+                    txtInvDate.Text = input.Substring(0, input.Length - 1);
                     MessageBox.Show("You are not allowed to enter more than 60 days to sync Invoice ", "Mobile Connector", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
             }
