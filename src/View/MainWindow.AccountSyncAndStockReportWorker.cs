@@ -111,10 +111,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(result);
-                        List<NameList> itemname = new List<NameList>();
-                        List<Sitelist> sitelist = new List<Sitelist>();
-                        List<BinList> BinListss = new List<BinList>();
-                        List<CustomFieldList> customField = new List<CustomFieldList>();
                         var xnList = doc.GetElementsByTagName("AccountRet");
                         if (xnList != null && xnList.Count > 0)
                         {
@@ -332,7 +328,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 doc.LoadXml(result);
                                 List<NameList> itemname = new List<NameList>();
                                 List<Sitelist> sitelist = new List<Sitelist>();
-                                List<BinList> BinListss = new List<BinList>();
+                                List<BinList> binLists = new List<BinList>();
                                 List<CustomFieldList> customField = new List<CustomFieldList>();
                                 // The inventory items of the reply are the item names sent to the
                                 // server, read as ItemSync reads them.
@@ -417,15 +413,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         ItemList = itemname
                                     };
-                                    string str = EncryptString(JsonConvert.SerializeObject(itemname));
                                     itemSyncList.SiteList = sitelist;
                                     itemSyncList.customFields = customField;
                                     ConfigValues.Add("CustomFieldList", EncryptString(JsonConvert.SerializeObject(customField)));
-                                    itemSyncList.BinLists = BinListss;
-                                    string modGloabal = EncryptString(JsonConvert.SerializeObject(itemSyncList));
+                                    itemSyncList.BinLists = binLists;
+                                    string encryptedItemSyncList = EncryptString(JsonConvert.SerializeObject(itemSyncList));
 
                                     ConfigValues.Add("SiteList", EncryptString(JsonConvert.SerializeObject(sitelist)));
-                                    string Modified = webservice.SaveItemNameWindows(clientId, modGloabal);
+                                    string Modified = webservice.SaveItemNameWindows(clientId, encryptedItemSyncList);
                                     if (Modified == itemname.Count.ToString())
                                     {
                                         if (accountlist.Count > 0)
