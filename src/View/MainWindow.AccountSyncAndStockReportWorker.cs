@@ -129,7 +129,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 XmlNodeList childNodes = ((XmlElement)orderNode).ChildNodes;
                                 string Name = string.Empty;
                                 string FullPath = string.Empty;
-                                string ProType = string.Empty;
+                                string parentName = string.Empty;
                                 foreach (XmlNode orders in childNodes)
                                 {
                                     switch (orders.Name)
@@ -141,12 +141,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             FullPath = orders.InnerText;
                                             break;
                                         case "ParentRef":
-                                            ProType = orders.ChildNodes[1].InnerText;
+                                            parentName = orders.ChildNodes[1].InnerText;
                                             break;
                                     }
 
                                 }
-                                if (ProType != "" && FullPath != "")
+                                if (parentName != "" && FullPath != "")
                                 {
                                     accountlist.Add(FullPath);
                                 }
@@ -374,7 +374,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         XmlNodeList childNodes = ((XmlElement)orderNode).ChildNodes;
                                         string Name = string.Empty;
                                         string FullPath = string.Empty;
-                                        string ProType = string.Empty;
+                                        string parentName = string.Empty;
                                         foreach (XmlNode orders in childNodes)
                                         {
                                             switch (orders.Name)
@@ -386,13 +386,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     FullPath = orders.InnerText;
                                                     break;
                                                 case "ParentRef":
-                                                    ProType = orders.ChildNodes[1].InnerText;
+                                                    parentName = orders.ChildNodes[1].InnerText;
                                                     break;
                                             }
 
                                         }
                                         
-                                        if (ProType != "" && FullPath != "")
+                                        if (parentName != "" && FullPath != "")
                                         {
                                             accountlist.Add(FullPath);
                                         }
@@ -545,7 +545,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 try
                 {
-                    OpenFileDialog directory = new OpenFileDialog
+                    OpenFileDialog fileDialog = new OpenFileDialog
                     {
                         RestoreDirectory = true,
                         Filter = "QuickBook File (*.QBW,*.QBA)|*.QBW;*.QBA",
@@ -553,10 +553,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                         Title = "Open a Company",
                         ValidateNames = false
                     };
-                    Nullable<bool> dialogOpen = directory.ShowDialog();
+                    Nullable<bool> dialogOpen = fileDialog.ShowDialog();
                     if (dialogOpen != true)
                         return;
-                    ModGlobal.QBFILE = directory.FileName;
+                    ModGlobal.QBFILE = fileDialog.FileName;
                     btnconnect.Content = "Connect Company File ";
                     lblfooter.Text = "";
                     clsGeneral.SaveLabelFile("1", "StartupStep1");
