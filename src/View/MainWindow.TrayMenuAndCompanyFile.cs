@@ -478,8 +478,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             // the menu, connect and update-site clicks do nothing. Completion sets it back to
             // true.
             DataConnection = true;
-            #region Sync Part
-
             if (DataConnection)
             {
                 if (GetConfigSettings("CompanyFile") == "1" && GetConfigSettings("ConnectStatus") == "1")
@@ -512,8 +510,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 MessageBox.Show("Please connect the company file", "Moblie Connector", MessageBoxButton.OK, MessageBoxImage.Error);
             }
-
-            #endregion
         }
 
         /// <summary>
