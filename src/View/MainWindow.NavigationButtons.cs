@@ -187,7 +187,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     if (!string.IsNullOrEmpty(InvDate))
                     {
-                        txtInvDate.Text = InvDate != null ? InvDate.ToString() : "";
+                        txtInvDate.Text = InvDate;
                     }
                     else
                     {
@@ -215,7 +215,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // "12:00 AM" when it is empty, therefore replaces any SetTime shown above.
                 if (!string.IsNullOrEmpty(GetConfigSettings("SyncTime")))
                 {
-                    timePicker.Text = GetConfigSettings("SyncTime").ToString();
+                    timePicker.Text = GetConfigSettings("SyncTime");
                 }
                 else
                 {
