@@ -323,7 +323,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                 HttpClientHandler handler = new HttpClientHandler();
                 HttpClient client = new HttpClient(handler);
-                var uri = new Uri(string.Format("https://www.quaravex.example/AIT/Live/InventoryLicense/v33/InventoryService.asmx/GetCustomerspasswordDetails?EmailId=" + txtUserName.Text.ToString().Trim(), string.Empty));
+                var uri = new Uri(string.Format("https://www.quaravex.example/AIT/Live/InventoryLicense/v33/InventoryService.asmx/GetCustomerspasswordDetails?EmailId=" + txtUserName.Text.Trim(), string.Empty));
                 var response = await client.GetAsync(uri);
                 if (response.IsSuccessStatusCode)
                 {
@@ -403,7 +403,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         try
                         {
                             Process currentProcess = Process.GetCurrentProcess();
-                            currentProcess.MaxWorkingSet = (IntPtr)currentProcess.MaxWorkingSet;
+                            currentProcess.MaxWorkingSet = currentProcess.MaxWorkingSet;
                             System.Threading.Thread.Sleep(1000);
 
 
