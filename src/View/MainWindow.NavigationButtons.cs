@@ -370,8 +370,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         txtDesignerPM.Text = pcsettinglist[0].designerPriceMultiplier;
                         txtWholesalePM.Text = pcsettinglist[0].wholesalePriceMultiplier;
                         txtSalePM.Text = pcsettinglist[0].salePriceMultiplier;
-                        bool Pch = pcsettinglist[0].EnableBin;
-                        if (Pch == true)
+                        bool enableBin = pcsettinglist[0].EnableBin;
+                        if (enableBin == true)
                         {
                             PcCheckBox.IsChecked = true;
                         }
