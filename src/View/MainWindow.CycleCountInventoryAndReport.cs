@@ -410,24 +410,24 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// Writes one stock-report row into columns 1 to 9 of the given row. The caller picks the
         /// row number, and any existing cell values there are overwritten.
         /// </summary>
-        public void Addeditem(Microsoft.Office.Interop.Excel.Worksheet worKsheeT, int rowcount, ClsStockReport nameList)
+        public void Addeditem(Microsoft.Office.Interop.Excel.Worksheet worksheet, int rowcount, ClsStockReport nameList)
         {
-            worKsheeT.Cells[rowcount, 1] = nameList.ItemName;
-            worKsheeT.Cells[rowcount, 2] = nameList.OnHand;
-            worKsheeT.Cells[rowcount, 3] = nameList.Available;
-            worKsheeT.Cells[rowcount, 4] = nameList.OnPo;
-            worKsheeT.Cells[rowcount, 5] = nameList.OnSalesOrder;
-            worKsheeT.Cells[rowcount, 6] = nameList.ReorderPt;
-            worKsheeT.Cells[rowcount, 7] = nameList.ReorderQty;
-            worKsheeT.Cells[rowcount, 8] = nameList.order; ;
-            worKsheeT.Cells[rowcount, 9] = nameList.MainLocation;
+            worksheet.Cells[rowcount, 1] = nameList.ItemName;
+            worksheet.Cells[rowcount, 2] = nameList.OnHand;
+            worksheet.Cells[rowcount, 3] = nameList.Available;
+            worksheet.Cells[rowcount, 4] = nameList.OnPo;
+            worksheet.Cells[rowcount, 5] = nameList.OnSalesOrder;
+            worksheet.Cells[rowcount, 6] = nameList.ReorderPt;
+            worksheet.Cells[rowcount, 7] = nameList.ReorderQty;
+            worksheet.Cells[rowcount, 8] = nameList.order; ;
+            worksheet.Cells[rowcount, 9] = nameList.MainLocation;
             // Column 8 holds the order value and is centered. The right border on column 9 closes
             // the table's last column for this row.
-            worKsheeT.Cells[rowcount, 8].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-            worKsheeT.Cells[rowcount, 9].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+            worksheet.Cells[rowcount, 8].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+            worksheet.Cells[rowcount, 9].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
            // Cells with no index is the whole sheet, so every call sets the font color for all
            // cells, not just this row.
-           worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
+           worksheet.Cells.Font.Color = System.Drawing.Color.Black;
         }
         private void test_Click(object sender, RoutedEventArgs e)
         {

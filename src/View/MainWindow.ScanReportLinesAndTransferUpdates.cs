@@ -30,37 +30,37 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// USprice running totals. The totals are never reset here, so they keep growing across
         /// calls.
         /// </summary>
-        public void AddUnscannedreportlineitem(Excel.Worksheet worKsheeT, int rowcount, ScanreportQBcustom customData,UnScanreport unScanData)
+        public void AddUnscannedreportlineitem(Excel.Worksheet worksheet, int rowcount, ScanreportQBcustom customData,UnScanreport unScanData)
         {
             // The first data row is sheet row 6, so the number shown is rowcount minus 5 (row 6
             // shows 1, row 7 shows 2).
-            worKsheeT.Cells[rowcount, 1] = rowcount-5;
-            worKsheeT.Cells[rowcount, 2] = unScanData.Site;
-            worKsheeT.Cells[rowcount, 3] = unScanData.Bin;
-            worKsheeT.Cells[rowcount, 4] = unScanData.ItemName;
-            worKsheeT.Cells[rowcount, 5] = customData.Description;
-            worKsheeT.Cells[rowcount, 6] = unScanData.Qty;
-            worKsheeT.Cells[rowcount, 7] = unScanData.QtyOnSales;
-            worKsheeT.Cells[rowcount, 8] = customData.Width;
-            worKsheeT.Cells[rowcount, 9] = customData.Length;
-            worKsheeT.Cells[rowcount, 10] = customData.Cost;  
+            worksheet.Cells[rowcount, 1] = rowcount-5;
+            worksheet.Cells[rowcount, 2] = unScanData.Site;
+            worksheet.Cells[rowcount, 3] = unScanData.Bin;
+            worksheet.Cells[rowcount, 4] = unScanData.ItemName;
+            worksheet.Cells[rowcount, 5] = customData.Description;
+            worksheet.Cells[rowcount, 6] = unScanData.Qty;
+            worksheet.Cells[rowcount, 7] = unScanData.QtyOnSales;
+            worksheet.Cells[rowcount, 8] = customData.Width;
+            worksheet.Cells[rowcount, 9] = customData.Length;
+            worksheet.Cells[rowcount, 10] = customData.Cost;  
             // A blank cost adds nothing. The qbXML text is read with the invariant culture, and
             // text that decimal.Parse cannot read throws after columns 1 to 10 are already written.
             if (!string.IsNullOrWhiteSpace(customData.Cost))
             {
               UScost = UScost + decimal.Parse(customData.Cost, CultureInfo.InvariantCulture);
             }           
-            worKsheeT.Cells[rowcount, 11] = customData.SalesPrice;  
+            worksheet.Cells[rowcount, 11] = customData.SalesPrice;  
             // A blank price is skipped. A non-numeric price throws after the cost has already been
             // added to UScost.
             if (!string.IsNullOrWhiteSpace(customData.SalesPrice))
             {
                  USprice = USprice + decimal.Parse(customData.SalesPrice, CultureInfo.InvariantCulture);
             }     
-           worKsheeT.Cells[rowcount, 1].HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-           worKsheeT.Cells[rowcount, 11].Borders[Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+           worksheet.Cells[rowcount, 1].HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+           worksheet.Cells[rowcount, 11].Borders[Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
            // This sets the font colour of every cell on the sheet, not just this row.
-           worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
+           worksheet.Cells.Font.Color = System.Drawing.Color.Black;
         }
 
         /// <summary>
@@ -68,32 +68,32 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// SOprice running totals. The column order differs from the unscanned report: the item
         /// comes second, and bin and site are in columns 6 and 7.
         /// </summary>
-        public void AddSOreportlineitem(Excel.Worksheet worKsheeT, int rowcount, UnScanreport customData,ScanreportQBcustom commonData)
+        public void AddSOreportlineitem(Excel.Worksheet worksheet, int rowcount, UnScanreport customData,ScanreportQBcustom commonData)
         {
-            worKsheeT.Cells[rowcount, 1] = rowcount - 5;
-            worKsheeT.Cells[rowcount, 2] = customData.ItemName;
-            worKsheeT.Cells[rowcount, 3] = commonData.Description;
-            worKsheeT.Cells[rowcount, 4] = customData.Qty;
-            worKsheeT.Cells[rowcount, 5] = commonData.QtyOnSalesOrder;             
-            worKsheeT.Cells[rowcount, 6] = customData.Bin;
-            worKsheeT.Cells[rowcount, 7] = customData.Site;             
-            worKsheeT.Cells[rowcount, 8] = commonData.Width;             
-            worKsheeT.Cells[rowcount, 9] = commonData.Length;
-            worKsheeT.Cells[rowcount, 10] = commonData.Cost;
+            worksheet.Cells[rowcount, 1] = rowcount - 5;
+            worksheet.Cells[rowcount, 2] = customData.ItemName;
+            worksheet.Cells[rowcount, 3] = commonData.Description;
+            worksheet.Cells[rowcount, 4] = customData.Qty;
+            worksheet.Cells[rowcount, 5] = commonData.QtyOnSalesOrder;             
+            worksheet.Cells[rowcount, 6] = customData.Bin;
+            worksheet.Cells[rowcount, 7] = customData.Site;             
+            worksheet.Cells[rowcount, 8] = commonData.Width;             
+            worksheet.Cells[rowcount, 9] = commonData.Length;
+            worksheet.Cells[rowcount, 10] = commonData.Cost;
             // A blank cost or price adds nothing. Non-numeric text throws after the cells before
             // it have been written.
             if (!string.IsNullOrWhiteSpace(commonData.Cost))
             {
                 SOcost = SOcost + decimal.Parse(commonData.Cost, CultureInfo.InvariantCulture);
             }           
-            worKsheeT.Cells[rowcount, 11] = commonData.SalesPrice; 
+            worksheet.Cells[rowcount, 11] = commonData.SalesPrice; 
             if (!string.IsNullOrWhiteSpace(commonData.SalesPrice))
             {
                 SOprice = SOprice + decimal.Parse(commonData.SalesPrice, CultureInfo.InvariantCulture);
             }   
-            worKsheeT.Cells[rowcount, 1].HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-            worKsheeT.Cells[rowcount, 11].Borders[Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
-            worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
+            worksheet.Cells[rowcount, 1].HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+            worksheet.Cells[rowcount, 11].Borders[Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+            worksheet.Cells.Font.Color = System.Drawing.Color.Black;
         }
         /// <summary>
         /// Removes every character except ASCII letters, digits, underscore and period, so "A-1
