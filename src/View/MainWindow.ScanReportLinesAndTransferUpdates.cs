@@ -140,24 +140,24 @@ namespace Counting_Inventory_Moblie_Connector.View
                     // message set; only one request is sent here.
                     qbxmlMsgsRqElement.SetAttribute("onError", "stopOnError");
 
-                    XmlElement trfnsferRqElement = doc.CreateElement("TransferInventoryAddRq");
-                    qbxmlMsgsRqElement.AppendChild(trfnsferRqElement);
+                    XmlElement transferRqElement = doc.CreateElement("TransferInventoryAddRq");
+                    qbxmlMsgsRqElement.AppendChild(transferRqElement);
 
-                    XmlElement trfnsferelement = doc.CreateElement("TransferInventoryAdd");
-                    trfnsferRqElement.AppendChild(trfnsferelement);
+                    XmlElement transferElement = doc.CreateElement("TransferInventoryAdd");
+                    transferRqElement.AppendChild(transferElement);
 
                     XmlElement fromsiteelement = doc.CreateElement("FromInventorySiteRef");
-                    trfnsferelement.AppendChild(fromsiteelement);
+                    transferElement.AppendChild(fromsiteelement);
                     XmlNode fromsitenameelement = fromsiteelement.AppendChild(doc.CreateElement("FullName"));
                     fromsitenameelement.InnerText = data.FromSiteName.ToString();
 
                     XmlElement tositeelement = doc.CreateElement("ToInventorySiteRef");
-                    trfnsferelement.AppendChild(tositeelement);
+                    transferElement.AppendChild(tositeelement);
                     XmlNode tositenameelement = tositeelement.AppendChild(doc.CreateElement("FullName"));
                     tositenameelement.InnerText = data.ToSiteName.ToString();
 
                     XmlElement inventorylineitem = doc.CreateElement("TransferInventoryLineAdd");
-                    trfnsferelement.AppendChild(inventorylineitem);
+                    transferElement.AppendChild(inventorylineitem);
 
                     XmlElement itemelement = doc.CreateElement("ItemRef");
                     inventorylineitem.AppendChild(itemelement);
@@ -176,8 +176,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             // qbXML validates child order, so LotNumber has to follow
                             // QuantityToTransfer.
-                            XmlNode qtytransferelement = inventorylineitem.AppendChild(doc.CreateElement("LotNumber"));
-                            qtytransferelement.InnerText = data.LotNumberList[0].LotNumber;
+                            XmlNode lotNumberElement = inventorylineitem.AppendChild(doc.CreateElement("LotNumber"));
+                            lotNumberElement.InnerText = data.LotNumberList[0].LotNumber;
                         }
                     }
 
@@ -223,8 +223,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         responsedoc.LoadXml(response);
                         // Success is judged only by a TransferInventoryRet element somewhere in
                         // the response; any other content counts as failure.
-                        XmlNodeList transcationResponseNodeList = responsedoc.GetElementsByTagName("TransferInventoryRet");
-                        if ((transcationResponseNodeList != null) && (transcationResponseNodeList.Count > 0))
+                        XmlNodeList transactionResponseNodeList = responsedoc.GetElementsByTagName("TransferInventoryRet");
+                        if ((transactionResponseNodeList != null) && (transactionResponseNodeList.Count > 0))
                         {
                             return "Updated";
                         }
@@ -240,8 +240,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 catch (Exception e)
                 {
-                    bool isPremremise = GetConfigSettings("QBConnectiontype") == "0";
-                    if (isPremremise)
+                    bool isOnPremise = GetConfigSettings("QBConnectiontype") == "0";
+                    if (isOnPremise)
                     {
                         return e.Message;
                     }
@@ -271,24 +271,24 @@ namespace Counting_Inventory_Moblie_Connector.View
                     qbxmlElement.AppendChild(qbxmlMsgsRqElement);
                     qbxmlMsgsRqElement.SetAttribute("onError", "stopOnError");
 
-                    XmlElement trfnsferRqElement = doc.CreateElement("TransferInventoryAddRq");
-                    qbxmlMsgsRqElement.AppendChild(trfnsferRqElement);
+                    XmlElement transferRqElement = doc.CreateElement("TransferInventoryAddRq");
+                    qbxmlMsgsRqElement.AppendChild(transferRqElement);
 
-                    XmlElement trfnsferelement = doc.CreateElement("TransferInventoryAdd");
-                    trfnsferRqElement.AppendChild(trfnsferelement);
+                    XmlElement transferElement = doc.CreateElement("TransferInventoryAdd");
+                    transferRqElement.AppendChild(transferElement);
 
                     XmlElement fromsiteelement = doc.CreateElement("FromInventorySiteRef");
-                    trfnsferelement.AppendChild(fromsiteelement);
+                    transferElement.AppendChild(fromsiteelement);
                     XmlNode fromsitenameelement = fromsiteelement.AppendChild(doc.CreateElement("FullName"));
                     fromsitenameelement.InnerText = data.FromSiteName.ToString();
 
                     XmlElement tositeelement = doc.CreateElement("ToInventorySiteRef");
-                    trfnsferelement.AppendChild(tositeelement);
+                    transferElement.AppendChild(tositeelement);
                     XmlNode tositenameelement = tositeelement.AppendChild(doc.CreateElement("FullName"));
                     tositenameelement.InnerText = data.ToSiteName.ToString();
 
                     XmlElement inventorylineitem = doc.CreateElement("TransferInventoryLineAdd");
-                    trfnsferelement.AppendChild(inventorylineitem);
+                    transferElement.AppendChild(inventorylineitem);
 
                     XmlElement itemelement = doc.CreateElement("ItemRef");
                     inventorylineitem.AppendChild(itemelement);
@@ -317,8 +317,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         if (data.LotNumberList != null)
                         {
-                            XmlNode qtytransferelement = inventorylineitem.AppendChild(doc.CreateElement("LotNumber"));
-                            qtytransferelement.InnerText = data.LotNumberList[0].LotNumber;
+                            XmlNode lotNumberElement = inventorylineitem.AppendChild(doc.CreateElement("LotNumber"));
+                            lotNumberElement.InnerText = data.LotNumberList[0].LotNumber;
                         }
                     }
 
@@ -356,25 +356,25 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         XmlDocument responsedoc = new XmlDocument();
                         responsedoc.LoadXml(response);
-                        XmlNodeList transcationResponseNodeList = responsedoc.GetElementsByTagName("TransferInventoryRet");
+                        XmlNodeList transactionResponseNodeList = responsedoc.GetElementsByTagName("TransferInventoryRet");
 
                         // The add response element holds QuickBooks' status attributes, and it is
                         // present even when no TransferInventoryRet came back.
-                        var errorbsNode = responsedoc.SelectSingleNode("/QBXML/QBXMLMsgsRs/TransferInventoryAddRs");
+                        var addResponseNode = responsedoc.SelectSingleNode("/QBXML/QBXMLMsgsRs/TransferInventoryAddRs");
 
-                        if ((transcationResponseNodeList != null) && (transcationResponseNodeList.Count > 0))
+                        if ((transactionResponseNodeList != null) && (transactionResponseNodeList.Count > 0))
                         {
                             return "Updated";
                         }
 
-                         else if (errorbsNode != null)
+                         else if (addResponseNode != null)
                         {
                             // A missing or empty statusMessage falls back to the fixed failure
                             // text below.
-                            var tetete = errorbsNode.Attributes["statusMessage"]?.Value != null ? errorbsNode.Attributes["statusMessage"]?.Value : "";
-                            if (tetete != "")
+                            var statusMessage = addResponseNode.Attributes["statusMessage"]?.Value != null ? addResponseNode.Attributes["statusMessage"]?.Value : "";
+                            if (statusMessage != "")
                             {
-                                return tetete;
+                                return statusMessage;
                             }
                             else
                             {
@@ -394,8 +394,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 catch (Exception e)
                 {
-                    bool isPremremise = GetConfigSettings("QBConnectiontype") == "0";
-                    if (isPremremise)
+                    bool isOnPremise = GetConfigSettings("QBConnectiontype") == "0";
+                    if (isOnPremise)
                     {
                         return e.Message;
                     }
@@ -413,7 +413,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// Every name is trimmed, and no lot number is sent. Returns "Updated", a failure text or
         /// the text of an exception.
         /// </summary>
-        public string Updatetrans01(clsgriddata data)
+        public string UpdatetransWithBins(clsgriddata data)
         {
            
                 try
@@ -433,24 +433,24 @@ namespace Counting_Inventory_Moblie_Connector.View
                     qbxmlElement.AppendChild(qbxmlMsgsRqElement);
                     qbxmlMsgsRqElement.SetAttribute("onError", "stopOnError");
 
-                    XmlElement trfnsferRqElement = doc.CreateElement("TransferInventoryAddRq");
-                    qbxmlMsgsRqElement.AppendChild(trfnsferRqElement);
+                    XmlElement transferRqElement = doc.CreateElement("TransferInventoryAddRq");
+                    qbxmlMsgsRqElement.AppendChild(transferRqElement);
 
-                    XmlElement trfnsferelement = doc.CreateElement("TransferInventoryAdd");
-                    trfnsferRqElement.AppendChild(trfnsferelement);
+                    XmlElement transferElement = doc.CreateElement("TransferInventoryAdd");
+                    transferRqElement.AppendChild(transferElement);
 
                     XmlElement fromsiteelement = doc.CreateElement("FromInventorySiteRef");
-                    trfnsferelement.AppendChild(fromsiteelement);
+                    transferElement.AppendChild(fromsiteelement);
                     XmlNode fromsitenameelement = fromsiteelement.AppendChild(doc.CreateElement("FullName"));
                     fromsitenameelement.InnerText = data.FromSiteName.Trim().ToString();
 
                     XmlElement tositeelement = doc.CreateElement("ToInventorySiteRef");
-                    trfnsferelement.AppendChild(tositeelement);
+                    transferElement.AppendChild(tositeelement);
                     XmlNode tositenameelement = tositeelement.AppendChild(doc.CreateElement("FullName"));
                     tositenameelement.InnerText = data.ToSiteName.Trim().ToString();
 
                     XmlElement inventorylineitem = doc.CreateElement("TransferInventoryLineAdd");
-                    trfnsferelement.AppendChild(inventorylineitem);
+                    transferElement.AppendChild(inventorylineitem);
 
                     XmlElement itemelement = doc.CreateElement("ItemRef");
                     inventorylineitem.AppendChild(itemelement);
@@ -512,8 +512,8 @@ namespace Counting_Inventory_Moblie_Connector.View
            
             catch (Exception e)
             {
-                bool isPremremise = GetConfigSettings("QBConnectiontype") == "0";
-                if (isPremremise)
+                bool isOnPremise = GetConfigSettings("QBConnectiontype") == "0";
+                if (isOnPremise)
                 {
                     return e.Message;
                 }
