@@ -379,7 +379,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestNonBinWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
-                        strVal = JsonConvert.SerializeObject(GetInventory1(result.Name2));
+                        strVal = JsonConvert.SerializeObject(GetInventoryNonBin(result.Name2));
                         ReturnVal rv = new ReturnVal();
 
                         string strEncryptedVal = EncryptString(strVal);
@@ -430,7 +430,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // The item name used for the company-file update comes from the service,
                         // looked up by lst.Item. The result is still reported under lst.Item.
                         var itemName = objDataConnecter.GetItemName(clientId, lst.Item);
-                        strVal1 = UpdateQty1(itemName, lst.ItemID, lst.QtyOnHand,lst.AccountName,encryptedCustomFieldList,lst.EditSequence, lst.MinValue, lst.MaxValue);
+                        strVal1 = UpdateQtyNonBin(itemName, lst.ItemID, lst.QtyOnHand,lst.AccountName,encryptedCustomFieldList,lst.EditSequence, lst.MinValue, lst.MaxValue);
                         DataConnecter objDataConnecter2 = new DataConnecter();
                         objDataConnecter2.ItemUpdateResultNonBinWindows(clientId, strVal1, retValue.id, lst.Item);
                     }

@@ -88,7 +88,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             XmlElement EditSequenceElement = inputXMLDoc.CreateElement("EditSequence");
                             // EditSequence must equal the item's current value in QuickBooks, or
-                            // the mod is rejected. GetInventory1 reads this value from the item
+                            // the mod is rejected. GetInventoryNonBin reads this value from the item
                             // query response.
                             EditSequenceElement.InnerText = editsequence;
                             ItemInventoryModElement.AppendChild(EditSequenceElement);
@@ -618,7 +618,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// with only CustomFieldList and MinMaxcheck set. When the response is missing or cannot be
         /// read, the list is empty.
         /// </summary>
-        public List<clsItem> GetInventory1(string ItemName)
+        public List<clsItem> GetInventoryNonBin(string ItemName)
         {
             List<clsItem> cls = new List<clsItem>();
             clsItem cls1 = new clsItem();

@@ -211,7 +211,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// be encrypted, because UpdateCustom decrypts it. No site, bin or lot is included in the
         /// adjustment.
         /// </summary>
-        public string UpdateQty1(string item, string id, double val, string accountname, string FieldList, string editsequence, string MinValue, string MaxValue)
+        public string UpdateQtyNonBin(string item, string id, double val, string accountname, string FieldList, string editsequence, string MinValue, string MaxValue)
         {
 
             try
