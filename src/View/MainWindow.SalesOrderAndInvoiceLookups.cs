@@ -174,10 +174,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                         XmlElement ItemSitesQueryRq = requestDoc3.CreateElement("ItemSitesQueryRq");
                                                         qbXMLMsgsRq3.AppendChild(ItemSitesQueryRq);
                                                         ItemSitesQueryRq.SetAttribute("requestID", "2");
-                                                        XmlElement ItemSiteFilterr = requestDoc3.CreateElement("ItemSiteFilter");
-                                                        ItemSitesQueryRq.AppendChild(ItemSiteFilterr);
+                                                        XmlElement ItemSiteFilter = requestDoc3.CreateElement("ItemSiteFilter");
+                                                        ItemSitesQueryRq.AppendChild(ItemSiteFilter);
                                                         XmlElement ItemFilter = requestDoc3.CreateElement("ItemFilter");
-                                                        ItemSiteFilterr.AppendChild(ItemFilter);
+                                                        ItemSiteFilter.AppendChild(ItemFilter);
                                                         var eleIncludeRetElement2 = requestDoc3.CreateElement("FullName");
                                                         eleIncludeRetElement2.InnerText = salesOrder.ItemfullName;
                                                         ItemFilter.AppendChild(eleIncludeRetElement2);
@@ -234,7 +234,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                         {
                                                                             // The cast truncates toward zero, so "12.75" becomes
                                                                             // 12 and "-2.5" becomes -2.
-                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText), CultureInfo.InvariantCulture);
+                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(elements.InnerText, CultureInfo.InvariantCulture);
                                                                         }
                                                                     }
                                                                 }
@@ -250,7 +250,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                     {
                                                                         if (elements.Name.Equals("QuantityOnHand"))
                                                                         {
-                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText), CultureInfo.InvariantCulture);
+                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(elements.InnerText, CultureInfo.InvariantCulture);
                                                                         }
                                                                     }
                                                                 }
@@ -266,7 +266,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                     {
                                                                         if (elements.Name.Equals("QuantityOnHand"))
                                                                         {
-                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(System.Convert.ToString(elements.InnerText), CultureInfo.InvariantCulture);
+                                                                            salesOrder.QtyOnHand = (int)Convert.ToDouble(elements.InnerText, CultureInfo.InvariantCulture);
                                                                         }
                                                                     }
                                                                 }
@@ -283,7 +283,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 {
                                                     // Rate and Amount are kept as the text QuickBooks
                                                     // returned, not parsed.
-                                                    salesOrder.Rate = System.Convert.ToString(element.InnerText);
+                                                    salesOrder.Rate = element.InnerText;
                                                 }
                                                 else if (element.Name.Equals("Amount"))
                                                 {
@@ -297,7 +297,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 }
                                                 else if (element.Name.Equals("TxnLineID"))
                                                 {
-                                                    salesOrder.TxnLineID = System.Convert.ToString(element.InnerText);
+                                                    salesOrder.TxnLineID = element.InnerText;
                                                 }
                                                 else if (element.Name.Equals("InventorySiteLocationRef"))
                                                 {
@@ -305,15 +305,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     // split on ':'. "Main:A-01" gives site "Main" and
                                                     // bin "A-01", while "Main:A:01" gives bin "A" and
                                                     // drops the last part.
-                                                    char[] spearator = { ':' };
+                                                    char[] separator = { ':' };
 
-                                                    String[] strlist = element.ChildNodes[1].InnerText.Split(spearator);
+                                                    String[] strlist = element.ChildNodes[1].InnerText.Split(separator);
                                                     if (strlist.Length != 0)
                                                     {
                                                         var SiteRefListId = element.ChildNodes[0].InnerText;
                                                         var SiteRefFullName = element.ChildNodes[1].InnerText;
-                                                        salesOrder.SiteName = strlist[0].ToString();
-                                                        salesOrder.BinName = strlist[1].ToString();
+                                                        salesOrder.SiteName = strlist[0];
+                                                        salesOrder.BinName = strlist[1];
                                                     }
                                                 }
                                             }
@@ -605,7 +605,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             InvoiceOrder.TxnLineID = element.InnerText;
                                         }
                                     }
-                                    InvoiceOrder.CustomerFullName = customerref.ToString();
+                                    InvoiceOrder.CustomerFullName = customerref;
                                     InvoiceOrder.TxnID = tr_id;
                                     // The lot and expiry switches are copied from configuration
                                     // onto every line as raw strings.
@@ -768,7 +768,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                         InvoiceOrder.TxnLineID = element.InnerText;
                                                     }
                                                 }
-                                                InvoiceOrder.CustomerFullName = customerref.ToString();
+                                                InvoiceOrder.CustomerFullName = customerref;
                                                 InvoiceOrder.TxnID = tr_id;
                                                 InvoiceOrder.LotNumCheck = this.GetConfigSettings("LotsEnabled");
                                                 InvoiceOrder.ExpDateCheck = this.GetConfigSettings("ExpirationDatesenabled");
