@@ -325,8 +325,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                             memo.InnerText = saleOrder.ItemDesc != null ? saleOrder.ItemDesc.ToString() : "";
                             salesOrderLineAdd_1.AppendChild(memo);
 
-                            var qty = saleOrder.ShipQty;
-
                             string Quantity = saleOrder.ShipQty.ToString(CultureInfo.InvariantCulture);
                             // A null Rate is sent as zero. A non-numeric Rate throws
                             // FormatException, which is caught by the outer handler, so the method
@@ -339,7 +337,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 price = "0.00";
                             }
                             XmlElement Quantity1 = doc_1.CreateElement("Quantity");
-                            Quantity1.InnerText = Quantity.ToString();
+                            Quantity1.InnerText = Quantity;
                             salesOrderLineAdd_1.AppendChild(Quantity1);
 
 
@@ -356,9 +354,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                             {
                                 amount = "0.00";
                             }
-                            XmlElement amoutn1 = doc_1.CreateElement("Amount");
-                            amoutn1.InnerText = amount;
-                            salesOrderLineAdd_1.AppendChild(amoutn1);
+                            XmlElement Amount1 = doc_1.CreateElement("Amount");
+                            Amount1.InnerText = amount;
+                            salesOrderLineAdd_1.AppendChild(Amount1);
 
                             XmlElement LocationRef = doc_1.CreateElement("InventorySiteRef");
                             salesOrderLineAdd_1.AppendChild(LocationRef);
@@ -469,8 +467,8 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 // GetConfigSettings returns "" both when the key is absent and when the config
                 // file cannot be read, so both cases end up here.
-                var CustomFiledData = GetConfigSettings("CustomFieldPickVerifyValue");
-                if (CustomFiledData == "")
+                var customFieldName = GetConfigSettings("CustomFieldPickVerifyValue");
+                if (customFieldName == "")
                 {
                     return "Custom Field not selected";
                 }
@@ -495,7 +493,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 custadd_1.AppendChild(ownerId);
 
                 var dataExtName = doc_1.CreateElement("DataExtName");
-                dataExtName.InnerText = CustomFiledData.ToString();
+                dataExtName.InnerText = customFieldName;
                 custadd_1.AppendChild(dataExtName);
 
                 var txnDataExtType = doc_1.CreateElement("TxnDataExtType");
@@ -754,11 +752,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                     System.Drawing.Bitmap newImage = new System.Drawing.Bitmap(newWidth, newHeight);
                     using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(newImage))
                         graphics.DrawImage(actualImage, 0, 0, newWidth, newHeight);
-                    System.Drawing.Bitmap ImmGoBmp = new System.Drawing.Bitmap(newImage);
+                    System.Drawing.Bitmap resizedBitmap = new System.Drawing.Bitmap(newImage);
 
                     System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
-                    data = (byte[])converter.ConvertTo(ImmGoBmp, typeof(byte[]));
-                    ImmGoBmp.Dispose();
+                    data = (byte[])converter.ConvertTo(resizedBitmap, typeof(byte[]));
+                    resizedBitmap.Dispose();
                     newImage.Dispose();
                     actualImage.Dispose();
 
@@ -784,7 +782,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 var Value = string.Empty;
                 foreach (XmlNode item in ConnectionSettings)
                 {
-                    aNode = item as XmlNode;
+                    aNode = item;
 
                     // Select the 'add'  element that has the desired appsetting
 
