@@ -152,9 +152,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                     XmlNodeList BuildAssemblyRetNodeList = doc.GetElementsByTagName("BuildAssemblyRet");
                     List<CustomList> CustValuesList = new List<CustomList>();
                     List<LotList> LotNbrValuesList = new List<LotList>();
-                    bool ItmColFlg = false;
+                    bool itemMatches = false;
  
-                    string chkim = string.Empty;
+                    string componentItemName = string.Empty;
                     // A single total over all builds. Every returned row gets the same value,
                     // whatever its site or bin.
                     double qtyonbuildassemble = 0;
@@ -166,18 +166,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                             {
                                 if(BuildAssemblyRetNodeChildNode.Name== "ComponentItemLineRet")
                                 {
-                                    foreach (XmlElement BAIteminvlini in BuildAssemblyRetNodeChildNode.ChildNodes)
+                                    foreach (XmlElement componentLine in BuildAssemblyRetNodeChildNode.ChildNodes)
                                     {
-                                        switch (BAIteminvlini.Name)
+                                        switch (componentLine.Name)
                                         {
                                             
                                             case "ItemRef":
                                                 
                                                 // ChildNodes[0] of a qbXML ref is ListID and [1] is
-                                                // FullName. chkim keeps its value across lines, so
-                                                // each QuantityNeeded is judged by the ItemRef read
-                                                // before it.
-                                                chkim = BAIteminvlini.ChildNodes[1].InnerText;
+                                                // FullName. componentItemName keeps its value across
+                                                // lines, so each QuantityNeeded is judged by the
+                                                // ItemRef read before it.
+                                                componentItemName = componentLine.ChildNodes[1].InnerText;
                                                     
                                                 
                                                 break;
@@ -186,12 +186,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             case "QuantityNeeded":
                                                 // The name comparison here is case-sensitive, unlike
                                                 // the lot lookup below.
-                                                if (chkim == ItemName)
+                                                if (componentItemName == ItemName)
                                                 {
                                                     // Fractional quantities such as "2.5" are kept.
                                                     // For example, two builds needing 3 each give
                                                     // QtyOnBA "6".
-                                                    qtyonbuildassemble +=Convert.ToDouble(BAIteminvlini.InnerText, CultureInfo.InvariantCulture);
+                                                    qtyonbuildassemble +=Convert.ToDouble(componentLine.InnerText, CultureInfo.InvariantCulture);
                                                 }
                                                 break;
                                                
@@ -207,11 +207,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                         foreach (XmlElement InventoryAdjRetNode in InventoryAdjRetNodeList)
                         {
                             // objAdjHeader keeps the adjustment's header values, and each line
-                            // below gets its own LotList copied from it. ItmColFlg is reset per
+                            // below gets its own LotList copied from it. itemMatches is reset per
                             // line, so a match on one line does not carry into the next.
                             LotList objLotList = new LotList();
                             LotList objAdjHeader = objLotList;
-                            ItmColFlg = false;
+                            itemMatches = false;
                             foreach (XmlElement InventoryAdjRetNodeChildNode in InventoryAdjRetNode.ChildNodes)
                             {
                                 switch (InventoryAdjRetNodeChildNode.Name)
@@ -231,7 +231,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         break;
                                     case "InventoryAdjustmentLineRet":
                                         objLotList = new LotList { TxnID = objAdjHeader.TxnID, EditSequence = objAdjHeader.EditSequence, site = objAdjHeader.site, bin = objAdjHeader.bin };
-                                        ItmColFlg = false;
+                                        itemMatches = false;
                                         foreach (XmlElement InventoryAdjustmentLineRet in InventoryAdjRetNodeChildNode.ChildNodes)
                                         {
                                             switch (InventoryAdjustmentLineRet.Name)
@@ -246,7 +246,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     // the same item here.
                                                     if (objLotList.ItemName.ToLower() == ItemName.ToLower())
                                                     {
-                                                        ItmColFlg = true;
+                                                        itemMatches = true;
                                                     }
                                                     break;
                                                 case "LotNumber":
@@ -282,7 +282,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     break;
                                             }
                                         }
-                                        if (ItmColFlg == true)
+                                        if (itemMatches == true)
                                         {
                                             // Lines without a lot number are not collected, even
                                             // when the item matches.
@@ -317,8 +317,7 @@ namespace Counting_Inventory_Moblie_Connector.View
  
                                 foreach (XmlElement SQO in ((XmlElement)QOHNode).ChildNodes)
                                 {
-                                    string aa = SQO.Name;
-                                    switch (aa)
+                                    switch (SQO.Name)
                                     {
                                         case "QuantityOnHand":
                                             QuantityOnHand = SQO.InnerText.ToString();
@@ -375,8 +374,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             {
                                 foreach (XmlElement SQOAssm in ((XmlElement)QOHNode).ChildNodes)
                                 {
-                                    string aaAssm = SQOAssm.Name;
-                                    switch (aaAssm)
+                                    switch (SQOAssm.Name)
                                     {
                                         case "QuantityOnHand":
                                             QuantityOnHand = SQOAssm.InnerText.ToString();
@@ -874,9 +872,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // For "01", rows that agree on FullItemName, QtyOnHand, SiteName and Bin
                         // collapse to the first one. Bins Main:A1 and Main:B2 both holding 4 stay
                         // two rows.
-                        var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
+                        var groups = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
                         List<clsItem> results = new List<clsItem>();
-                        foreach (var x in xyz)
+                        foreach (var x in groups)
                         {
                             var item = x.First();
                             // The copy also carries fields this method never sets, such as
@@ -900,9 +898,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                     return InventoryList;
                 }else if (site.Trim() == "01")
                 {
-                    var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
+                    var groups = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
                     List<clsItem> results = new List<clsItem>();
-                    foreach (var x in xyz)
+                    foreach (var x in groups)
                     {
                         var item = x.First();
                         results.Add(new clsItem() { FullItemName = item.FullItemName, QtyOnHand = item.QtyOnHand, SiteName = item.SiteName, Item = item.Item, ItemID = item.ItemID, TotalQtyOnHand = item.TotalQtyOnHand, SiteBinRefID = item.SiteBinRefID, SiteBinRefName = item.SiteBinRefName, EditSequence = item.EditSequence, Site = item.Site, Bin = item.Bin, QuantityOnSalesOrder = item.QuantityOnSalesOrder, Description = item.Description, PopupOrGrid = item.PopupOrGrid, AccountName = item.AccountName, SiteEnabled = item.SiteEnabled, PrefVendor = item.PrefVendor, QtyOnPO = item.QtyOnPO, MinValue = item.MinValue, MaxValue = item.MaxValue, BarcodeValue = item.BarcodeValue, CustomFieldList = item.CustomFieldList, LotNumberList = item.LotNumberList, MinMaxcheck = item.MinMaxcheck, LotCheck = item.LotCheck, EditAdvancedCheck = item.EditAdvancedCheck, QtyOnBA = item.QtyOnBA, UOM = item.UOM });
@@ -924,9 +922,9 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             else if (site.Trim() == "01")
             {
-                var xyz = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
+                var groups = InventoryList2.GroupBy(item => new { item.FullItemName, item.QtyOnHand, item.SiteName, item.Bin }).Select(x => x).ToList();
                 List<clsItem> results = new List<clsItem>();
-                foreach (var x in xyz)
+                foreach (var x in groups)
                 {
                     var item = x.First();
                     results.Add(new clsItem() { FullItemName = item.FullItemName, QtyOnHand = item.QtyOnHand, SiteName = item.SiteName, Item = item.Item, ItemID = item.ItemID, TotalQtyOnHand = item.TotalQtyOnHand, SiteBinRefID = item.SiteBinRefID, SiteBinRefName = item.SiteBinRefName, EditSequence = item.EditSequence, Site = item.Site, Bin = item.Bin, QuantityOnSalesOrder = item.QuantityOnSalesOrder, Description = item.Description, PopupOrGrid = item.PopupOrGrid, AccountName = item.AccountName, SiteEnabled = item.SiteEnabled, PrefVendor = item.PrefVendor, QtyOnPO = item.QtyOnPO, MinValue = item.MinValue, MaxValue = item.MaxValue, BarcodeValue = item.BarcodeValue, CustomFieldList = item.CustomFieldList, LotNumberList = item.LotNumberList, MinMaxcheck = item.MinMaxcheck, LotCheck = item.LotCheck, EditAdvancedCheck = item.EditAdvancedCheck, QtyOnBA = item.QtyOnBA, UOM = item.UOM });
