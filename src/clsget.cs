@@ -33,7 +33,7 @@ namespace Counting_Inventory_Moblie_Connector
                 {
                     try
                     {
-                        #region CONNECTING T QBCF
+                        #region CONNECTING TO QBFC
                         ModGlobal.QBFILE = path;
                         // Cleared first so that a failed attempt leaves the shared session null;
                         // it is set again only after a good response.
@@ -302,7 +302,7 @@ namespace Counting_Inventory_Moblie_Connector
         /// first matching key. It returns an empty string when the key is absent or the file is
         /// missing or unreadable.
         /// </summary>
-        public string GetConfigSettings(string pstrMode)
+        public string GetConfigSettings(string key)
         {
             try
             {
@@ -313,7 +313,7 @@ namespace Counting_Inventory_Moblie_Connector
                 System.Xml.XmlNode ndbSetting = null;
                 foreach (System.Xml.XmlNode node in docfile.SelectNodes("configuration/appSettings/add"))
                 {
-                    if (node.Attributes != null && node.Attributes["key"] != null && node.Attributes["key"].Value == pstrMode && node.Attributes["value"] != null)
+                    if (node.Attributes != null && node.Attributes["key"] != null && node.Attributes["key"].Value == key && node.Attributes["value"] != null)
                     {
                         ndbSetting = node.Attributes["value"];
                         break;
