@@ -90,7 +90,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                     // The finally block still runs before this value is returned, so the session
                     // and connection are closed.
-                    return ex.Message.ToString();
+                    return ex.Message;
                 }
                 finally
                 {
@@ -119,13 +119,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // Loop through the returned companies
                             foreach (XmlElement company in CompanyQueryRet)
                             {
-                                foreach (XmlElement Custrec in company.ChildNodes)
+                                foreach (XmlElement companyField in company.ChildNodes)
                                 {
-                                    if (Custrec.Name == "CompanyName")
+                                    if (companyField.Name == "CompanyName")
                                     {
                                         // If several CompanyRet or CompanyName elements come back,
                                         // the last one saved is the one that remains.
-                                        clsGeneral.SaveLabelFile(Custrec.InnerText, "CompanyName");
+                                        clsGeneral.SaveLabelFile(companyField.InnerText, "CompanyName");
                                     }
                                 }
                             }
@@ -133,9 +133,9 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         if (PreferenceRet.Count > 0)
                         {
-                            foreach (XmlElement LicenseInfo in PreferenceRet)
+                            foreach (XmlElement preferences in PreferenceRet)
                             {
-                                foreach (XmlElement Companyrec in LicenseInfo.ChildNodes)
+                                foreach (XmlElement Companyrec in preferences.ChildNodes)
                                 {
                                     switch (Companyrec.Name)
                                     {
@@ -198,9 +198,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                             Boolean Advanceinvsettings = false;
                             if (PreferenceRet.Count > 0)
                             {
-                                foreach (XmlElement LicenseInfo in PreferenceRet)
+                                foreach (XmlElement preferences in PreferenceRet)
                                 {
-                                    foreach (XmlElement Companyrec in LicenseInfo.ChildNodes)
+                                    foreach (XmlElement Companyrec in preferences.ChildNodes)
                                     {
                                         switch (Companyrec.Name)
                                         {
@@ -214,7 +214,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                 {
                                                                     // This is an exact, case-sensitive match. Any text
                                                                     // other than "true" counts as disabled.
-                                                                    if (itemsinv.InnerText.ToString() == "true")
+                                                                    if (itemsinv.InnerText == "true")
                                                                     {
                                                                         BinEnabled.IsChecked = true;
                                                                         clsGeneral.SaveLabelFile("1", "BinEnabled");
@@ -254,7 +254,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                     Advanceinvsettings = true;
                                                                     clsGeneral.SaveLabelFile("1", "AdvancedSettings");
                                                                     AdvancedInventory.IsChecked = true;
-                                                                    if (itemsinv.InnerText.ToString() == "true")
+                                                                    if (itemsinv.InnerText == "true")
                                                                     {
                                                                         Barcodesenabled.IsChecked = true;
                                                                         clsGeneral.SaveLabelFile("1", "Barcodesenabled");
@@ -268,7 +268,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                                 }
                                                             case "IsInventoryExpirationDateEnabled":
                                                                 {
-                                                                    if (itemsinv.InnerText.ToString() == "true")
+                                                                    if (itemsinv.InnerText == "true")
                                                                     {
                                                                         ExpirationDatesenabled.IsChecked = true;
                                                                         clsGeneral.SaveLabelFile("1", "ExpirationDatesenabled");
@@ -294,7 +294,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     {
                                                         if (multisite.Name == "IsMultiLocationInventoryEnabled")
                                                         {
-                                                            if (multisite.InnerText.ToString() == "true")
+                                                            if (multisite.InnerText == "true")
                                                             {
 
                                                                 // AdvancedSettings is not written in this branch.
@@ -372,8 +372,8 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 // GetProcesses returns a snapshot. Processes started afterwards are not seen until
                 // the next call.
-                Process[] QueryRuncount = Process.GetProcesses();
-                foreach (Process RunningProcess in QueryRuncount)
+                Process[] processes = Process.GetProcesses();
+                foreach (Process RunningProcess in processes)
                 {
                     // ProcessName has no ".exe" suffix, and Equals is ordinal and case-sensitive,
                     // so only "QBW32" exactly matches.
@@ -403,8 +403,8 @@ namespace Counting_Inventory_Moblie_Connector.View
         {
             try
             {
-                Process[] QueryRuncount = Process.GetProcesses();
-                foreach (Process RunningProcess in QueryRuncount)
+                Process[] processes = Process.GetProcesses();
+                foreach (Process RunningProcess in processes)
                 {
                     if (RunningProcess.ProcessName.Equals("QBW32"))
                     {
