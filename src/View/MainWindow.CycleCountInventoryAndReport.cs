@@ -51,17 +51,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                     // With stopOnError, processing stops at the first failing request. This
                     // document holds only one.
                     mXMLMsgsRq.SetAttribute("onError", "stopOnError");
-                    XmlElement mXMLConnectChargeAdd = mXMLDoc.CreateElement("ItemQueryRq");
-                    mXMLMsgsRq.AppendChild(mXMLConnectChargeAdd);
-                    mXMLConnectChargeAdd.SetAttribute("requestID", "1");
+                    XmlElement mXMLItemQueryRq = mXMLDoc.CreateElement("ItemQueryRq");
+                    mXMLMsgsRq.AppendChild(mXMLItemQueryRq);
+                    mXMLItemQueryRq.SetAttribute("requestID", "1");
                     XmlElement element = mXMLDoc.CreateElement("FullName");
                     element.InnerText = ItemName;
-                    mXMLConnectChargeAdd.AppendChild(element);
+                    mXMLItemQueryRq.AppendChild(element);
                     // OwnerID 0 asks for the item's public custom fields, which come back as
                     // DataExtRet elements and are parsed below.
                     XmlElement element1 = mXMLDoc.CreateElement("OwnerID");
                     element1.InnerText = "0";
-                    mXMLConnectChargeAdd.AppendChild(element1);
+                    mXMLItemQueryRq.AppendChild(element1);
 
                     string inputXMLDoc = mXMLDoc.OuterXml;
                     Interop.QBXMLRP2.RequestProcessor2 requestProcessor = null;
@@ -98,14 +98,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                         System.Xml.XmlDocument oXmlDoc = new System.Xml.XmlDocument();
                         oXmlDoc.LoadXml(resp);
 
-                        System.Xml.XmlNodeList itemNodeListt = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
+                        System.Xml.XmlNodeList itemNodeList = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
                         System.Xml.XmlNodeList itemAssemblyList = oXmlDoc.GetElementsByTagName("ItemInventoryAssemblyRet");
                         List<CustomList> customlist = new List<CustomList>();
                         // Inventory items are checked first, and assemblies are read only when no
                         // inventory item came back. The response is never read for both kinds.
-                        if (itemNodeListt.Count > 0)
+                        if (itemNodeList.Count > 0)
                         {
-                            foreach (XmlElement nodeParent1 in itemNodeListt)
+                            foreach (XmlElement nodeParent1 in itemNodeList)
                             {
                                 // A new item is started for every matched element, so only the
                                 // last element's fields reach the returned item. The custom field
@@ -282,12 +282,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                         System.Xml.XmlDocument oXmlDoc = new System.Xml.XmlDocument();
                         oXmlDoc.LoadXml(resp);
 
-                        System.Xml.XmlNodeList itemNodeListt = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
+                        System.Xml.XmlNodeList itemNodeList = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
                         System.Xml.XmlNodeList itemAssemblyList = oXmlDoc.GetElementsByTagName("ItemInventoryAssemblyRet");
                         List<CustomList> customlist = new List<CustomList>();
-                        if (itemNodeListt.Count > 0)
+                        if (itemNodeList.Count > 0)
                         {
-                            foreach (System.Xml.XmlElement nodeParent1 in itemNodeListt)
+                            foreach (System.Xml.XmlElement nodeParent1 in itemNodeList)
                             {
                                 ItemInventory = new clsItem();
                                 System.Xml.XmlNodeList childNodes = nodeParent1.ChildNodes;
