@@ -52,11 +52,11 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                     // The returned value is used as the item name for the custom-field and min/max
                     // updates below.
-                    var CoverCharges = soapClient.GetItemName(clientId, (ItemData.FullItemName));
+                    var itemName = soapClient.GetItemName(clientId, (ItemData.FullItemName));
 
                     if (jsonresult.Any())
                     {
-                        UpdateCustom(jsonresult, ItemData.ItemID, CoverCharges);
+                        UpdateCustom(jsonresult, ItemData.ItemID, itemName);
                     }
                     {
                         if ((ItemData.MinValue != null) && (ItemData.MaxValue != null) && (ItemData.Check == 1))
@@ -64,7 +64,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             // The value from GetItemName, not FullItemName, is what gets sent as
                             // the FullName in the item query inside UpdateMinandMaxvalue.
-                            UpdateMinandMaxvalue(CoverCharges, ItemData.ItemID, ItemData.MinValue, ItemData.MaxValue, ItemData.EditSequence);
+                            UpdateMinandMaxvalue(itemName, ItemData.ItemID, ItemData.MinValue, ItemData.MaxValue, ItemData.EditSequence);
                         }
                     }
 
