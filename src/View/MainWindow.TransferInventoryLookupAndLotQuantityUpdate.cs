@@ -159,7 +159,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     string BarcodeValue = string.Empty;
                     List<LotList> LotNumbersListTransaction = new List<LotList>();
                     LotList getlotlist;
-                    bool check = false;
+                    bool itemMatches = false;
 
                     #endregion
                     #region HistoryInventory
@@ -174,7 +174,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             LotList adjustmentHeader = getlotlist;
                             // Reset per transaction and per line so that a match on one line does
                             // not let other lines through.
-                            check = false;
+                            itemMatches = false;
                             XmlElement ItemChild = (XmlElement)childItem1;
 
                             foreach (XmlElement item in ItemChild.ChildNodes)
@@ -198,7 +198,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         break;
                                     case "InventoryAdjustmentLineRet":
                                         getlotlist = new LotList { TxnID = adjustmentHeader.TxnID, EditSequence = adjustmentHeader.EditSequence, site = adjustmentHeader.site, bin = adjustmentHeader.bin };
-                                        check = false;
+                                        itemMatches = false;
                                         foreach (XmlElement LineItem in item.ChildNodes)
                                         {
                                             switch (LineItem.Name)
@@ -214,7 +214,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     // count as the same item. ToLower follows the
                                                     // current culture.
                                                     if (getlotlist.ItemName.ToLower() == ItemName.ToLower())
-                                                        check = true;                                                    
+                                                        itemMatches = true;                                                    
                                                     break;
 
                                                 case "LotNumber":
@@ -248,7 +248,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // A line is kept only when its item matches the requested
                                         // name and it carries a lot number. Adjustments without a
                                         // lot are dropped.
-                                        if (check && getlotlist.ItemName != null && getlotlist.ItemName != ""
+                                        if (itemMatches && getlotlist.ItemName != null && getlotlist.ItemName != ""
                                             && getlotlist.LotNumber != null && getlotlist.LotNumber != "")
                                         {
                                             // The first adjustment seen for a lot number wins. The
