@@ -103,7 +103,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                 string customerFullName = string.Empty;
                 string txnID = string.Empty; string editSequence = string.Empty;
-                int q = 0;
+                int groupNumber = 0;
                 int position = 0;
                 // Only the first InvoiceRet is read, so if several invoices share the RefNumber,
                 // the rest are ignored.
@@ -327,11 +327,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         case "TxnLineID":
                                             invoiceOrderLineGroup.TxnLineID = trnGroup.InnerText;
                                             invoiceOrderLineGroup.Type = "Group";
-                                            // q numbers the groups 1, 2, 3 in order. It is kept
-                                            // apart from the plain lines' InvType 0, so a group
-                                            // never gets 0.
-                                            q = q + 1;
-                                            invoiceOrderLineGroup.InvType = q;
+                                            // groupNumber numbers the groups 1, 2, 3 in order. It
+                                            // is kept apart from the plain lines' InvType 0, so a
+                                            // group never gets 0.
+                                            groupNumber = groupNumber + 1;
+                                            invoiceOrderLineGroup.InvType = groupNumber;
                                             // The group takes the next position number here. Its
                                             // inner lines reuse this value, because their
                                             // TxnLineID is read after the group's own TxnLineID.
@@ -501,7 +501,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     InvoiceOrder.TxnLineID = Xmldocument.InnerText;
                                                     // The line copies the number of the group it sits
                                                     // in, set when that group's TxnLineID was read.
-                                                    InvoiceOrder.InvType = q;
+                                                    InvoiceOrder.InvType = groupNumber;
                                                     InvoiceOrder.Position = position;
                                                 }
                                                 else if (Xmldocument.Name.Equals("SerialNumber"))
