@@ -26,7 +26,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 try
                 {
                     XmlDocument requestDoc = new XmlDocument();
-                    XmlDocument responseDoc = new XmlDocument();
                     // The XML declaration comes first, then the qbxml processing instruction, then
                     // the QBXML root. The instruction must precede the root because it sets the
                     // schema version the request is checked against.
@@ -310,8 +309,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                     String[] strlist = element.ChildNodes[1].InnerText.Split(separator);
                                                     if (strlist.Length != 0)
                                                     {
-                                                        var SiteRefListId = element.ChildNodes[0].InnerText;
-                                                        var SiteRefFullName = element.ChildNodes[1].InnerText;
                                                         salesOrder.SiteName = strlist[0];
                                                         salesOrder.BinName = strlist[1];
                                                     }
@@ -369,7 +366,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             // QuickBooks.
             List<SalesOrder> _SalesOrdere = new List<SalesOrder>();
 
-            SalesOrder salesOrdere = new SalesOrder();
             return _SalesOrdere;
         }
 
@@ -384,7 +380,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             InvoiceOrder InvoiceOrder = new InvoiceOrder();
 
             XmlDocument requestDoc = new XmlDocument();
-            XmlDocument responseDoc = new XmlDocument();
             requestDoc.AppendChild(requestDoc.CreateXmlDeclaration("1.0", null, null));
             // The invoice query declares qbXML 16.0, while the per-item lookups below still send
             // 13.0. A version the running QuickBooks does not accept makes ProcessRequest fail.
