@@ -112,8 +112,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             // The enabled list is read into the same CustomFieldList type, and
                             // only Name, Value and order are read from it.
-                            List<CustomFieldList> getval = JsonConvert.DeserializeObject<List<CustomFieldList>>(DecryptString(enabledCustomfield));
-                            getEnabledCF = getval;
+                            getEnabledCF = JsonConvert.DeserializeObject<List<CustomFieldList>>(DecryptString(enabledCustomfield));
                         }
                         // The panel and button are shown whenever the account has at least one
                         // custom field, even if this user has enabled none of them.
