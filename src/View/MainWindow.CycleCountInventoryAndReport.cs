@@ -51,17 +51,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                     // With stopOnError, processing stops at the first failing request. This
                     // document holds only one.
                     mXMLMsgsRq.SetAttribute("onError", "stopOnError");
-                    XmlElement mXMLConnectChargeAdd = mXMLDoc.CreateElement("ItemQueryRq");
-                    mXMLMsgsRq.AppendChild(mXMLConnectChargeAdd);
-                    mXMLConnectChargeAdd.SetAttribute("requestID", "1");
+                    XmlElement mXMLItemQueryRq = mXMLDoc.CreateElement("ItemQueryRq");
+                    mXMLMsgsRq.AppendChild(mXMLItemQueryRq);
+                    mXMLItemQueryRq.SetAttribute("requestID", "1");
                     XmlElement element = mXMLDoc.CreateElement("FullName");
                     element.InnerText = ItemName;
-                    mXMLConnectChargeAdd.AppendChild(element);
+                    mXMLItemQueryRq.AppendChild(element);
                     // OwnerID 0 asks for the item's public custom fields, which come back as
                     // DataExtRet elements and are parsed below.
                     XmlElement element1 = mXMLDoc.CreateElement("OwnerID");
                     element1.InnerText = "0";
-                    mXMLConnectChargeAdd.AppendChild(element1);
+                    mXMLItemQueryRq.AppendChild(element1);
 
                     string inputXMLDoc = mXMLDoc.OuterXml;
                     Interop.QBXMLRP2.RequestProcessor2 requestProcessor = null;
@@ -98,14 +98,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                         System.Xml.XmlDocument oXmlDoc = new System.Xml.XmlDocument();
                         oXmlDoc.LoadXml(resp);
 
-                        System.Xml.XmlNodeList itemNodeListt = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
+                        System.Xml.XmlNodeList itemNodeList = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
                         System.Xml.XmlNodeList itemAssemblyList = oXmlDoc.GetElementsByTagName("ItemInventoryAssemblyRet");
                         List<CustomList> customlist = new List<CustomList>();
                         // Inventory items are checked first, and assemblies are read only when no
                         // inventory item came back. The response is never read for both kinds.
-                        if (itemNodeListt.Count > 0)
+                        if (itemNodeList.Count > 0)
                         {
-                            foreach (XmlElement nodeParent1 in itemNodeListt)
+                            foreach (XmlElement nodeParent1 in itemNodeList)
                             {
                                 // A new item is started for every matched element, so only the
                                 // last element's fields reach the returned item. The custom field
@@ -282,12 +282,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                         System.Xml.XmlDocument oXmlDoc = new System.Xml.XmlDocument();
                         oXmlDoc.LoadXml(resp);
 
-                        System.Xml.XmlNodeList itemNodeListt = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
+                        System.Xml.XmlNodeList itemNodeList = oXmlDoc.GetElementsByTagName("ItemInventoryRet");
                         System.Xml.XmlNodeList itemAssemblyList = oXmlDoc.GetElementsByTagName("ItemInventoryAssemblyRet");
                         List<CustomList> customlist = new List<CustomList>();
-                        if (itemNodeListt.Count > 0)
+                        if (itemNodeList.Count > 0)
                         {
-                            foreach (System.Xml.XmlElement nodeParent1 in itemNodeListt)
+                            foreach (System.Xml.XmlElement nodeParent1 in itemNodeList)
                             {
                                 ItemInventory = new clsItem();
                                 System.Xml.XmlNodeList childNodes = nodeParent1.ChildNodes;
@@ -410,24 +410,24 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// Writes one stock-report row into columns 1 to 9 of the given row. The caller picks the
         /// row number, and any existing cell values there are overwritten.
         /// </summary>
-        public void Addeditem(Microsoft.Office.Interop.Excel.Worksheet worKsheeT, int rowcount, ClsStockReport nameList)
+        public void Addeditem(Microsoft.Office.Interop.Excel.Worksheet worksheet, int rowcount, ClsStockReport nameList)
         {
-            worKsheeT.Cells[rowcount, 1] = nameList.ItemName;
-            worKsheeT.Cells[rowcount, 2] = nameList.OnHand;
-            worKsheeT.Cells[rowcount, 3] = nameList.Available;
-            worKsheeT.Cells[rowcount, 4] = nameList.OnPo;
-            worKsheeT.Cells[rowcount, 5] = nameList.OnSalesOrder;
-            worKsheeT.Cells[rowcount, 6] = nameList.ReorderPt;
-            worKsheeT.Cells[rowcount, 7] = nameList.ReorderQty;
-            worKsheeT.Cells[rowcount, 8] = nameList.order; ;
-            worKsheeT.Cells[rowcount, 9] = nameList.MainLocation;
+            worksheet.Cells[rowcount, 1] = nameList.ItemName;
+            worksheet.Cells[rowcount, 2] = nameList.OnHand;
+            worksheet.Cells[rowcount, 3] = nameList.Available;
+            worksheet.Cells[rowcount, 4] = nameList.OnPo;
+            worksheet.Cells[rowcount, 5] = nameList.OnSalesOrder;
+            worksheet.Cells[rowcount, 6] = nameList.ReorderPt;
+            worksheet.Cells[rowcount, 7] = nameList.ReorderQty;
+            worksheet.Cells[rowcount, 8] = nameList.order; ;
+            worksheet.Cells[rowcount, 9] = nameList.MainLocation;
             // Column 8 holds the order value and is centered. The right border on column 9 closes
             // the table's last column for this row.
-            worKsheeT.Cells[rowcount, 8].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-            worKsheeT.Cells[rowcount, 9].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+            worksheet.Cells[rowcount, 8].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+            worksheet.Cells[rowcount, 9].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
            // Cells with no index is the whole sheet, so every call sets the font color for all
            // cells, not just this row.
-           worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
+           worksheet.Cells.Font.Color = System.Drawing.Color.Black;
         }
         private void test_Click(object sender, RoutedEventArgs e)
         {

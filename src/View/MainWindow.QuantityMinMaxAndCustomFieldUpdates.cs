@@ -52,11 +52,11 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                     // The returned value is used as the item name for the custom-field and min/max
                     // updates below.
-                    var CoverCharges = soapClient.GetItemName(clientId, (ItemData.FullItemName));
+                    var itemName = soapClient.GetItemName(clientId, (ItemData.FullItemName));
 
                     if (jsonresult.Any())
                     {
-                        UpdateCustom(jsonresult, ItemData.ItemID, CoverCharges);
+                        UpdateCustom(jsonresult, ItemData.ItemID, itemName);
                     }
                     {
                         if ((ItemData.MinValue != null) && (ItemData.MaxValue != null) && (ItemData.Check == 1))
@@ -64,7 +64,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             // The value from GetItemName, not FullItemName, is what gets sent as
                             // the FullName in the item query inside UpdateMinandMaxvalue.
-                            UpdateMinandMaxvalue(CoverCharges, ItemData.ItemID, ItemData.MinValue, ItemData.MaxValue, ItemData.EditSequence);
+                            UpdateMinandMaxvalue(itemName, ItemData.ItemID, ItemData.MinValue, ItemData.MaxValue, ItemData.EditSequence);
                         }
                     }
 
@@ -211,7 +211,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         /// be encrypted, because UpdateCustom decrypts it. No site, bin or lot is included in the
         /// adjustment.
         /// </summary>
-        public string UpdateQty1(string item, string id, double val, string accountname, string FieldList, string editsequence, string MinValue, string MaxValue)
+        public string UpdateQtyNonBin(string item, string id, double val, string accountname, string FieldList, string editsequence, string MinValue, string MaxValue)
         {
 
             try
