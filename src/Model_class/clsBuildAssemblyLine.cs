@@ -71,7 +71,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
             XmlElement toTxnDateXmlElement;
             // Returns one entry per ComponentItemLineRet across all builds in the date range. The
             // list is empty, never null, when nothing is found or any step fails.
-            ArrayList bAline = new ArrayList();
+            ArrayList lines = new ArrayList();
 
 
             string strInputXMLDoc;
@@ -167,7 +167,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                             // A fresh line object, part number and income account are made for
                             // every child element. Only those built for a ComponentItemLineRet are
                             // added, so values never carry from one component to the next.
-                            clsBuildAssemblyLine SD = new clsBuildAssemblyLine();
+                            clsBuildAssemblyLine line = new clsBuildAssemblyLine();
                             string mpn = string.Empty;
                             string incomeAccount = string.Empty;
                             switch (rootXMLElement.Name)
@@ -195,11 +195,11 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                             case "ItemRef":
                                                 // Index 1 takes FullName, assuming ItemRef holds
                                                 // ListID first.
-                                                SD.ItemName = childXmlElement.ChildNodes[1].InnerText;
+                                                line.ItemName = childXmlElement.ChildNodes[1].InnerText;
                                                 // Item drives the item query below; ItemName keeps
                                                 // the same full name.
-                                                SD.Item = childXmlElement.ChildNodes[1].InnerText;
-                                                if (SD.Item != "")
+                                                line.Item = childXmlElement.ChildNodes[1].InnerText;
+                                                if (line.Item != "")
                                                 {
                                                     #region Item Query
                                                     XmlDocument xDoc1 = new XmlDocument();
@@ -216,7 +216,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                     // requestID only labels the matching response.
                                                     itemQueryRqXmlElement.SetAttribute("requestID", "1");
                                                     XmlElement itemFullnameElement = xDoc1.CreateElement("FullName");
-                                                    itemFullnameElement.InnerText = SD.Item;
+                                                    itemFullnameElement.InnerText = line.Item;
                                                     itemQueryRqXmlElement.AppendChild(itemFullnameElement);
 
                                                     XmlElement ownerIDElement = xDoc1.CreateElement("OwnerID");
@@ -286,7 +286,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         // "MAINLOCATION" both match.
                                                                         if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -315,7 +315,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                     case "DataExtRet":
                                                                         if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -341,7 +341,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                     case "DataExtRet":
                                                                         if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -367,7 +367,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                     case "DataExtRet":
                                                                         if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -394,7 +394,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                     case "DataExtRet":
                                                                         if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -413,28 +413,28 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                 }
                                                 break;
                                             case "QuantityOnHand":
-                                                SD.Qtyonhand = childXmlElement.InnerText;
+                                                line.Qtyonhand = childXmlElement.InnerText;
                                                 break;
                                             case "QuantityNeeded":
-                                                SD.ItemQty = childXmlElement.InnerText;
+                                                line.ItemQty = childXmlElement.InnerText;
                                                 break;
                                             case "Desc":
-                                                SD.ItemDesc = childXmlElement.InnerText ?? "0";
+                                                line.ItemDesc = childXmlElement.InnerText ?? "0";
                                                 break;
                                         }
 
                                     }
 
 
-                                    SD.RefNum = firstRef;
+                                    line.RefNum = firstRef;
                                     // A build without TxnDate leaves date empty, and
                                     // Convert.ToDateTime throws on an empty string. The outer
                                     // catch then returns only the lines gathered so far.
-                                    SD.TxnDate = Convert.ToDateTime(date);
-                                    SD.Memo = memo;
-                                    SD.ManufacturerPartNo = mpn;
-                                    SD.IncomeAccount = incomeAccount;
-                                    bAline.Add(SD);
+                                    line.TxnDate = Convert.ToDateTime(date);
+                                    line.Memo = memo;
+                                    line.ManufacturerPartNo = mpn;
+                                    line.IncomeAccount = incomeAccount;
+                                    lines.Add(line);
                                     break;
 
 
@@ -443,17 +443,17 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
 
                     }
 
-                    return bAline;
+                    return lines;
                 }
                 catch (System.Exception)
                 {
                     // Any failure returns the lines collected up to that point instead of
                     // throwing.
-                    return bAline;
+                    return lines;
                 }
             }
             else
-                return bAline;
+                return lines;
         }
 
         /// <summary>
