@@ -57,7 +57,6 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
             set { _strQuantity = value; }
         }
 
-        #region Method
         //get Build Assembly module component line details
         public ArrayList GetBALine(string dateFrom, string dateTo)
         {
@@ -284,7 +283,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         // DataExtValue. The name is compared with spaces
                                                                         // removed and in lower case, so "Main Location" and
                                                                         // "MAINLOCATION" both match.
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
                                                                             line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
@@ -313,7 +312,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
                                                                             line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
@@ -339,7 +338,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
                                                                             line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
@@ -365,7 +364,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
                                                                             line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
@@ -392,7 +391,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
                                                                             line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
@@ -505,7 +504,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                 string strKeyValue = string.Empty;
                 foreach (XmlNode n in nodeProcess)
                 {
-                    node = (XmlNode)n;
+                    node = n;
                     if (node.Name == "add")
                     {
                         // The first add entry whose key matches wins. An entry without a key or
@@ -527,7 +526,6 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
             }
         }
 
-        #endregion
 
         /// <summary>
         /// Same shape as the outer line, but without Memo, part number, income account, Item and
