@@ -287,12 +287,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // Unlike the box-11 handler, this one does not sort first. List position is taken
                 // to be the shown order, which holds while entries are appended in number order
                 // and removed with RemoveAt.
-                int removeIndex1 = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox12.Content.ToString().ToLower()));
-                if(removeIndex1 != -1)
+                int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox12.Content.ToString().ToLower()));
+                if(removeIndex != -1)
                 {
-                    // RemoveAt shifts later entries down one place, so removeIndex1 now points at
+                    // RemoveAt shifts later entries down one place, so removeIndex now points at
                     // the first entry that needs renumbering.
-                    SetOrder.RemoveAt(removeIndex1);
+                    SetOrder.RemoveAt(removeIndex);
                     int s = SetOrder.Count;
                     txtselection12.Text = "";
 
@@ -300,7 +300,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         // For example, with fields numbered 1, 2 and 3, unticking number 1 turns
                         // the other two into 1 and 2.
-                        for (int i = removeIndex1; i < s; i++)
+                        for (int i = removeIndex; i < s; i++)
                         {
                             SetOrder[i].index = SetOrder[i].index - 1;
                             SetOrder[i].value = SetOrder[i].value - 1;
@@ -419,10 +419,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                 var getIndex = SetOrder.Where(x => x.field.ToLower().Equals(CfCheckBox13.Content.ToString().ToLower())).Select(x => x.index).FirstOrDefault();
 
                 // -1 means the field is not in the order, and nothing is changed.
-                int removeIndex2 = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox13.Content.ToString().ToLower()));
-                if(removeIndex2 != -1)
+                int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox13.Content.ToString().ToLower()));
+                if(removeIndex != -1)
                 {
-                    SetOrder.RemoveAt(removeIndex2);
+                    SetOrder.RemoveAt(removeIndex);
 
                     // s is the count after removal and bounds the renumber loop.
                     int s = SetOrder.Count;
@@ -432,7 +432,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         // Only the entries after the removed one are decremented. Earlier numbers
                         // are already correct.
-                        for (int i = removeIndex2; i < s; i++)
+                        for (int i = removeIndex; i < s; i++)
                         {
                             SetOrder[i].index = SetOrder[i].index - 1;
                             SetOrder[i].value = SetOrder[i].value - 1;
@@ -548,10 +548,10 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                 // The renumbering assumes list position follows the shown number, since no sort is
                 // done here.
-                int removeIndex3 = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox14.Content.ToString().ToLower()));
-                if(removeIndex3 != -1)
+                int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox14.Content.ToString().ToLower()));
+                if(removeIndex != -1)
                 {
-                    SetOrder.RemoveAt(removeIndex3);
+                    SetOrder.RemoveAt(removeIndex);
                     int s = SetOrder.Count;
                     txtselection14.Text = "";
 
@@ -559,7 +559,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         // Each later entry loses one from both index and value, and its box is
                         // refreshed through its label.
-                        for (int i = removeIndex3; i < s; i++)
+                        for (int i = removeIndex; i < s; i++)
                         {
                             SetOrder[i].index = SetOrder[i].index - 1;
                             SetOrder[i].value = SetOrder[i].value - 1;
@@ -675,10 +675,10 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                 // Matching ignores case, so the removal finds the entry the Checked handler added
                 // under any casing.
-                int removeIndex4 = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox15.Content.ToString().ToLower()));
-                if (removeIndex4 != -1)
+                int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox15.Content.ToString().ToLower()));
+                if (removeIndex != -1)
                 {
-                    SetOrder.RemoveAt(removeIndex4);
+                    SetOrder.RemoveAt(removeIndex);
                     int s = SetOrder.Count;
                     // The box of the unticked field is blanked. Remaining fields keep numbers 1 to
                     // Count.
@@ -687,7 +687,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     if (SetOrder.Count > 0)
                     {
                         // For example, removing number 3 of 5 turns 4 and 5 into 3 and 4.
-                        for (int i = removeIndex4; i < s; i++)
+                        for (int i = removeIndex; i < s; i++)
                         {
                             SetOrder[i].index = SetOrder[i].index - 1;
                             SetOrder[i].value = SetOrder[i].value - 1;
