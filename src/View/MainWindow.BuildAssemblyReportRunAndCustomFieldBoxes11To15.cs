@@ -141,7 +141,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // Sorting by value makes list position match the shown number. The renumber loop
                 // below relies on that, because it only touches entries after the removed one.
                 SetOrder = SetOrder.AsEnumerable().OrderBy(x => x.value).ToList();
-                var getIndex = SetOrder.Where(x => x.field.ToLower().Equals(CfCheckBox11.Content.ToString().ToLower())).Select(x => x.index).FirstOrDefault();
 
                 // Names are matched case-insensitively, the same way the Checked handlers test for
                 // duplicates. -1 means this field was never in the order, and nothing changes.
@@ -282,8 +281,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             // An indeterminate checkbox is not treated as unticked.
             if ((CfCheckBox12.IsChecked == false) && SetOrder.Count > 0)
             {
-                var pp = SetOrder.Where(x => x.field.ToLower().Equals(CfCheckBox12.Content.ToString().ToLower())).Select(x => x.index).FirstOrDefault();
-
                 // Unlike the box-11 handler, this one does not sort first. List position is taken
                 // to be the shown order, which holds while entries are appended in number order
                 // and removed with RemoveAt.
@@ -416,8 +413,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             if ((CfCheckBox13.IsChecked == false) && SetOrder.Count > 0)
             {
-                var getIndex = SetOrder.Where(x => x.field.ToLower().Equals(CfCheckBox13.Content.ToString().ToLower())).Select(x => x.index).FirstOrDefault();
-
                 // -1 means the field is not in the order, and nothing is changed.
                 int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox13.Content.ToString().ToLower()));
                 if(removeIndex != -1)
@@ -544,8 +539,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             if ((CfCheckBox14.IsChecked == false) && SetOrder.Count > 0)
             {
-                var getIndex = SetOrder.Where(x => x.field.ToLower().Equals(CfCheckBox14.Content.ToString().ToLower())).Select(x => x.index).FirstOrDefault();
-
                 // The renumbering assumes list position follows the shown number, since no sort is
                 // done here.
                 int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox14.Content.ToString().ToLower()));
@@ -671,8 +664,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             if ((CfCheckBox15.IsChecked == false) && SetOrder.Count > 0)
             {
-                var getIndex = SetOrder.Where(x => x.field.ToLower().Equals(CfCheckBox15.Content.ToString().ToLower())).Select(x => x.index).FirstOrDefault();
-
                 // Matching ignores case, so the removal finds the entry the Checked handler added
                 // under any casing.
                 int removeIndex = SetOrder.FindIndex(a => a.field.ToLower().Equals(CfCheckBox15.Content.ToString().ToLower()));
