@@ -215,8 +215,8 @@ namespace Counting_Inventory_Moblie_Connector.View
 
             }
 
-            Worksheet worKsheeT = null;
-            Workbook worKbooK = null;
+            Worksheet worksheet = null;
+            Workbook workbook = null;
             Microsoft.Office.Interop.Excel.Application excel = null;
             try
             {
@@ -229,32 +229,32 @@ namespace Counting_Inventory_Moblie_Connector.View
                     excel.Visible = false;
                     // With alerts off, SaveAs replaces an existing file without Excel asking.
                     excel.DisplayAlerts = false;
-                    worKbooK = excel.Workbooks.Add(Type.Missing);
+                    workbook = excel.Workbooks.Add(Type.Missing);
                     // Excel object 
-                    worKsheeT = (Worksheet)worKbooK.ActiveSheet;
+                    worksheet = (Worksheet)workbook.ActiveSheet;
 
                     // The title spans columns 1–7, matching the seven header columns below.
-                    worKsheeT.Range[worKsheeT.Cells[1, 1], worKsheeT.Cells[1, 7]].Merge();
-                    worKsheeT.Cells[1, 1] = "Cycle Count Scanned Item Report";
-                    worKsheeT.Cells[1, 1].Font.Size = 15;
-                    worKsheeT.Cells[1, 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
+                    worksheet.Range[worksheet.Cells[1, 1], worksheet.Cells[1, 7]].Merge();
+                    worksheet.Cells[1, 1] = "Cycle Count Scanned Item Report";
+                    worksheet.Cells[1, 1].Font.Size = 15;
+                    worksheet.Cells[1, 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
-                    worKsheeT.Range[worKsheeT.Cells[2, 1], worKsheeT.Cells[2, 7]].Merge();
+                    worksheet.Range[worksheet.Cells[2, 1], worksheet.Cells[2, 7]].Merge();
                     this.Dispatcher.Invoke(() =>
                     {
-                        worKsheeT.Cells[2, 1] = dpfrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " - " + dpTO.SelectedDate.Value.ToString("MM/dd/yyyy");
+                        worksheet.Cells[2, 1] = dpfrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " - " + dpTO.SelectedDate.Value.ToString("MM/dd/yyyy");
                     });
-                    worKsheeT.Cells[2, 1].Font.Size = 12;
-                    worKsheeT.Cells[2, 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
+                    worksheet.Cells[2, 1].Font.Size = 12;
+                    worksheet.Cells[2, 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
 
                     List<string> scheader = new List<string>() { "Record no", "Date&Time", " ItemName", "Description", "QtyOnHandBefore", "QtyOnHandAfter", "QtyOnSalesOrder" };
                     for (int i = 0; i < scheader.Count; i++)
                     {
-                        worKsheeT.Cells[3, i + 1] = scheader[i].ToString();
-                        worKsheeT.Cells[3, i + 1].Font.Bold = true;
-                        worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
-                        worKsheeT.Cells[3, i + 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
+                        worksheet.Cells[3, i + 1] = scheader[i].ToString();
+                        worksheet.Cells[3, i + 1].Font.Bold = true;
+                        worksheet.Cells.Font.Color = System.Drawing.Color.Black;
+                        worksheet.Cells[3, i + 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
                     }
                     // Data rows start at row 4, below the title, the date range and the headers.
                     int rowc = 4;
@@ -265,23 +265,23 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // no match, an empty item is used so the scanned row is still written.
                         ScanreportQBcustom itemTable = ScItems.Find(x => x.ItemName == item.ItemName);
                         itemTable = itemTable == null ? new ScanreportQBcustom() : itemTable;
-                        AddCycleCountreportlineitem(worKsheeT, rowc, item, itemTable);
+                        AddCycleCountreportlineitem(worksheet, rowc, item, itemTable);
                         rowc++;
                     }
 
                     // The Total row follows the last data row. Columns 1–4 are merged so the
                     // totals in columns 5 and 6 sit under QtyOnHandBefore and QtyOnHandAfter.
-                    worKsheeT.Range[worKsheeT.Cells[rowc, 1], worKsheeT.Cells[rowc, 4]].Merge();
-                    worKsheeT.Cells[rowc, 1] = "Total";
-                    worKsheeT.Cells[rowc, 1].Font.Size = 15;
-                    worKsheeT.Cells[rowc, 1].HorizontalAlignment = XlHAlign.xlHAlignRight;
+                    worksheet.Range[worksheet.Cells[rowc, 1], worksheet.Cells[rowc, 4]].Merge();
+                    worksheet.Cells[rowc, 1] = "Total";
+                    worksheet.Cells[rowc, 1].Font.Size = 15;
+                    worksheet.Cells[rowc, 1].HorizontalAlignment = XlHAlign.xlHAlignRight;
 
-                    worKsheeT.Cells[rowc, 5] = qtybefore.ToString();
-                    worKsheeT.Cells[rowc, 6] = qtyAfter.ToString();
+                    worksheet.Cells[rowc, 5] = qtybefore.ToString();
+                    worksheet.Cells[rowc, 6] = qtyAfter.ToString();
 
-                    worKsheeT.Range[worKsheeT.Cells[rowc, 1], worKsheeT.Cells[rowc + 1, 7]].Borders[xlEdgeTop].Color = System.Drawing.Color.Black;
+                    worksheet.Range[worksheet.Cells[rowc, 1], worksheet.Cells[rowc + 1, 7]].Borders[xlEdgeTop].Color = System.Drawing.Color.Black;
 
-                    Range columnHeading = worKsheeT.Range[worKsheeT.Cells[3, 1], worKsheeT.Cells[3, 7]];
+                    Range columnHeading = worksheet.Range[worksheet.Cells[3, 1], worksheet.Cells[3, 7]];
                     // AutoFit runs after all rows are written so the widths fit the data as well
                     // as the headers.
                     columnHeading.EntireColumn.AutoFit();
@@ -303,8 +303,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             // Save the file to user-defined location; a name ending in .xls is saved
                             // in that older format.
-                            worKbooK.SaveAs(saveFile.FileName.ToString(), saveFile.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                            worKbooK.Close(Type.Missing, Type.Missing, Type.Missing);
+                            workbook.SaveAs(saveFile.FileName.ToString(), saveFile.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                            workbook.Close(Type.Missing, Type.Missing, Type.Missing);
                             b.ReportProgress(0, "Created the Report.");
                         }
                     }
@@ -314,17 +314,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     finally
                     {
-                        worKsheeT = null;
-                        worKbooK = null;
+                        worksheet = null;
+                        workbook = null;
                     }
                 }
-                worKsheeT = null;
-                worKbooK = null;
+                worksheet = null;
+                workbook = null;
             }
             catch (Exception ex)
             {
-                worKsheeT = null;
-                worKbooK = null;
+                worksheet = null;
+                workbook = null;
                 this.Dispatcher.Invoke(() => System.Windows.MessageBox.Show(ex.Message));
                 throw ex;
             }
