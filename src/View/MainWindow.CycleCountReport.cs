@@ -189,18 +189,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 // value from child index 3. The name is then normalised by
                                 // removing spaces and slashes and upper-casing it, so "Width", "
                                 // width " and "WI DTH" all compare equal to WIDTH.
-                                CustSearchColNameprefix = Convert.ToString(itemInventoryDetails.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                CustSearchColNameprefix = Regex.Replace(RemoveSpecialCharacters("" + (CustSearchColNameprefix.ToString()) + ""), @"\s+", "").Replace("/", "");
-                                CustSearchvalue = "" + Convert.ToString(itemInventoryDetails.ChildNodes[3].InnerText) + "";
+                                CustSearchColNameprefix = itemInventoryDetails.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                CustSearchColNameprefix = Regex.Replace(RemoveSpecialCharacters(CustSearchColNameprefix), @"\s+", "").Replace("/", "");
+                                CustSearchvalue = itemInventoryDetails.ChildNodes[3].InnerText;
                                 // Only WIDTH and LENGTH are kept; every other custom field is read
                                 // and dropped.
                                 if (CustSearchColNameprefix == "WIDTH")
                                 {
-                                    objitem.Width = "" + CustSearchvalue + "";
+                                    objitem.Width = CustSearchvalue;
                                 }
                                 if (CustSearchColNameprefix == "LENGTH")
                                 {
-                                    objitem.Length = "" + CustSearchvalue + "";
+                                    objitem.Length = CustSearchvalue;
                                 }
                                 break;
                             default:
@@ -251,7 +251,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     List<string> scheader = new List<string>() { "Record no", "Date&Time", " ItemName", "Description", "QtyOnHandBefore", "QtyOnHandAfter", "QtyOnSalesOrder" };
                     for (int i = 0; i < scheader.Count; i++)
                     {
-                        worksheet.Cells[3, i + 1] = scheader[i].ToString();
+                        worksheet.Cells[3, i + 1] = scheader[i];
                         worksheet.Cells[3, i + 1].Font.Bold = true;
                         worksheet.Cells.Font.Color = System.Drawing.Color.Black;
                         worksheet.Cells[3, i + 1].HorizontalAlignment = XlHAlign.xlHAlignCenter;
@@ -303,7 +303,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             // Save the file to user-defined location; a name ending in .xls is saved
                             // in that older format.
-                            workbook.SaveAs(saveFile.FileName.ToString(), saveFile.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                            workbook.SaveAs(saveFile.FileName, saveFile.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             workbook.Close(Type.Missing, Type.Missing, Type.Missing);
                             b.ReportProgress(0, "Created the Report.");
                         }
