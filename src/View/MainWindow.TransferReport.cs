@@ -199,7 +199,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                 }
                 // Work sheet 
-                Microsoft.Office.Interop.Excel.Worksheet worKsheeT;
+                Microsoft.Office.Interop.Excel.Worksheet worksheet;
                 Microsoft.Office.Interop.Excel.Workbook workbook;
                 Microsoft.Office.Interop.Excel.Application excel = null;
                 try
@@ -221,37 +221,37 @@ namespace Counting_Inventory_Moblie_Connector.View
                     // Creation a new Workbook
                     workbook = excel.Workbooks.Add(System.Type.Missing);
 
-                    worKsheeT = (Microsoft.Office.Interop.Excel.Worksheet)workbook.ActiveSheet;
+                    worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.ActiveSheet;
                     #region Report Headings
 
                     // The title and date rows are merged across 13 columns, one for each heading
                     // below.
-                    worKsheeT.Range[worKsheeT.Cells[1, 1], worKsheeT.Cells[1, 13]].Merge();
-                    worKsheeT.Cells[1, 1] = "Transfer Inventory Scanned Item Report";
-                    worKsheeT.Cells[1, 1].Font.Size = 15;
-                    worKsheeT.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-                    worKsheeT.Range[worKsheeT.Cells[2, 1], worKsheeT.Cells[2, 13]].Merge();
+                    worksheet.Range[worksheet.Cells[1, 1], worksheet.Cells[1, 13]].Merge();
+                    worksheet.Cells[1, 1] = "Transfer Inventory Scanned Item Report";
+                    worksheet.Cells[1, 1].Font.Size = 15;
+                    worksheet.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                    worksheet.Range[worksheet.Cells[2, 1], worksheet.Cells[2, 13]].Merge();
                     DateTime today = DateTime.Now;
                     DateTime firstOfMonth = new DateTime(today.Year, today.Month, 1);
                     this.Dispatcher.Invoke(new Action(() =>
                     {
 
-                        worKsheeT.Cells[2, 1] = dpfrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " - " + dpTO.SelectedDate.Value.ToString("MM/dd/yyyy");
+                        worksheet.Cells[2, 1] = dpfrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " - " + dpTO.SelectedDate.Value.ToString("MM/dd/yyyy");
                     }));
 
-                    worKsheeT.Cells[2, 1].Font.Size = 12;
+                    worksheet.Cells[2, 1].Font.Size = 12;
 
-                    worKsheeT.Cells[2, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                    worksheet.Cells[2, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                     // The heading order fixes the column numbers. The Total row writes to columns
                     // 6, 7, 12 and 13, so those must stay QtyOnHandBefore, QtyOnHandAfter, Cost
                     // and Price.
                     List<string> headings = new List<string>() { "Record no", "Email", "Date&Time", " ItemName", "Description", "QtyOnHandBefore", "QtyOnHandAfter", "QtyOnSalesOrder", "Bin", "Site", "Rug Type", "Cost", "Price" };
                     for (int i = 0; i < headings.Count; i++)
                     {
-                        worKsheeT.Cells[3, i + 1] = headings[i].ToString();
-                        worKsheeT.Cells[3, i + 1].Font.Bold = true;
-                        worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
-                        worKsheeT.Cells[3, i + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                        worksheet.Cells[3, i + 1] = headings[i].ToString();
+                        worksheet.Cells[3, i + 1].Font.Bold = true;
+                        worksheet.Cells.Font.Color = System.Drawing.Color.Black;
+                        worksheet.Cells[3, i + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                     }
                     #endregion
                     #region Report Data Binding
@@ -267,7 +267,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // With no match, an empty item is used so the scan row is still written,
                         // just with blank QuickBooks columns.
                         qbitem = qbitem == null ? new TransferScanreportQBcustom() : qbitem;
-                        AddTransferreportlineitem(worKsheeT, rowCount, item, qbitem);
+                        AddTransferreportlineitem(worksheet, rowCount, item, qbitem);
                         rowCount++;
                     }
                     #endregion
@@ -275,21 +275,21 @@ namespace Counting_Inventory_Moblie_Connector.View
                     #region Total 
                     // The Total row sits directly under the last data row, with columns 1 to 5
                     // merged for the label.
-                    worKsheeT.Range[worKsheeT.Cells[rowCount, 1], worKsheeT.Cells[rowCount, 5]].Merge();
-                    worKsheeT.Cells[rowCount, 1] = "Total";
-                    worKsheeT.Cells[rowCount, 1].Font.Size = 15;
-                    worKsheeT.Cells[rowCount, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
-                    worKsheeT.Cells[rowCount, 6] = qtybefore.ToString();
-                    worKsheeT.Cells[rowCount, 7] = qtyAfter.ToString();
-                    worKsheeT.Cells[rowCount, 12] = cost.ToString();
-                    worKsheeT.Cells[rowCount, 13] = price.ToString();
+                    worksheet.Range[worksheet.Cells[rowCount, 1], worksheet.Cells[rowCount, 5]].Merge();
+                    worksheet.Cells[rowCount, 1] = "Total";
+                    worksheet.Cells[rowCount, 1].Font.Size = 15;
+                    worksheet.Cells[rowCount, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[rowCount, 6] = qtybefore.ToString();
+                    worksheet.Cells[rowCount, 7] = qtyAfter.ToString();
+                    worksheet.Cells[rowCount, 12] = cost.ToString();
+                    worksheet.Cells[rowCount, 13] = price.ToString();
                     #endregion
                     #region Adjusting the layout of excel report 
                     // This draws a black line above the Total row to separate it from the data.
-                    worKsheeT.Range[worKsheeT.Cells[rowCount, 1], worKsheeT.Cells[rowCount + 1, 13]].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                    worksheet.Range[worksheet.Cells[rowCount, 1], worksheet.Cells[rowCount + 1, 13]].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
                     // AutoFit applies to the whole columns, including the data rows. Only the
                     // heading row gets the continuous border.
-                    Microsoft.Office.Interop.Excel.Range allCells1 = worKsheeT.Range[worKsheeT.Cells[3, 1], worKsheeT.Cells[3, 13]];
+                    Microsoft.Office.Interop.Excel.Range allCells1 = worksheet.Range[worksheet.Cells[3, 1], worksheet.Cells[3, 13]];
                     allCells1.EntireColumn.AutoFit();
                     Microsoft.Office.Interop.Excel.Borders border1 = allCells1.Borders;
                     border1.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
@@ -324,13 +324,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     finally
                     {
-                        worKsheeT = null; workbook = null;
+                        worksheet = null; workbook = null;
                     }
-                    worKsheeT = null; workbook = null;
+                    worksheet = null; workbook = null;
                 }
                 catch (System.Exception theException)
                 {
-                    worKsheeT = null;
+                    worksheet = null;
                     workbook = null;
                     this.Dispatcher.Invoke(new Action(() => System.Windows.MessageBox.Show(theException.Message)));
                     throw theException;
