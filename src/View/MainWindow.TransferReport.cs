@@ -181,9 +181,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     // its value. The name is upper-cased, with spaces, special
                                     // characters and slashes removed, so that "Width " and "WIDTH"
                                     // compare equal.
-                                    datext = Convert.ToString(childNode.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                    datext = Regex.Replace(RemoveSpecialCharacters(datext.ToString()), @"\s+", "").Replace("/", "");
-                                    datextvalue = Convert.ToString(childNode.ChildNodes[3].InnerText);
+                                    datext = childNode.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                    datext = Regex.Replace(RemoveSpecialCharacters(datext), @"\s+", "").Replace("/", "");
+                                    datextvalue = childNode.ChildNodes[3].InnerText;
 
                                     // Only WIDTH and LENGTH are kept. Any other custom field is
                                     // ignored.
@@ -231,8 +231,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                     worksheet.Cells[1, 1].Font.Size = 15;
                     worksheet.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                     worksheet.Range[worksheet.Cells[2, 1], worksheet.Cells[2, 13]].Merge();
-                    DateTime today = DateTime.Now;
-                    DateTime firstOfMonth = new DateTime(today.Year, today.Month, 1);
                     this.Dispatcher.Invoke(new Action(() =>
                     {
 
@@ -248,7 +246,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     List<string> headings = new List<string>() { "Record no", "Email", "Date&Time", " ItemName", "Description", "QtyOnHandBefore", "QtyOnHandAfter", "QtyOnSalesOrder", "Bin", "Site", "Rug Type", "Cost", "Price" };
                     for (int i = 0; i < headings.Count; i++)
                     {
-                        worksheet.Cells[3, i + 1] = headings[i].ToString();
+                        worksheet.Cells[3, i + 1] = headings[i];
                         worksheet.Cells[3, i + 1].Font.Bold = true;
                         worksheet.Cells.Font.Color = System.Drawing.Color.Black;
                         worksheet.Cells[3, i + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -311,7 +309,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // A name ending in .xls is saved in that older format, any other in the
                             // default workbook format; DefaultExt supplies "xlsx" when the user
                             // types no extension.
-                            workbook.SaveAs(saveFileDialog1.FileName.ToString(), saveFileDialog1.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? Microsoft.Office.Interop.Excel.XlFileFormat.xlExcel8 : System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
+                            workbook.SaveAs(saveFileDialog1.FileName, saveFileDialog1.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? Microsoft.Office.Interop.Excel.XlFileFormat.xlExcel8 : System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
 
 
                             workbook.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);

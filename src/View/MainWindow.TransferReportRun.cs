@@ -48,7 +48,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 }
                 // The buttons are disabled before the worker starts, so a second click cannot
                 // start another run while one is in progress.
-                Dispatcher.Invoke((Action)(() =>
+                Dispatcher.Invoke(() =>
                 {
                     Mouse.OverrideCursor = Cursors.Wait;
                     btnGeneratescanReport.IsEnabled = false;
@@ -56,7 +56,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     StockReport = false;
                     progressTBar.Value = 0;
                     progressTBar.Visibility = Visibility.Visible;
-                }));
+                });
                 // A new worker on each run means the handlers are attached once to a fresh
                 // instance and never stack up.
                 worker = new BackgroundWorker();
