@@ -45,7 +45,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     ToDate = dateto.SelectedDate.Value.ToString("yyyy-MM-dd");
                 });
 
-                Excel.Worksheet worKsheeT;
+                Excel.Worksheet worksheet;
                 if (FromDate != "" && ToDate != "")
                 {
                     // Both dates go to the query as yyyy-MM-dd text, e.g. "2024-03-01", which
@@ -86,42 +86,42 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 xlexcel.Visible = false;
                                 xlexcel.DisplayAlerts = false;
                                 xlWorkBook = xlexcel.Workbooks.Add(Type.Missing);
-                                worKsheeT = (Excel.Worksheet)xlWorkBook.ActiveSheet;
-                                worKsheeT.Cells[1, 1] = "Date Range";
-                                worKsheeT.Cells[1, 1].Font.Size = 10;
-                                worKsheeT.Cells[1, 1].Font.Bold = true;
-                                worKsheeT.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
+                                worksheet = (Excel.Worksheet)xlWorkBook.ActiveSheet;
+                                worksheet.Cells[1, 1] = "Date Range";
+                                worksheet.Cells[1, 1].Font.Size = 10;
+                                worksheet.Cells[1, 1].Font.Bold = true;
+                                worksheet.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
                                 // Columns 2 to 15 of the first three rows are merged so each
                                 // heading spans the 15 report columns. The text is then written to
                                 // the merged range's top-left cell.
-                                worKsheeT.Range[worKsheeT.Cells[1, 2], worKsheeT.Cells[1, 15]].Merge();
-                                worKsheeT.Cells[1, 2] = GetConfigSettings("CompanyName");
-                                worKsheeT.Cells[1, 2].Font.Size = 14;
-                                worKsheeT.Cells[1, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                worksheet.Range[worksheet.Cells[1, 2], worksheet.Cells[1, 15]].Merge();
+                                worksheet.Cells[1, 2] = GetConfigSettings("CompanyName");
+                                worksheet.Cells[1, 2].Font.Size = 14;
+                                worksheet.Cells[1, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                                 // The pickers are read again on the UI thread for the date-range
                                 // caption, e.g. "03/01/2024 to 03/31/2024".
                                 this.Dispatcher.Invoke(() =>
                                 {
-                                    worKsheeT.Cells[2, 1] = datefrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " to " + dateto.SelectedDate.Value.ToString("MM/dd/yyyy");
+                                    worksheet.Cells[2, 1] = datefrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " to " + dateto.SelectedDate.Value.ToString("MM/dd/yyyy");
                                 });
-                                worKsheeT.Cells[2, 1].Font.Size = 10;
-                                worKsheeT.Cells[2, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
-                                worKsheeT.Range[worKsheeT.Cells[2, 2], worKsheeT.Cells[2, 15]].Merge();
-                                worKsheeT.Cells[2, 2] = "Build Assembly Transaction Detail Report";
-                                worKsheeT.Cells[3, 1].Font.Bold = true;
-                                worKsheeT.Cells[2, 2].Font.Size = 16;
-                                worKsheeT.Cells[2, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-                                worKsheeT.Cells[3, 1] = "Accrual Basis";
-                                worKsheeT.Cells[3, 1].Font.Bold = true;
-                                worKsheeT.Cells[3, 1].Font.Size = 10;
-                                worKsheeT.Cells[3, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
-                                worKsheeT.Range[worKsheeT.Cells[3, 2], worKsheeT.Cells[3, 15]].Merge();
+                                worksheet.Cells[2, 1].Font.Size = 10;
+                                worksheet.Cells[2, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
+                                worksheet.Range[worksheet.Cells[2, 2], worksheet.Cells[2, 15]].Merge();
+                                worksheet.Cells[2, 2] = "Build Assembly Transaction Detail Report";
+                                worksheet.Cells[3, 1].Font.Bold = true;
+                                worksheet.Cells[2, 2].Font.Size = 16;
+                                worksheet.Cells[2, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                worksheet.Cells[3, 1] = "Accrual Basis";
+                                worksheet.Cells[3, 1].Font.Bold = true;
+                                worksheet.Cells[3, 1].Font.Size = 10;
+                                worksheet.Cells[3, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
+                                worksheet.Range[worksheet.Cells[3, 2], worksheet.Cells[3, 15]].Merge();
                                 // The run date is the local machine date at export time, not part
                                 // of the selected range.
                                 string dtt = System.DateTime.Now.ToString("MM/dd/yyyy");
-                                worKsheeT.Cells[3, 2] = dtt;
-                                worKsheeT.Cells[3, 2].Font.Size = 14;
-                                worKsheeT.Cells[3, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                worksheet.Cells[3, 2] = dtt;
+                                worksheet.Cells[3, 2].Font.Size = 14;
+                                worksheet.Cells[3, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                                 // The header count (15) must stay equal to the merge and border
                                 // width of 15 columns used above and below.
                                 List<string> hdr = new List<string>();
@@ -142,12 +142,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 hdr.Add("Balance");
                                 for (int i = 0; i < hdr.Count; i++)
                                 {
-                                    worKsheeT.Cells[4, i + 1] = hdr[i].ToString();
-                                    worKsheeT.Cells[4, i + 1].Font.Bold = true;
+                                    worksheet.Cells[4, i + 1] = hdr[i].ToString();
+                                    worksheet.Cells[4, i + 1].Font.Bold = true;
                                     // This sets the font colour for the whole sheet, not just the
                                     // header cell.
-                                    worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
-                                    worKsheeT.Cells[4, i + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                    worksheet.Cells.Font.Color = System.Drawing.Color.Black;
+                                    worksheet.Cells[4, i + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                                 }
                                 // Data starts on row 5, under the three heading rows and the
                                 // header row. With 3 items, rows 5 to 7 are written and j ends at
@@ -157,13 +157,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 {
                                     // One progress message is sent per row with percentage 1.
                                     bw.ReportProgress(1, "Binding the scanned Item in excel report..");
-                                    BAAddreportlineitem(worKsheeT, j, crp);
+                                    BAAddreportlineitem(worksheet, j, crp);
                                     j++;
                                 }
                                 // Drawing the top edge of the rows from j to j+1 puts a line
                                 // directly under the last data row.
-                                worKsheeT.Range[worKsheeT.Cells[j, 1], worKsheeT.Cells[j + 1, 15]].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
-                                Excel.Range Table = worKsheeT.Range[worKsheeT.Cells[4, 1], worKsheeT.Cells[4, 15]];
+                                worksheet.Range[worksheet.Cells[j, 1], worksheet.Cells[j + 1, 15]].Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                                Excel.Range Table = worksheet.Range[worksheet.Cells[4, 1], worksheet.Cells[4, 15]];
                                 // AutoFit works on whole columns, so it sizes A to O from every
                                 // filled cell, not only from row 4.
                                 Table.EntireColumn.AutoFit();     
@@ -201,16 +201,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 }
                                 finally
                                 {
-                                    worKsheeT = null;
+                                    worksheet = null;
                                     xlWorkBook = null;
                                 }
                             }
-                            worKsheeT = null;
+                            worksheet = null;
                             xlWorkBook = null;
                         }
                         catch (Exception ex)
                         {
-                            worKsheeT = null;
+                            worksheet = null;
                             xlWorkBook = null;
                             throw ex;
                         }
