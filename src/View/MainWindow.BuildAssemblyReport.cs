@@ -118,8 +118,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 worksheet.Range[worksheet.Cells[3, 2], worksheet.Cells[3, 15]].Merge();
                                 // The run date is the local machine date at export time, not part
                                 // of the selected range.
-                                string dtt = System.DateTime.Now.ToString("MM/dd/yyyy");
-                                worksheet.Cells[3, 2] = dtt;
+                                worksheet.Cells[3, 2] = System.DateTime.Now.ToString("MM/dd/yyyy");
                                 worksheet.Cells[3, 2].Font.Size = 14;
                                 worksheet.Cells[3, 2].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                                 // The header count (15) must stay equal to the merge and border
@@ -142,7 +141,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 hdr.Add("Balance");
                                 for (int i = 0; i < hdr.Count; i++)
                                 {
-                                    worksheet.Cells[4, i + 1] = hdr[i].ToString();
+                                    worksheet.Cells[4, i + 1] = hdr[i];
                                     worksheet.Cells[4, i + 1].Font.Bold = true;
                                     // This sets the font colour for the whole sheet, not just the
                                     // header cell.
@@ -190,7 +189,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // xlNoChange keeps the workbook's current access mode. A name
                                         // ending in .xls is saved in that older format; any other
                                         // name gets the default workbook format.
-                                        xlWorkBook.SaveAs(dlg.FileName.ToString(), dlg.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? Excel.XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                                        xlWorkBook.SaveAs(dlg.FileName, dlg.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? Excel.XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                                         xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
                                         bw.ReportProgress(0, "Created the Report.");
                                     }
