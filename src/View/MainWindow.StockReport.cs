@@ -76,7 +76,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             // An empty file name makes QuickBooks use the company file that is currently open. The
             // application name is what QuickBooks shows when asking the user to allow access.
             String QBFileName = "";
-            String Application = "Count Inventory";
+            String applicationName = "Count Inventory";
 
 
 
@@ -86,7 +86,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             try
             {
                 rp = new Interop.QBXMLRP2.RequestProcessor2();
-                rp.OpenConnection(QBFileName, Application);
+                rp.OpenConnection(QBFileName, applicationName);
                 // The ticket returned here identifies the session for ProcessRequest and
                 // EndSession.
                 ticket = rp.BeginSession(QBFileName, Interop.QBXMLRP2.QBFileMode.qbFileOpenDoNotCare);
@@ -170,12 +170,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     ClsStockReport parentitemsOther = new ClsStockReport();
                     foreach (XmlElement element in ItemInventoryRet)
                     {
-                        ScanreportQBcustom addoncustoome = new ScanreportQBcustom();
                         // The progress bar is a UI control, so it is updated through the
                         // Dispatcher from this worker thread.
                         this.Dispatcher.Invoke(() => { progressBar1.Maximum = ItemInventoryRet.Count-1; progressBar1.Value = 0; });
                         ClsStockReport StockReport = new ClsStockReport();
-                        StockReport = new ClsStockReport();
                         double? ReorderPt = null;
                         string FullName = null;
                         string FullNamewithDesc = null;
