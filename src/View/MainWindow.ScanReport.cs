@@ -139,7 +139,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // Execution continues after this message with response still null. The
                             // parse below and the report check then fail inside their catch
                             // blocks, so no report is produced.
-                            MessageBox.Show(ex.Message.ToString(), "Warning", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            MessageBox.Show(ex.Message, "Warning", MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
                         finally
                         {
@@ -219,9 +219,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // name and ChildNodes[3] holds its value. The name is
                                         // stripped of spaces and upper-cased, so "Width" and
                                         // "width " both compare equal to "WIDTH".
-                                        extdataListName = Convert.ToString(itemEleme.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                        extdataListName = System.Text.RegularExpressions.Regex.Replace(RemoveSpecialCharacters(extdataListName.ToString()), @"\s+", "").Replace("/", "");
-                                        datavalue = Convert.ToString(itemEleme.ChildNodes[3].InnerText);
+                                        extdataListName = itemEleme.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                        extdataListName = System.Text.RegularExpressions.Regex.Replace(RemoveSpecialCharacters(extdataListName), @"\s+", "").Replace("/", "");
+                                        datavalue = itemEleme.ChildNodes[3].InnerText;
 
                                         if (extdataListName == "WIDTH")
                                             _ScanreportQB.Width = datavalue;
@@ -407,7 +407,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             for (int y = 0; y < stlist.Count; y++)
                             {
-                                worKsheeT.Cells[3, y + 1] = stlist[y].ToString();
+                                worKsheeT.Cells[3, y + 1] = stlist[y];
                                 worKsheeT.Cells[3, y + 1].Font.Bold = true;
                                 worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
                                 worKsheeT.Cells[3, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -468,7 +468,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             for (int y = 0; y < stlist1.Count; y++)
                             {
-                                worKsheeT.Cells[aux, y + 1] = stlist1[y].ToString();
+                                worKsheeT.Cells[aux, y + 1] = stlist1[y];
                                 worKsheeT.Cells[aux, y + 1].Font.Bold = true;
                                 worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
                                 worKsheeT.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -524,7 +524,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             for (int y = 0; y < UnScannedReportItems.Count; y++)
                             {
-                                worKsheeT.Cells[aux, y + 1] = UnScannedReportItems[y].ToString();
+                                worKsheeT.Cells[aux, y + 1] = UnScannedReportItems[y];
                                 worKsheeT.Cells[aux, y + 1].Font.Bold = true;
                                 worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
                                 worKsheeT.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -570,7 +570,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     // The workbook is saved under the chosen name, and with alerts
                                     // off any existing file of that name is replaced. A name ending
                                     // in .xls is saved in that older format.
-                                    xlWorkBook.SaveAs(sfd.FileName.ToString(), sfd.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing,
+                                    xlWorkBook.SaveAs(sfd.FileName, sfd.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing,
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Type.Missing, XlSaveAsAccessMode.xlNoChange,
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 
