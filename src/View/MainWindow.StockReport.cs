@@ -156,10 +156,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     List<string> itemlist = new List<string> { "Inventory Item Name", "On Hand", "Available", "On PO", "On Sales Order", "Reorder Pt (Min)", "Reorder Qty", "Order", "Main Location" };
                     for (int i = 0; i < itemlist.Count; i++)
                     {
-                        worksheet.Cells[4, i + 1] = itemlist[i].ToString();
+                        worksheet.Cells[4, i + 1] = itemlist[i];
                         worksheet.Cells[4, i + 1].Font.Bold = true;
 
-                        worksheet.Cells.Font.Color = (System.Drawing.Color.Black);
+                        worksheet.Cells.Font.Color = System.Drawing.Color.Black;
                     }
                     // i1 is the next free sheet row. Data starts under header row 4, and every
                     // Addeditem call is followed by i1++.
@@ -181,20 +181,20 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         // Items with a ParentRef are sub-items and add to the open parent group;
                         // items without one take the else branch.
-                        if (element.Cast<XmlNode>().ToList().AsEnumerable().ToList().Where(x => x.Name.Equals("ParentRef")).Select(x => x.Name).ToList().Count > 0)
+                        if (element.Cast<XmlNode>().Where(x => x.Name.Equals("ParentRef")).Select(x => x.Name).ToList().Count > 0)
                         {
                             foreach (XmlElement itemElement in element.ChildNodes)
                             {
                                 switch (itemElement.Name)
                                 {
                                     case "Name":
-                                        FullName = itemElement.InnerText.ToString();
+                                        FullName = itemElement.InnerText;
                                         break;
                                     case "FullName":
-                                        FullNamewithDesc = itemElement.InnerText.ToString();
+                                        FullNamewithDesc = itemElement.InnerText;
                                         break;
                                     case "PurchaseDesc":
-                                        PurchaseDesc = itemElement.InnerText.ToString();
+                                        PurchaseDesc = itemElement.InnerText;
                                         break;
                                     // The local ReorderPt holds the Max value, not the reorder
                                     // point; the reorder point itself goes into
@@ -203,22 +203,22 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         ReorderPt = Convert.ToDouble(itemElement.InnerText);
                                         break;
                                     case "ReorderPoint":
-                                        StockReport.ReorderPt = Convert.ToString(itemElement.InnerText);
+                                        StockReport.ReorderPt = itemElement.InnerText;
                                         break;
                                     case "QuantityOnHand":
-                                        StockReport.OnHand = Convert.ToString(itemElement.InnerText);
+                                        StockReport.OnHand = itemElement.InnerText;
                                         // The first quantity of a group is copied as it is; later
                                         // ones are summed as doubles and stored back as strings.
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                             parentitems.OnHand = !string.IsNullOrWhiteSpace(parentitems.OnHand) ? (Convert.ToDouble(parentitems.OnHand) + Convert.ToDouble(StockReport.OnHand)).ToString() : StockReport.OnHand;
                                         break;
                                     case "QuantityOnOrder":
-                                        StockReport.OnPo = Convert.ToString(itemElement.InnerText);
+                                        StockReport.OnPo = itemElement.InnerText;
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                             parentitems.OnPo = !string.IsNullOrWhiteSpace(parentitems.OnPo) ? (Convert.ToDouble(parentitems.OnPo) + Convert.ToDouble(StockReport.OnPo)).ToString() : StockReport.OnPo;
                                         break;
                                     case "QuantityOnSalesOrder":
-                                        StockReport.OnSalesOrder = Convert.ToString(itemElement.InnerText);
+                                        StockReport.OnSalesOrder = itemElement.InnerText;
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                             parentitems.OnSalesOrder = !string.IsNullOrWhiteSpace(parentitems.OnSalesOrder) ? (Convert.ToDouble(parentitems.OnSalesOrder) + Convert.ToDouble(StockReport.OnSalesOrder)).ToString() : StockReport.OnSalesOrder;
                                         break;
@@ -229,7 +229,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // Index 1 takes the second child of the reference as the
                                         // parent name, so this relies on the child order inside
                                         // ParentRef.
-                                        string ParentName = Convert.ToString(itemElement.ChildNodes[1].InnerText);
+                                        string ParentName = itemElement.ChildNodes[1].InnerText;
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                         {
                                             // A new parent name first writes the running sums of
@@ -254,9 +254,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // Index 1 is read as the field name and index 3 as its
                                         // value. Spaces are removed and case is ignored, so "Main
                                         // Location" and "mainlocation" both match.
-                                        if (Convert.ToString(itemElement.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim() == "MAINLOCATION".ToUpper().Trim())
+                                        if (itemElement.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim() == "MAINLOCATION")
                                         {
-                                            StockReport.MainLocation = Convert.ToString(itemElement.ChildNodes[3].InnerText);
+                                            StockReport.MainLocation = itemElement.ChildNodes[3].InnerText;
                                         }
 
                                         break;
@@ -295,7 +295,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 if (PurchaseDesc != null)
                                 {
 
-                                    StockReport.ItemNamewithDesc = StockReport.ItemName + " (" + Convert.ToString(PurchaseDesc) + ")";
+                                    StockReport.ItemNamewithDesc = StockReport.ItemName + " (" + PurchaseDesc + ")";
                                 }
                                 else
                                 {
@@ -387,40 +387,40 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 switch (itemElement.Name)
                                 {
                                     case "Name":
-                                        FullName = itemElement.InnerText.ToString();
+                                        FullName = itemElement.InnerText;
                                         break;
                                     case "FullName":
-                                        FullNamewithDesc = itemElement.InnerText.ToString();
+                                        FullNamewithDesc = itemElement.InnerText;
                                         break;
                                     case "PurchaseDesc":
-                                        PurchaseDesc = itemElement.InnerText.ToString();
+                                        PurchaseDesc = itemElement.InnerText;
                                         break;
                                     case "Max":
                                         ReorderPt = Convert.ToDouble(itemElement.InnerText);
                                         break;
                                     case "ReorderPoint":
-                                        StockReport.ReorderPt = Convert.ToString(itemElement.InnerText);
+                                        StockReport.ReorderPt = itemElement.InnerText;
                                         break;
                                     case "QuantityOnHand":
-                                        StockReport.OnHand = Convert.ToString(itemElement.InnerText);
+                                        StockReport.OnHand = itemElement.InnerText;
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                             parentitems.OnHand = !string.IsNullOrWhiteSpace(parentitems.OnHand) ? (Convert.ToDouble(parentitems.OnHand) + Convert.ToDouble(StockReport.OnHand)).ToString() : StockReport.OnHand;
                                         break;
                                     case "QuantityOnOrder":
-                                        StockReport.OnPo = Convert.ToString(itemElement.InnerText);
+                                        StockReport.OnPo = itemElement.InnerText;
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                             parentitems.OnPo = !string.IsNullOrWhiteSpace(parentitems.OnPo) ? (Convert.ToDouble(parentitems.OnPo) + Convert.ToDouble(StockReport.OnPo)).ToString() : StockReport.OnPo;
                                         break;
                                     case "QuantityOnSalesOrder":
-                                        StockReport.OnSalesOrder = Convert.ToString(itemElement.InnerText);
+                                        StockReport.OnSalesOrder = itemElement.InnerText;
                                         if (!string.IsNullOrWhiteSpace(parentitems.ItemName))
                                             parentitems.OnSalesOrder = !string.IsNullOrWhiteSpace(parentitems.OnSalesOrder) ? (Convert.ToDouble(parentitems.OnSalesOrder) + Convert.ToDouble(StockReport.OnSalesOrder)).ToString() : StockReport.OnSalesOrder;
                                         break;
 
                                     case "DataExtRet":
-                                        if (Convert.ToString(itemElement.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim() == "MAINLOCATION".ToUpper().Trim())
+                                        if (itemElement.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim() == "MAINLOCATION")
                                         {
-                                            StockReport.MainLocation = Convert.ToString(itemElement.ChildNodes[3].InnerText);
+                                            StockReport.MainLocation = itemElement.ChildNodes[3].InnerText;
                                         }
 
                                         break;
@@ -456,7 +456,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 if (PurchaseDesc != null)
                                 {
 
-                                    StockReport.ItemNamewithDesc = StockReport.ItemName + " (" + Convert.ToString(PurchaseDesc) + ")";
+                                    StockReport.ItemNamewithDesc = StockReport.ItemName + " (" + PurchaseDesc + ")";
                                 }
                                 else
                                 {
@@ -535,7 +535,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         if (result == true)
                         {
                             // A name ending in .xls is saved in that older format.
-                            visworkbook.SaveAs(dlg.FileName.ToString(), dlg.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                            visworkbook.SaveAs(dlg.FileName, dlg.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                             visworkbook.Close(Type.Missing, Type.Missing, Type.Missing);
                             worker.ReportProgress(0, "Created the Report.");
                         }
