@@ -89,33 +89,33 @@ namespace Counting_Inventory_Moblie_Connector.View
                     XmlNode qbxmlElement = doc1.CreateProcessingInstruction("qbxml", "version=\"13.0\"");
                     doc1.AppendChild(qbxmlElement);
 
-                    XmlElement CustomFieldquery = doc1.CreateElement("QBXML");
-                    doc1.AppendChild(CustomFieldquery);
+                    XmlElement qbXML = doc1.CreateElement("QBXML");
+                    doc1.AppendChild(qbXML);
 
-                    XmlElement ItemList = doc1.CreateElement("QBXMLMsgsRq");
-                    CustomFieldquery.AppendChild(ItemList);
+                    XmlElement qbXMLMsgsRq = doc1.CreateElement("QBXMLMsgsRq");
+                    qbXML.AppendChild(qbXMLMsgsRq);
 
                     // With stopOnError, a failure in the item query keeps QuickBooks from running
                     // the site query that follows it.
-                    ItemList.SetAttribute("onError", "stopOnError");
+                    qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-                    XmlElement CustomFieldQ = doc1.CreateElement("ItemInventoryQueryRq");
-                    ItemList.AppendChild(CustomFieldQ);
+                    XmlElement ItemInventoryQueryRq = doc1.CreateElement("ItemInventoryQueryRq");
+                    qbXMLMsgsRq.AppendChild(ItemInventoryQueryRq);
                     // Each request carries its own requestID so the two responses can be told
                     // apart in the combined reply.
-                    CustomFieldQ.SetAttribute("requestID", "0");
+                    ItemInventoryQueryRq.SetAttribute("requestID", "0");
 
-                    XmlElement DatasetId = doc1.CreateElement("OwnerID");
+                    XmlElement OwnerID = doc1.CreateElement("OwnerID");
                     // OwnerID 0 asks QuickBooks to include the public custom fields. They come
                     // back inside each ItemInventoryRet and are read below for Width and Length.
-                    DatasetId.InnerText = @"0";
-                    CustomFieldQ.AppendChild(DatasetId);
+                    OwnerID.InnerText = @"0";
+                    ItemInventoryQueryRq.AppendChild(OwnerID);
 
                     // ItemSitesQueryRq returns on-hand and on-sales-order quantities per site or
                     // per site location. These rows drive the sales order and unscanned sections.
-                    XmlElement Siteinventory = doc1.CreateElement("ItemSitesQueryRq");
-                    ItemList.AppendChild(Siteinventory);
-                    Siteinventory.SetAttribute("requestID", "1");
+                    XmlElement ItemSitesQueryRq = doc1.CreateElement("ItemSitesQueryRq");
+                    qbXMLMsgsRq.AppendChild(ItemSitesQueryRq);
+                    ItemSitesQueryRq.SetAttribute("requestID", "1");
 
                     string inputXML = doc1.OuterXml;
                     RequestProcessor2 rp = null;
