@@ -74,8 +74,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 int row = Row1 + Convert.ToInt32(RowIndex) - 1;
                 int column = Column1 + Convert.ToInt32(ColumnIndex) - 1;
-                object cellValue = value;
-                Sheet.Values[Tuple.Create(row, column)] = cellValue;
+                Sheet.Values[Tuple.Create(row, column)] = value;
             }
         }
 
