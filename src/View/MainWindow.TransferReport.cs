@@ -78,13 +78,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // the sites query is skipped if the item query fails.
                 itemxmldoc.AppendChild(itemxmldoc.CreateXmlDeclaration("1.0", null, null));
                 itemxmldoc.AppendChild(itemxmldoc.CreateProcessingInstruction("qbxml", "version=\"13.0\""));
-                System.Xml.XmlElement qbXML1 = itemxmldoc.CreateElement("QBXML");
-                itemxmldoc.AppendChild(qbXML1);
-                System.Xml.XmlElement qbXMLMsgsRq1 = itemxmldoc.CreateElement("QBXMLMsgsRq");
-                qbXML1.AppendChild(qbXMLMsgsRq1);
-                qbXMLMsgsRq1.SetAttribute("onError", "stopOnError");
+                System.Xml.XmlElement qbXML = itemxmldoc.CreateElement("QBXML");
+                itemxmldoc.AppendChild(qbXML);
+                System.Xml.XmlElement qbXMLMsgsRq = itemxmldoc.CreateElement("QBXMLMsgsRq");
+                qbXML.AppendChild(qbXMLMsgsRq);
+                qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
                 System.Xml.XmlElement ItemInventoryQueryRq = itemxmldoc.CreateElement("ItemInventoryQueryRq");
-                qbXMLMsgsRq1.AppendChild(ItemInventoryQueryRq);
+                qbXMLMsgsRq.AppendChild(ItemInventoryQueryRq);
                 ItemInventoryQueryRq.SetAttribute("requestID", "0");
                 System.Xml.XmlElement OwnerID = itemxmldoc.CreateElement("OwnerID");
                 // OwnerID 0 asks QuickBooks to return custom field data with each item. The WIDTH
@@ -93,7 +93,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 ItemInventoryQueryRq.AppendChild(OwnerID);
 
                 System.Xml.XmlElement ItemSitesQueryRq = itemxmldoc.CreateElement("ItemSitesQueryRq");
-                qbXMLMsgsRq1.AppendChild(ItemSitesQueryRq);
+                qbXMLMsgsRq.AppendChild(ItemSitesQueryRq);
                 ItemSitesQueryRq.SetAttribute("requestID", "1");
                 string input = itemxmldoc.OuterXml;
 
