@@ -57,7 +57,6 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
             set { _strQuantity = value; }
         }
 
-        #region Method
         //get Build Assembly module component line details
         public ArrayList GetBALine(string dateFrom, string dateTo)
         {
@@ -71,7 +70,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
             XmlElement toTxnDateXmlElement;
             // Returns one entry per ComponentItemLineRet across all builds in the date range. The
             // list is empty, never null, when nothing is found or any step fails.
-            ArrayList bAline = new ArrayList();
+            ArrayList lines = new ArrayList();
 
 
             string strInputXMLDoc;
@@ -167,7 +166,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                             // A fresh line object, part number and income account are made for
                             // every child element. Only those built for a ComponentItemLineRet are
                             // added, so values never carry from one component to the next.
-                            clsBuildAssemblyLine SD = new clsBuildAssemblyLine();
+                            clsBuildAssemblyLine line = new clsBuildAssemblyLine();
                             string mpn = string.Empty;
                             string incomeAccount = string.Empty;
                             switch (rootXMLElement.Name)
@@ -195,11 +194,11 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                             case "ItemRef":
                                                 // Index 1 takes FullName, assuming ItemRef holds
                                                 // ListID first.
-                                                SD.ItemName = childXmlElement.ChildNodes[1].InnerText;
+                                                line.ItemName = childXmlElement.ChildNodes[1].InnerText;
                                                 // Item drives the item query below; ItemName keeps
                                                 // the same full name.
-                                                SD.Item = childXmlElement.ChildNodes[1].InnerText;
-                                                if (SD.Item != "")
+                                                line.Item = childXmlElement.ChildNodes[1].InnerText;
+                                                if (line.Item != "")
                                                 {
                                                     #region Item Query
                                                     XmlDocument xDoc1 = new XmlDocument();
@@ -216,7 +215,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                     // requestID only labels the matching response.
                                                     itemQueryRqXmlElement.SetAttribute("requestID", "1");
                                                     XmlElement itemFullnameElement = xDoc1.CreateElement("FullName");
-                                                    itemFullnameElement.InnerText = SD.Item;
+                                                    itemFullnameElement.InnerText = line.Item;
                                                     itemQueryRqXmlElement.AppendChild(itemFullnameElement);
 
                                                     XmlElement ownerIDElement = xDoc1.CreateElement("OwnerID");
@@ -284,9 +283,9 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         // DataExtValue. The name is compared with spaces
                                                                         // removed and in lower case, so "Main Location" and
                                                                         // "MAINLOCATION" both match.
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -313,9 +312,9 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -339,9 +338,9 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -365,9 +364,9 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -392,9 +391,9 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                                         incomeAccount = item.ChildNodes[1].InnerText;
                                                                         break;
                                                                     case "DataExtRet":
-                                                                        if (item.ChildNodes[1].InnerText.ToString().Trim().Replace(" ", "").ToLower() == "mainlocation")
+                                                                        if (item.ChildNodes[1].InnerText.Trim().Replace(" ", "").ToLower() == "mainlocation")
                                                                         {
-                                                                            SD.ItemBin = item.ChildNodes[3].InnerText;
+                                                                            line.ItemBin = item.ChildNodes[3].InnerText;
                                                                         }
 
                                                                         break;
@@ -413,28 +412,28 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                                                 }
                                                 break;
                                             case "QuantityOnHand":
-                                                SD.Qtyonhand = childXmlElement.InnerText;
+                                                line.Qtyonhand = childXmlElement.InnerText;
                                                 break;
                                             case "QuantityNeeded":
-                                                SD.ItemQty = childXmlElement.InnerText;
+                                                line.ItemQty = childXmlElement.InnerText;
                                                 break;
                                             case "Desc":
-                                                SD.ItemDesc = childXmlElement.InnerText ?? "0";
+                                                line.ItemDesc = childXmlElement.InnerText ?? "0";
                                                 break;
                                         }
 
                                     }
 
 
-                                    SD.RefNum = firstRef;
+                                    line.RefNum = firstRef;
                                     // A build without TxnDate leaves date empty, and
                                     // Convert.ToDateTime throws on an empty string. The outer
                                     // catch then returns only the lines gathered so far.
-                                    SD.TxnDate = Convert.ToDateTime(date);
-                                    SD.Memo = memo;
-                                    SD.ManufacturerPartNo = mpn;
-                                    SD.IncomeAccount = incomeAccount;
-                                    bAline.Add(SD);
+                                    line.TxnDate = Convert.ToDateTime(date);
+                                    line.Memo = memo;
+                                    line.ManufacturerPartNo = mpn;
+                                    line.IncomeAccount = incomeAccount;
+                                    lines.Add(line);
                                     break;
 
 
@@ -443,17 +442,17 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
 
                     }
 
-                    return bAline;
+                    return lines;
                 }
                 catch (System.Exception)
                 {
                     // Any failure returns the lines collected up to that point instead of
                     // throwing.
-                    return bAline;
+                    return lines;
                 }
             }
             else
-                return bAline;
+                return lines;
         }
 
         /// <summary>
@@ -505,7 +504,7 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
                 string strKeyValue = string.Empty;
                 foreach (XmlNode n in nodeProcess)
                 {
-                    node = (XmlNode)n;
+                    node = n;
                     if (node.Name == "add")
                     {
                         // The first add entry whose key matches wins. An entry without a key or
@@ -527,7 +526,6 @@ namespace Counting_Inventory_Moblie_Connector.Model_class
             }
         }
 
-        #endregion
 
         /// <summary>
         /// Same shape as the outer line, but without Memo, part number, income account, Item and

@@ -89,33 +89,33 @@ namespace Counting_Inventory_Moblie_Connector.View
                     XmlNode qbxmlElement = doc1.CreateProcessingInstruction("qbxml", "version=\"13.0\"");
                     doc1.AppendChild(qbxmlElement);
 
-                    XmlElement CustomFieldquery = doc1.CreateElement("QBXML");
-                    doc1.AppendChild(CustomFieldquery);
+                    XmlElement qbXML = doc1.CreateElement("QBXML");
+                    doc1.AppendChild(qbXML);
 
-                    XmlElement ItemList = doc1.CreateElement("QBXMLMsgsRq");
-                    CustomFieldquery.AppendChild(ItemList);
+                    XmlElement qbXMLMsgsRq = doc1.CreateElement("QBXMLMsgsRq");
+                    qbXML.AppendChild(qbXMLMsgsRq);
 
                     // With stopOnError, a failure in the item query keeps QuickBooks from running
                     // the site query that follows it.
-                    ItemList.SetAttribute("onError", "stopOnError");
+                    qbXMLMsgsRq.SetAttribute("onError", "stopOnError");
 
-                    XmlElement CustomFieldQ = doc1.CreateElement("ItemInventoryQueryRq");
-                    ItemList.AppendChild(CustomFieldQ);
+                    XmlElement ItemInventoryQueryRq = doc1.CreateElement("ItemInventoryQueryRq");
+                    qbXMLMsgsRq.AppendChild(ItemInventoryQueryRq);
                     // Each request carries its own requestID so the two responses can be told
                     // apart in the combined reply.
-                    CustomFieldQ.SetAttribute("requestID", "0");
+                    ItemInventoryQueryRq.SetAttribute("requestID", "0");
 
-                    XmlElement DatasetId = doc1.CreateElement("OwnerID");
+                    XmlElement OwnerID = doc1.CreateElement("OwnerID");
                     // OwnerID 0 asks QuickBooks to include the public custom fields. They come
                     // back inside each ItemInventoryRet and are read below for Width and Length.
-                    DatasetId.InnerText = @"0";
-                    CustomFieldQ.AppendChild(DatasetId);
+                    OwnerID.InnerText = @"0";
+                    ItemInventoryQueryRq.AppendChild(OwnerID);
 
                     // ItemSitesQueryRq returns on-hand and on-sales-order quantities per site or
                     // per site location. These rows drive the sales order and unscanned sections.
-                    XmlElement Siteinventory = doc1.CreateElement("ItemSitesQueryRq");
-                    ItemList.AppendChild(Siteinventory);
-                    Siteinventory.SetAttribute("requestID", "1");
+                    XmlElement ItemSitesQueryRq = doc1.CreateElement("ItemSitesQueryRq");
+                    qbXMLMsgsRq.AppendChild(ItemSitesQueryRq);
+                    ItemSitesQueryRq.SetAttribute("requestID", "1");
 
                     string inputXML = doc1.OuterXml;
                     RequestProcessor2 rp = null;
@@ -139,7 +139,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // Execution continues after this message with response still null. The
                             // parse below and the report check then fail inside their catch
                             // blocks, so no report is produced.
-                            MessageBox.Show(ex.Message.ToString(), "Warning", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            MessageBox.Show(ex.Message, "Warning", MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
                         finally
                         {
@@ -219,9 +219,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // name and ChildNodes[3] holds its value. The name is
                                         // stripped of spaces and upper-cased, so "Width" and
                                         // "width " both compare equal to "WIDTH".
-                                        extdataListName = Convert.ToString(itemEleme.ChildNodes[1].InnerText).Replace(" ", string.Empty).ToUpper().Trim();
-                                        extdataListName = System.Text.RegularExpressions.Regex.Replace(RemoveSpecialCharacters(extdataListName.ToString()), @"\s+", "").Replace("/", "");
-                                        datavalue = Convert.ToString(itemEleme.ChildNodes[3].InnerText);
+                                        extdataListName = itemEleme.ChildNodes[1].InnerText.Replace(" ", string.Empty).ToUpper().Trim();
+                                        extdataListName = System.Text.RegularExpressions.Regex.Replace(RemoveSpecialCharacters(extdataListName), @"\s+", "").Replace("/", "");
+                                        datavalue = itemEleme.ChildNodes[3].InnerText;
 
                                         if (extdataListName == "WIDTH")
                                             _ScanreportQB.Width = datavalue;
@@ -407,7 +407,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             for (int y = 0; y < stlist.Count; y++)
                             {
-                                worKsheeT.Cells[3, y + 1] = stlist[y].ToString();
+                                worKsheeT.Cells[3, y + 1] = stlist[y];
                                 worKsheeT.Cells[3, y + 1].Font.Bold = true;
                                 worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
                                 worKsheeT.Cells[3, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -468,7 +468,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             for (int y = 0; y < stlist1.Count; y++)
                             {
-                                worKsheeT.Cells[aux, y + 1] = stlist1[y].ToString();
+                                worKsheeT.Cells[aux, y + 1] = stlist1[y];
                                 worKsheeT.Cells[aux, y + 1].Font.Bold = true;
                                 worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
                                 worKsheeT.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -524,7 +524,7 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             for (int y = 0; y < UnScannedReportItems.Count; y++)
                             {
-                                worKsheeT.Cells[aux, y + 1] = UnScannedReportItems[y].ToString();
+                                worKsheeT.Cells[aux, y + 1] = UnScannedReportItems[y];
                                 worKsheeT.Cells[aux, y + 1].Font.Bold = true;
                                 worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
                                 worKsheeT.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -570,7 +570,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     // The workbook is saved under the chosen name, and with alerts
                                     // off any existing file of that name is replaced. A name ending
                                     // in .xls is saved in that older format.
-                                    xlWorkBook.SaveAs(sfd.FileName.ToString(), sfd.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing,
+                                    xlWorkBook.SaveAs(sfd.FileName, sfd.FileName.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlExcel8 : Type.Missing,
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Type.Missing, XlSaveAsAccessMode.xlNoChange,
 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 
