@@ -364,7 +364,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                     }
 
-                    Worksheet worKsheeT = null;
+                    Worksheet worksheet = null;
                     Workbook xlWorkBook = null;
                     Microsoft.Office.Interop.Excel.Application xlApp = null;
                     try
@@ -385,32 +385,32 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // With alerts off, the SaveAs below overwrites an existing file
                             // without asking.
                             xlWorkBook = xlApp.Workbooks.Add(Type.Missing);
-                            worKsheeT = (Worksheet)xlWorkBook.ActiveSheet;
+                            worksheet = (Worksheet)xlWorkBook.ActiveSheet;
                             // The title and date rows are merged across 14 columns to match the 14
                             // headers of the scanned section.
-                            worKsheeT.Range[worKsheeT.Cells[1, 1], worKsheeT.Cells[1, 14]].Merge();
-                            worKsheeT.Cells[1, 1] = "Inventory Scanned Item Report";
-                            worKsheeT.Cells[1, 1].Font.Size = 15;
-                            worKsheeT.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-                            worKsheeT.Range[worKsheeT.Cells[2, 1], worKsheeT.Cells[2, 14]].Merge();
+                            worksheet.Range[worksheet.Cells[1, 1], worksheet.Cells[1, 14]].Merge();
+                            worksheet.Cells[1, 1] = "Inventory Scanned Item Report";
+                            worksheet.Cells[1, 1].Font.Size = 15;
+                            worksheet.Cells[1, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                            worksheet.Range[worksheet.Cells[2, 1], worksheet.Cells[2, 14]].Merge();
 
                             Dispatcher.Invoke(() =>
                             {
-                                worKsheeT.Cells[2, 1] = dpfrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " - " + dpTO.SelectedDate.Value.ToString("MM/dd/yyyy");
+                                worksheet.Cells[2, 1] = dpfrom.SelectedDate.Value.ToString("MM/dd/yyyy") + " - " + dpTO.SelectedDate.Value.ToString("MM/dd/yyyy");
                             });
                             
-                            worKsheeT.Cells[2, 1].Font.Size = 12;
-                            worKsheeT.Cells[2, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                            worksheet.Cells[2, 1].Font.Size = 12;
+                            worksheet.Cells[2, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
 
                             List<string> stlist = new List<string> { "Record no", "Email", "Date&Time", " ItemName", "Description", "QtyOnHandBefore", "QtyOnHandAfter", "QtyOnSalesOrder", "Bin", "Site", "Width", "Length", "Cost", "Price" };
 
 
                             for (int y = 0; y < stlist.Count; y++)
                             {
-                                worKsheeT.Cells[3, y + 1] = stlist[y];
-                                worKsheeT.Cells[3, y + 1].Font.Bold = true;
-                                worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
-                                worKsheeT.Cells[3, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                worksheet.Cells[3, y + 1] = stlist[y];
+                                worksheet.Cells[3, y + 1].Font.Bold = true;
+                                worksheet.Cells.Font.Color = System.Drawing.Color.Black;
+                                worksheet.Cells[3, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
                             }
                             
                             // Data rows start at row 4, after the title (1), the date range (2)
@@ -426,26 +426,26 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 var info = Qbcustomscanlist.Find(x => x.ItemName == item.ItemName);
 
                                 info = info == null ? new ScanreportQBcustom() : info;
-                                Addreportlineitem(worKsheeT, aux, item, info);
+                                Addreportlineitem(worksheet, aux, item, info);
                                 aux++;
                             }
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 5]].Merge();
-                            worKsheeT.Cells[aux, 1] = "Total";
-                            worKsheeT.Cells[aux, 1].Font.Size = 15;
-                            worKsheeT.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 5]].Merge();
+                            worksheet.Cells[aux, 1] = "Total";
+                            worksheet.Cells[aux, 1].Font.Size = 15;
+                            worksheet.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
                             // Total columns line up with the headers: 6 and 7 are quantity before
                             // and after, 13 is cost and 14 is price.
-                            worKsheeT.Cells[aux, 6] = qtybefore.ToString();
-                            worKsheeT.Cells[aux, 7] = qtyAfter.ToString();
-                            worKsheeT.Cells[aux, 13] = cost.ToString();
-                            worKsheeT.Cells[aux, 14] = price.ToString();
+                            worksheet.Cells[aux, 6] = qtybefore.ToString();
+                            worksheet.Cells[aux, 7] = qtyAfter.ToString();
+                            worksheet.Cells[aux, 13] = cost.ToString();
+                            worksheet.Cells[aux, 14] = price.ToString();
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux + 1, 14]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux + 1, 14]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
 
                             // Borders go on the header row only. AutoFit sizes columns 1 to 14
                             // from everything written so far.
-                            var range1 = worKsheeT.Range[worKsheeT.Cells[3, 1], worKsheeT.Cells[3, 14]];
+                            var range1 = worksheet.Range[worksheet.Cells[3, 1], worksheet.Cells[3, 14]];
                             range1.EntireColumn.AutoFit();
                             Borders border = range1.Borders;
                             border.LineStyle = XlLineStyle.xlContinuous;
@@ -454,29 +454,29 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // One blank row separates the sections.
                             aux = aux + 2;
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Merge();
-                            worKsheeT.Cells[aux, 1] = "Items on Sales Order List";
-                            worKsheeT.Cells[aux, 1].Font.Size = 15;
-                            worKsheeT.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
-                            worKsheeT.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Merge();
+                            worksheet.Cells[aux, 1] = "Items on Sales Order List";
+                            worksheet.Cells[aux, 1].Font.Size = 15;
+                            worksheet.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
                             aux++;
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
                             List<string> stlist1 = new List<string> { "Record no", "ItemName", "Description", "Qty", " QtyOnSalesOrder", "Bin", "Site", "Width", "Length", "Cost", "Price" };
 
 
                             for (int y = 0; y < stlist1.Count; y++)
                             {
-                                worKsheeT.Cells[aux, y + 1] = stlist1[y];
-                                worKsheeT.Cells[aux, y + 1].Font.Bold = true;
-                                worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
-                                worKsheeT.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                worksheet.Cells[aux, y + 1] = stlist1[y];
+                                worksheet.Cells[aux, y + 1].Font.Bold = true;
+                                worksheet.Cells.Font.Color = System.Drawing.Color.Black;
+                                worksheet.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
 
                             }
-                            worKsheeT.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+                            worksheet.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
                             aux++;
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
                             // A site entry is listed here when it has positive stock at that site
                             // and the QuickBooks item has a positive item-level on-sales-order
                             // quantity. Because that quantity is item-level, an item on a sales
@@ -487,21 +487,21 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 var info = Qbcustomscanlist.Find(x => x.ItemName == item.ItemName);
                                 if (!string.IsNullOrWhiteSpace(item.Qty) && info != null && Convert.ToDouble(item.Qty) > 0 && !string.IsNullOrWhiteSpace(item.QtyOnSales) && info.QtyOnSalesOrder != null && Convert.ToDouble(info.QtyOnSalesOrder) >0)
                                 {
-                                    AddSOreportlineitem(worKsheeT, aux, item, info);
+                                    AddSOreportlineitem(worksheet, aux, item, info);
                                     aux++;
                                 }
                             }
                             // The Total row puts cost and price in columns 10 and 11, the last two
                             // of the 11 headers.
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 9]].Merge();
-                            worKsheeT.Cells[aux, 1] = "Total";
-                            worKsheeT.Cells[aux, 1].Font.Size = 15;
-                            worKsheeT.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
-                            worKsheeT.Cells[aux, 10] = SOcost.ToString();
-                            worKsheeT.Cells[aux, 11] = SOprice.ToString();
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux + 1, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 9]].Merge();
+                            worksheet.Cells[aux, 1] = "Total";
+                            worksheet.Cells[aux, 1].Font.Size = 15;
+                            worksheet.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
+                            worksheet.Cells[aux, 10] = SOcost.ToString();
+                            worksheet.Cells[aux, 11] = SOprice.ToString();
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux + 1, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
 
-                            var range = worKsheeT.Range[worKsheeT.Cells[3, 1], worKsheeT.Cells[3, 11]];
+                            var range = worksheet.Range[worksheet.Cells[3, 1], worksheet.Cells[3, 11]];
                             range.EntireColumn.AutoFit();
                             Borders border1 = range.Borders;
                             border1.LineStyle = XlLineStyle.xlContinuous;
@@ -510,29 +510,29 @@ namespace Counting_Inventory_Moblie_Connector.View
                             aux = aux + 2;
 
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Merge();
-                            worKsheeT.Cells[aux, 1] = "UnScanned Item List";
-                            worKsheeT.Cells[aux, 1].Font.Size = 15;
-                            worKsheeT.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
-                            worKsheeT.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Merge();
+                            worksheet.Cells[aux, 1] = "UnScanned Item List";
+                            worksheet.Cells[aux, 1].Font.Size = 15;
+                            worksheet.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
                             aux++;
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
                             List<string> UnScannedReportItems = new List<string> { "Record no", "Site", "Bin", "ItemName", "Description", "Qty", " QtyOnSalesOrder", "Width", "Length", "Cost", "Price" };
 
 
                             for (int y = 0; y < UnScannedReportItems.Count; y++)
                             {
-                                worKsheeT.Cells[aux, y + 1] = UnScannedReportItems[y];
-                                worKsheeT.Cells[aux, y + 1].Font.Bold = true;
-                                worKsheeT.Cells.Font.Color = System.Drawing.Color.Black;
-                                worKsheeT.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+                                worksheet.Cells[aux, y + 1] = UnScannedReportItems[y];
+                                worksheet.Cells[aux, y + 1].Font.Bold = true;
+                                worksheet.Cells.Font.Color = System.Drawing.Color.Black;
+                                worksheet.Cells[aux, y + 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
 
                             }
-                            worKsheeT.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
+                            worksheet.Cells[aux, 11].Borders[XlBordersIndex.xlEdgeRight].Color = System.Drawing.Color.Black;
                             aux++;
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
                             // Only unmatched entries with positive stock at that site and a known
                             // QuickBooks item are listed.
                             foreach (var item in SOreportlist)
@@ -541,21 +541,21 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 var info = Qbcustomscanlist.Find(x => x.ItemName == item.ItemName);
                                 if (!string.IsNullOrWhiteSpace(item.Qty) && info != null && Convert.ToDouble(item.Qty) > 0)
                                 {
-                                    AddUnscannedreportlineitem(worKsheeT, aux, info, item);
+                                    AddUnscannedreportlineitem(worksheet, aux, info, item);
                                     aux++;
                                 }
                             }
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux, 9]].Merge();
-                            worKsheeT.Cells[aux, 1] = "Total";
-                            worKsheeT.Cells[aux, 1].Font.Size = 15;
-                            worKsheeT.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux, 9]].Merge();
+                            worksheet.Cells[aux, 1] = "Total";
+                            worksheet.Cells[aux, 1].Font.Size = 15;
+                            worksheet.Cells[aux, 1].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignRight;
                             // Columns 10 and 11 hold the unscanned cost and price totals, matching
                             // the Cost and Price headers.
-                            worKsheeT.Cells[aux, 10] = UScost.ToString();
-                            worKsheeT.Cells[aux, 11] = USprice.ToString();
+                            worksheet.Cells[aux, 10] = UScost.ToString();
+                            worksheet.Cells[aux, 11] = USprice.ToString();
 
-                            worKsheeT.Range[worKsheeT.Cells[aux, 1], worKsheeT.Cells[aux + 1, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
+                            worksheet.Range[worksheet.Cells[aux, 1], worksheet.Cells[aux + 1, 11]].Borders[XlBordersIndex.xlEdgeTop].Color = System.Drawing.Color.Black;
 
                             try
                             {
@@ -584,19 +584,19 @@ System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflect
                             }
                             finally
                             {
-                                worKsheeT = null;
+                                worksheet = null;
                                 xlWorkBook = null;
                             }
 
                         }
 
-                        worKsheeT = null;
+                        worksheet = null;
                         xlWorkBook = null;
                     }
                     catch (Exception ex)
                     {
                         Dispatcher.Invoke(() => MessageBox.Show(ex.Message));
-                        worKsheeT = null;
+                        worksheet = null;
                         xlWorkBook = null;
                     }
                     finally
