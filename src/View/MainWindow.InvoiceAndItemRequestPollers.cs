@@ -15,7 +15,6 @@ using Hardcodet.Wpf.TaskbarNotification;
 using System.Windows.Threading;
 using System.Windows.Input;
 using MaterialDesignThemes.Wpf;
-using Nancy.Json;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -37,7 +36,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> lstOrdersToGetDetails = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist lst1 = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.AddEditInvoiceGetRequestWindows(clientId, "Windows", ""));
 
@@ -46,8 +44,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                     if (!string.IsNullOrEmpty(lst1.Name2))
                     {
                         string strVal = JsonConvert.SerializeObject(AddEditGetInvoiceOrder(lst1.Name2));
-
-                        ReturnVal rv = new ReturnVal();
 
                         // Results are serialized to JSON and then encrypted before upload. The
                         // service must use the same key and cipher as EncryptString/DecryptString
@@ -77,8 +73,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 do
                 {
                     string strVal = "";
-                    string lstEdittedOrders = string.Empty;
-                    List<InvoiceOrder> LineItems = new List<InvoiceOrder>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.AddEditInvoiceUpdateRequestWindows(clientId, ""));
                     if (!string.IsNullOrEmpty(retValue.Val))
@@ -216,15 +210,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 while (true)
                 {
-                    List<clsItem> lstOrdersToGetDetails = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist lst1 = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.InvoiceGetRequestWindows(clientId, "Windows", ""));
 
                     if (!string.IsNullOrEmpty(lst1.Name2))
                     {
                         string strVal = JsonConvert.SerializeObject(GetInvoiceOrder(lst1.Name2));
-
-                        ReturnVal rv = new ReturnVal();
 
                         string strEncryptedVal = EncryptString(strVal);
 
@@ -255,8 +246,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 while (true)
                 {
                     string strVal = "";
-                    string lstEdittedOrders = string.Empty;
-                    List<InvoiceOrder> LineItems = new List<InvoiceOrder>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.InvoiceUpdateRequestWindows(clientId, ""));
                     if (!string.IsNullOrEmpty(retValue.Val))
@@ -300,14 +289,11 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         string strVal = JsonConvert.SerializeObject(GetInventory(result.Name2, result.Name3));
-                        ReturnVal rv = new ReturnVal();
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultWindows(clientId, strEncryptedVal, true, result.Name1, result.Name4);
 
@@ -332,7 +318,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
@@ -342,7 +327,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // three come from the decrypted payload.
                         clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         strVal1 = UpdateQty(lst);
 
                         DataConnecter objDataConnecter2 = new DataConnecter();
@@ -374,13 +358,11 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestNonBinWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
                         strVal = JsonConvert.SerializeObject(GetInventory1(result.Name2));
-                        ReturnVal rv = new ReturnVal();
 
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultNonBinWindows(clientId, strEncryptedVal, true, result.Name1, result.Name3);
@@ -409,7 +391,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestNonBinWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
@@ -422,11 +403,9 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // list.
                         if (lst.CustomFieldList != null && lst.CustomFieldList.Count > 0)
                         {
-                            var customNum = lst.CustomFieldList.Count;
                             var CustomFieldListString = JsonConvert.SerializeObject(lst.CustomFieldList);
                             encryptedCustomFieldList = EncryptString(CustomFieldListString);
                         }
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         // The item name used for the company-file update comes from the service,
                         // looked up by lst.Item. The result is still reported under lst.Item.
                         var itemName = objDataConnecter.GetItemName(clientId, lst.Item);
@@ -457,14 +436,11 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestCycleCountWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         string strVal = JsonConvert.SerializeObject(GetInventoryCC(result.Name2));
-                        ReturnVal rv = new ReturnVal();
 
                         string strEncryptedVal = EncryptString(strVal);
 
@@ -490,14 +466,12 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestCycleCountWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
                     {
                         clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         // Cycle-count updates pass only item, item ID, quantity on hand and
                         // account. Unlike the bin update, no site or bin is sent.
                         strVal1 = UpdateQtyCC(lst.Item, lst.ItemID, lst.QtyOnHand, lst.AccountName);
@@ -626,7 +600,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 string strVal = "";
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestPriceCheckerWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
@@ -694,7 +667,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // The requested item's image, if the image folder lists one.
                         ItemImageString = CategoryArray == null ? "" : CategoryArray.OfType<ClsItemImage>().Where(x => x.ItemName == result.Name2).Select(x => x.ItemImageString).FirstOrDefault() ?? "";
                         strVal = JsonConvert.SerializeObject(GetInventoryItemPC(result.Name2, ItemImageString));
-                        ReturnVal rv = new ReturnVal();
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultPriceCheckerWindows(clientId, strEncryptedVal, true, result.Name1, result.Name3);
                     }

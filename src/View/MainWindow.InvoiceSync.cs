@@ -232,7 +232,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                             xmlDoc.LoadXml(resp);
                             XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
 
-                            List<InvoiceOrder> invoices = new List<InvoiceOrder>();
                             foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
                             {
                                 InvoiceOrder procurement = new InvoiceOrder();
@@ -293,8 +292,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             break;
                                     }
                                 }
-
-                                invoices.Add(procurement);
 
                                 // Every cached entry with this order number is dropped before the
                                 // fresh one is appended, so the accounting application's version
@@ -446,7 +443,6 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
 
-                            List<InvoiceOrder> invoices = new List<InvoiceOrder>();
                             foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
                             {
                                 InvoiceOrder procurement = new InvoiceOrder();
@@ -493,8 +489,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             break;
                                     }
                                 }
-
-                                invoices.Add(procurement);
 
                                 // The same merge by order number as in the first branch: the
                                 // accounting application's copy replaces any cached one.
@@ -635,7 +629,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                             xmlDoc.LoadXml(resp);
 
                             XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
-                            List<InvoiceOrder> invoices = new List<InvoiceOrder>();
                             foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
                             {
                                 InvoiceOrder procurement = new InvoiceOrder();
@@ -682,7 +675,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             break;
                                     }
                                 }
-                                invoices.Add(procurement);
 
                                 // The same merge by order number: the window's invoices from the
                                 // accounting application replace cached entries with the same

@@ -491,7 +491,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         XmlElement nObj1 = (XmlElement) nObj;
 
                                         XmlNodeList xNodeList = nObj1.ChildNodes;
-                                        NameList nameItem = new NameList();
                                         string sitename = string.Empty;
                                         string siteid = string.Empty;
                                         foreach (XmlNode node in xNodeList)
@@ -518,10 +517,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         BinList binItem = new BinList();
                                         XmlNodeList xNodeListbin = node.ChildNodes;
-                                        NameList nameItem = new NameList();
                                         string sitename = string.Empty;
                                         string parentName = string.Empty;
-                                        string siteid = string.Empty;
                                         foreach (XmlNode node1 in xNodeListbin)
                                         {
                                             switch (node1.Name)
@@ -567,7 +564,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             XmlElement nObj = (XmlElement) nobj;
 
                                             XmlNodeList xNodeList = nObj.ChildNodes;
-                                            NameList nameItem = new NameList();
                                             CustomFieldList custom = new CustomFieldList();
                                             foreach (XmlNode node in xNodeList)
                                             {
@@ -584,7 +580,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     #endregion
 
 
-                                    var count = customFields.Count;
                                 }
                                 catch (Exception ex) // catch any remaining errors
                                 {
@@ -610,8 +605,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     // bins and custom fields together. The lists stored locally
                                     // are encrypted separately.
                                     SyncDataList DataList = new SyncDataList {ItemList = items};
-
-                                    string strDataList = EncryptString(JsonConvert.SerializeObject(items));
 
 
                                     DataList.SiteList = siteitems;

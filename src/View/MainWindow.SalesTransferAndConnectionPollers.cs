@@ -35,7 +35,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 while (true)
                 {
-                    List<clsItem> lstItem = new List<clsItem>();
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     string val = obj.ItemUpdateRequestPriceCheckerWindows(clientId, "");
                     ReturnVal Iteminvoice = JsonConvert.DeserializeObject<ReturnVal>(val);
@@ -46,7 +45,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // deserialized.
                         var data = JsonConvert.DeserializeObject<PCNameList>(DecryptString(Iteminvoice.Val));
                         string ReturnString = "";
-                        Nancy.Json.JavaScriptSerializer jsonSer = new Nancy.Json.JavaScriptSerializer();
                         ReturnString = UpdateQtyPC(data.itemName, data.ItemID, Convert.ToDouble(data.salesPrice), data.EditSequence);
                         com.quaravex.www.DataConnecter obj1 = new com.quaravex.www.DataConnecter();
                         // The request id is sent back so the service can match this result to its
@@ -170,7 +168,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                     var result = "";
                     string status = string.Empty;
-                    List<SalesOrder> Saleorder = new List<SalesOrder>();
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     string val = obj.SalesItemUpdateRequestWindows(clientId, "");
                     ReturnVal Iteminvoice = JsonConvert.DeserializeObject<ReturnVal>(val);
@@ -232,7 +229,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 while (true)
                 {
 
-                    var List = new List<clsItem>();
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     var a = Newtonsoft.Json.JsonConvert.DeserializeObject<Class.Returnlist>(obj.SalesItemGetRequestwindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(a.Name2))
@@ -240,7 +236,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                         // Name2 selects the sales order, while Name1 and Name3 are passed back
                         // unchanged with the result.
                         string salesorderdatajson = JsonConvert.SerializeObject(GetSalesOrder(a.Name2));
-                        var sendObj = new ReturnVal();
                         // Outgoing results are encrypted, matching the decryption applied to
                         // incoming requests.
                         string salesorderdata = EncryptString(salesorderdatajson);
@@ -269,16 +264,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                 while (true)
                 {
 
-                    var List = new List<clsItem>();
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     var a = Newtonsoft.Json.JsonConvert.DeserializeObject<Class.Returnlist>(obj.TransferInventoryItemGetRequestWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(a.Name2))
                     {
-                        Nancy.Json.JavaScriptSerializer jsonSer = new Nancy.Json.JavaScriptSerializer();
                         // Name2 and Name3 select the transfer, while Name1 and Name4 are passed
                         // back unchanged.
                         string Invtrasfertojson = JsonConvert.SerializeObject(GetInventoryTS(a.Name2, a.Name3));
-                        var sendObj = new ReturnVal();
                         string Invtrasferdata = EncryptString(Invtrasfertojson);
                         obj.TransferInventoryItemSearchResultWindows(clientId, Invtrasferdata, true, a.Name1, a.Name4);
                     }
@@ -313,7 +305,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         var data = JsonConvert.DeserializeObject<clsgriddata>(DecryptString(Iteminvoice.Val));
                         string ReturnString = "";
-                        Nancy.Json.JavaScriptSerializer jsonSer = new Nancy.Json.JavaScriptSerializer();
                         ReturnString = Updatetrans(data);
                         com.quaravex.www.DataConnecter obj1 = new com.quaravex.www.DataConnecter();
                         obj1.TransferInventoryItemUpdateResultWindows(clientId, ReturnString, Iteminvoice.id, data.FullItemName, data.ToSiteName, "");
