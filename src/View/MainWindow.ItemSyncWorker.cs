@@ -77,57 +77,57 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // after the first failing one. A single bad query can therefore leave
                             // later lists such as sites empty in the response.
                             qbXMLMsgsRq1.SetAttribute("onError", "stopOnError");
-                            XmlElement ItemTypeMsgsRq1 = inputXmlDoc1.CreateElement("ItemInventoryQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq1);
+                            XmlElement ItemInventoryRq = inputXmlDoc1.CreateElement("ItemInventoryQueryRq");
+                            qbXMLMsgsRq1.AppendChild(ItemInventoryRq);
                             // The request ids 0 to 6 only label each response; the parsing below
                             // finds results by element name, not by id. All seven queries are
                             // always sent, and the type checkboxes only filter the results
                             // afterwards.
-                            ItemTypeMsgsRq1.SetAttribute("requestID", "0");
+                            ItemInventoryRq.SetAttribute("requestID", "0");
 
 
                             XmlElement OwnerId = inputXmlDoc1.CreateElement("OwnerID");
                             // OwnerID 0 asks QuickBooks to include the item's public custom field
                             // values in each returned item.
                             OwnerId.InnerText = "0";
-                            ItemTypeMsgsRq1.AppendChild(OwnerId);
+                            ItemInventoryRq.AppendChild(OwnerId);
 
 
 
-                            XmlElement ItemTypeMsgsRq11 =
+                            XmlElement ItemInventoryAssemblyRq =
                                 inputXmlDoc1.CreateElement("ItemInventoryAssemblyQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq11);
-                            ItemTypeMsgsRq11.SetAttribute("requestID", "1");
+                            qbXMLMsgsRq1.AppendChild(ItemInventoryAssemblyRq);
+                            ItemInventoryAssemblyRq.SetAttribute("requestID", "1");
 
 
-                            XmlElement OwnerId1 = inputXmlDoc1.CreateElement("OwnerID");
-                            OwnerId1.InnerText = "0";
-                            ItemTypeMsgsRq11.AppendChild(OwnerId1);
+                            XmlElement AssemblyOwnerId = inputXmlDoc1.CreateElement("OwnerID");
+                            AssemblyOwnerId.InnerText = "0";
+                            ItemInventoryAssemblyRq.AppendChild(AssemblyOwnerId);
 
 
-                            XmlElement ItemTypeMsgsRq12 =
+                            XmlElement ItemNonInventoryRq =
                                 inputXmlDoc1.CreateElement("ItemNonInventoryQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq12);
-                            ItemTypeMsgsRq12.SetAttribute("requestID", "2");
+                            qbXMLMsgsRq1.AppendChild(ItemNonInventoryRq);
+                            ItemNonInventoryRq.SetAttribute("requestID", "2");
 
                             XmlElement NonOwnerId = inputXmlDoc1.CreateElement("OwnerID");
                             NonOwnerId.InnerText = "0";
-                            ItemTypeMsgsRq12.AppendChild(NonOwnerId);
+                            ItemNonInventoryRq.AppendChild(NonOwnerId);
 
 
 
-                            XmlElement ItemTypeMsgsRq13 = inputXmlDoc1.CreateElement("ItemServiceQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq13);
-                            ItemTypeMsgsRq13.SetAttribute("requestID", "3");
+                            XmlElement ItemServiceRq = inputXmlDoc1.CreateElement("ItemServiceQueryRq");
+                            qbXMLMsgsRq1.AppendChild(ItemServiceRq);
+                            ItemServiceRq.SetAttribute("requestID", "3");
 
                             XmlElement ServiceOwnerId = inputXmlDoc1.CreateElement("OwnerID");
                             ServiceOwnerId.InnerText = "0";
-                            ItemTypeMsgsRq13.AppendChild(ServiceOwnerId);
+                            ItemServiceRq.AppendChild(ServiceOwnerId);
 
 
-                            XmlElement CompanyRq1 = inputXmlDoc1.CreateElement("CompanyQueryRq");
-                            qbXMLMsgsRq1.AppendChild(CompanyRq1);
-                            CompanyRq1.SetAttribute("requestID", "4");
+                            XmlElement CompanyRq = inputXmlDoc1.CreateElement("CompanyQueryRq");
+                            qbXMLMsgsRq1.AppendChild(CompanyRq);
+                            CompanyRq.SetAttribute("requestID", "4");
 
 
                             XmlElement DataExtDefRq = inputXmlDoc1.CreateElement("DataExtDefQueryRq");
@@ -139,13 +139,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                             DataExtDefRq.AppendChild(AssignToObject);
 
 
-                            XmlElement SiteItemTypeMsgsRq14 =
+                            XmlElement InventorySiteRq =
                                 inputXmlDoc1.CreateElement("InventorySiteQueryRq");
-                            qbXMLMsgsRq1.AppendChild(SiteItemTypeMsgsRq14);
-                            SiteItemTypeMsgsRq14.SetAttribute("requestID", "6");
+                            qbXMLMsgsRq1.AppendChild(InventorySiteRq);
+                            InventorySiteRq.SetAttribute("requestID", "6");
 
 
-                            string inputXMLDoc1 = inputXmlDoc1.OuterXml;
+                            string requestXml = inputXmlDoc1.OuterXml;
                             Interop.QBXMLRP2.RequestProcessor2 rp1 = null;
 
                             string ticket1 = null;
@@ -173,7 +173,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     QBFileMode.qbFileOpenDoNotCare);
 
 
-                                resp1 = rp1.ProcessRequest(ticket1, inputXMLDoc1);
+                                resp1 = rp1.ProcessRequest(ticket1, requestXml);
                             }
                             catch (COMException ex)
                             {
