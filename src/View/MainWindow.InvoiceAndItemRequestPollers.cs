@@ -340,15 +340,15 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             });
         }
-        private async void ItemGetRequestWindows1(System.Object sender, EventArgs e)
+        private async void ItemGetRequestNonBinWindows(System.Object sender, EventArgs e)
         {
-            await ItemGetRequestWindows1();
+            await ItemGetRequestNonBinWindows();
         }
         /// <summary>
         /// Lookups for items without bins. Only Name2 feeds the query, and Name1 and Name3 are
         /// echoed back.
         /// </summary>
-        private async Task ItemGetRequestWindows1()
+        private async Task ItemGetRequestNonBinWindows()
         {
             await Task.Run(() =>
             {
@@ -371,19 +371,19 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             catch (Exception ex)
             {
-                ItemGetRequestWindows1();
+                ItemGetRequestNonBinWindows();
             }
             });
         }
-        private async void ItemUpdateRequestWindows1(System.Object sender, EventArgs e)
+        private async void ItemUpdateRequestNonBinWindows(System.Object sender, EventArgs e)
         {
-            await ItemUpdateRequestWindows1();
+            await ItemUpdateRequestNonBinWindows();
         }
         /// <summary>
         /// Non-bin quantity updates. They also carry custom fields, account, edit sequence and
         /// min/max values.
         /// </summary>
-        private async Task ItemUpdateRequestWindows1()
+        private async Task ItemUpdateRequestNonBinWindows()
         {
             await Task.Run(() =>
             {
@@ -417,7 +417,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             catch (Exception ex)
             {
-                ItemUpdateRequestWindows1();
+                ItemUpdateRequestNonBinWindows();
             }
             });
         }

@@ -623,8 +623,8 @@ namespace Counting_Inventory_Moblie_Connector.View
             AlertTestConnection();
             ItemGetRequestWindows();
             ItemUpdateRequestWindows();
-            ItemGetRequestWindows1();
-            ItemUpdateRequestWindows1();
+            ItemGetRequestNonBinWindows();
+            ItemUpdateRequestNonBinWindows();
             TransferInventoryItemGetRequestWindows();
             TransferInventoryItemUpdateRequestWindows();
             ItemGetRequestWindowsPC();
