@@ -277,7 +277,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             }
                         }
                         #endregion
-                        #region SiteQua
+                        #region Site
                         if (sitenode != null && sitenode.Count > 0)
                         {
                             // Sites without a ParentSiteRef are the top-level sites, and only

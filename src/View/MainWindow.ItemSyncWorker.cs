@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,8 +16,6 @@ using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
 using Mouse = System.Windows.Input.Mouse;
 using UserControl = System.Windows.Controls.UserControl;
-
-#endregion
 
 namespace Counting_Inventory_Moblie_Connector.View
 {

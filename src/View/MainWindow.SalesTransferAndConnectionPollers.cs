@@ -22,7 +22,7 @@ namespace Counting_Inventory_Moblie_Connector.View
     public partial class MainWindow : Window
     {
 
-        #region  Action
+        #region Background loops
         /// <summary>
         /// This loop polls for price-checker price changes, applies each one to the company file,
         /// and reports the outcome. It keeps running until the SecretId setting is blank.
