@@ -40,30 +40,30 @@ namespace Counting_Inventory_Moblie_Connector.View
             bool synced = false;
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                String TermsDate = String.Empty;
+                String windowDays = String.Empty;
                 // An "InvDate" of "0" selects the default window of 14 days. Any other value is
                 // taken as the number of days and must be a non-negative whole number, since it is
                 // negated below before Convert.ToInt32.
-                if (Convert.ToString(GetConfigSettings("InvDate")) == "0")
+                if (GetConfigSettings("InvDate") == "0")
                 {
-                    TermsDate = "14".ToString();
+                    windowDays = "14";
                 }
                 else
                 {
-                    TermsDate = Convert.ToString(GetConfigSettings("InvDate")).ToString();
+                    windowDays = GetConfigSettings("InvDate");
                 }
                 // Example: the default "14" becomes "-14", so FromDate is now minus 14 days at the
                 // same time of day.
-                TermsDate = "-" + TermsDate.ToString();
+                windowDays = "-" + windowDays;
                 DateTime dtoday = DateTime.Now;
                 // Both dates are held as current-culture strings and parsed back with the same
                 // culture further down. FromDate keeps the time of day, which matters for the
                 // comparison in the pruning loop.
                 var ToDate = dtoday.ToString();
-                var FromDate = Convert.ToString(dtoday.AddDays(Convert.ToInt32(TermsDate)));
+                var FromDate = Convert.ToString(dtoday.AddDays(Convert.ToInt32(windowDays)));
                 var aw = new List<InvoiceOrder>();
-                int istrue = 0;
-                int numinvo = 0;
+                int anyDated = 0;
+                int anyDropped = 0;
                 // The download runs on a pool thread, and Wait blocks here until it finishes. This
                 // ensures aw is settled before the pruning and merge below read it.
                 Task.Run(async () =>
@@ -81,8 +81,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         var response = await client.GetAsync(uri);
                         if (response.IsSuccessStatusCode)
                         {
-                            string aa = Convert.ToString(response.Content.ReadAsStringAsync().Result);
-                            aw = JsonConvert.DeserializeObject<List<InvoiceOrder>>(DecryptString(aa));
+                            string body = response.Content.ReadAsStringAsync().Result;
+                            aw = JsonConvert.DeserializeObject<List<InvoiceOrder>>(DecryptString(body));
                         }
                     }
                     catch (Exception)
@@ -95,10 +95,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     List<InvoiceOrder> removeinvoice = new List<InvoiceOrder>();
                     foreach (InvoiceOrder items in aw)
                     {
-                        // Entries with no date are never pruned and do not set istrue.
+                        // Entries with no date are never pruned and do not set anyDated.
                         if ((items.Date != null) && (items.Date != ""))
                         {
-                            istrue = 1;
+                            anyDated = 1;
                             DateTime dtfile = Convert.ToDateTime(items.Date);
                             DateTime dtitem = Convert.ToDateTime(FromDate);
                             // A date-only value parses to midnight, while FromDate keeps the
@@ -110,7 +110,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                             {
                                 // Records that at least one stale entry was dropped, which selects
                                 // the last branch further down.
-                                numinvo = 1;
+                                anyDropped = 1;
                                 removeinvoice.Add(items);
                             }
                         }
@@ -121,11 +121,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         aw.Remove(items);
                     }
-                    // Branch selection: istrue stays 0 when no cached invoice had a date, and
-                    // numinvo stays 0 when none was old enough to drop. Every branch requests the
+                    // Branch selection: anyDated stays 0 when no cached invoice had a date, and
+                    // anyDropped stays 0 when none was old enough to drop. Every branch requests the
                     // full window; the last one runs after at least one cached invoice was
                     // dropped.
-                    if (istrue == 0)
+                    if (anyDated == 0)
                     {
                         // Create a new XmlDocument
 
@@ -230,16 +230,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // A failure from here on is caught below, which clears the cursor and
                             // shows the error, and the run does not count as synced.
                             xmlDoc.LoadXml(resp);
-                            XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
+                            XmlNodeList invoiceRets = xmlDoc.GetElementsByTagName("InvoiceRet");
 
-                            foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
+                            foreach (XmlElement invoiceRet in invoiceRets)
                             {
                                 InvoiceOrder procurement = new InvoiceOrder();
 
                                 String procurejob = "";
                                 String procureRef = String.Empty;
 
-                                foreach (XmlElement childNode in unit_of_measure_element.ChildNodes)
+                                foreach (XmlElement childNode in invoiceRet.ChildNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -346,7 +346,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         }
 
                     }
-                    else if (numinvo == 0)
+                    else if (anyDropped == 0)
                     {
                         // Reached when cached invoices have dates and none were dropped. The
                         // request, merge, count and upload are the same as in the branch above,
@@ -441,16 +441,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // below.
                             xmlDoc.LoadXml(resp);
 
-                            XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
+                            XmlNodeList invoiceRets = xmlDoc.GetElementsByTagName("InvoiceRet");
 
-                            foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
+                            foreach (XmlElement invoiceRet in invoiceRets)
                             {
                                 InvoiceOrder procurement = new InvoiceOrder();
 
                                 String procurejob = "";
                                 String procureRef = String.Empty;
 
-                                foreach (XmlElement childNode in unit_of_measure_element.ChildNodes)
+                                foreach (XmlElement childNode in invoiceRet.ChildNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -628,15 +628,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // As above, a failure from here on lands in the catch below.
                             xmlDoc.LoadXml(resp);
 
-                            XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
-                            foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
+                            XmlNodeList invoiceRets = xmlDoc.GetElementsByTagName("InvoiceRet");
+                            foreach (XmlElement invoiceRet in invoiceRets)
                             {
                                 InvoiceOrder procurement = new InvoiceOrder();
 
                                 String procurejob = "";
                                 String procureRef = String.Empty;
 
-                                foreach (XmlElement childNode in unit_of_measure_element.ChildNodes)
+                                foreach (XmlElement childNode in invoiceRet.ChildNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -810,17 +810,17 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         XmlDocument xmlDoc = new XmlDocument();
                         xmlDoc.LoadXml(resp);
-                        XmlNodeList unit_of_measure_elements = xmlDoc.GetElementsByTagName("InvoiceRet");
+                        XmlNodeList invoiceRets = xmlDoc.GetElementsByTagName("InvoiceRet");
 
                         List<InvoiceOrder> lstInvoice = new List<InvoiceOrder>();
-                        foreach (XmlElement unit_of_measure_element in unit_of_measure_elements)
+                        foreach (XmlElement invoiceRet in invoiceRets)
                         {
                             InvoiceOrder procurement = new InvoiceOrder();
 
                             String procurejob = "";
                             String procureRef = String.Empty;
 
-                            foreach (XmlElement childNode in unit_of_measure_element.ChildNodes)
+                            foreach (XmlElement childNode in invoiceRet.ChildNodes)
                             {
                                 switch (childNode.Name)
                                 {
