@@ -37,19 +37,19 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     string val = obj.ItemUpdateRequestPriceCheckerWindows(clientId, "");
-                    ReturnVal Iteminvoice = JsonConvert.DeserializeObject<ReturnVal>(val);
+                    ReturnVal request = JsonConvert.DeserializeObject<ReturnVal>(val);
                     // An empty Val means no request is pending.
-                    if (!string.IsNullOrWhiteSpace(Iteminvoice.Val))
+                    if (!string.IsNullOrWhiteSpace(request.Val))
                     {
                         // The request payload arrives encrypted and must be decrypted before it is
                         // deserialized.
-                        var data = JsonConvert.DeserializeObject<PCNameList>(DecryptString(Iteminvoice.Val));
+                        var data = JsonConvert.DeserializeObject<PCNameList>(DecryptString(request.Val));
                         string ReturnString = "";
                         ReturnString = UpdateQtyPC(data.itemName, data.ItemID, Convert.ToDouble(data.salesPrice), data.EditSequence);
                         com.quaravex.www.DataConnecter obj1 = new com.quaravex.www.DataConnecter();
                         // The request id is sent back so the service can match this result to its
                         // request.
-                        obj1.ItemUpdateResultPriceCheckerWindows(clientId, ReturnString, Iteminvoice.id, data.itemName);
+                        obj1.ItemUpdateResultPriceCheckerWindows(clientId, ReturnString, request.id, data.itemName);
                     }
                     if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
                     {
@@ -81,8 +81,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                     // those two values must be filtered out before deserializing.
                     if (result != "NoDate" && result != "Error")
                     {
-                        ReturnVal Iteminvoice = JsonConvert.DeserializeObject<ReturnVal>(result);
-                        if (!string.IsNullOrWhiteSpace(Iteminvoice.Val))
+                        ReturnVal request = JsonConvert.DeserializeObject<ReturnVal>(result);
+                        if (!string.IsNullOrWhiteSpace(request.Val))
                         {
 
                             if (GetConfigSettings("ConnectStatus") == "1")
@@ -98,21 +98,21 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         if (MultiSite["Multi"])
                                         {
-                                            obj.UpdateStartupReponseWindows(clientId, 0, "Connected:2", Iteminvoice.Val);
+                                            obj.UpdateStartupReponseWindows(clientId, 0, "Connected:2", request.Val);
                                         }
                                         else
                                         {
-                                            obj.UpdateStartupReponseWindows(clientId, 0, "Connected:1", Iteminvoice.Val);
+                                            obj.UpdateStartupReponseWindows(clientId, 0, "Connected:1", request.Val);
                                         }
                                     }
                                     else
                                     {
-                                        obj.UpdateStartupReponseWindows(clientId, 0, "Connected:1", Iteminvoice.Val);
+                                        obj.UpdateStartupReponseWindows(clientId, 0, "Connected:1", request.Val);
                                     }
                                 }
                                 else
                                 {
-                                    obj.UpdateStartupReponseWindows(clientId, 0, value, Iteminvoice.Val);
+                                    obj.UpdateStartupReponseWindows(clientId, 0, value, request.Val);
                                 }
                             }
                         }
@@ -170,11 +170,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                     string status = string.Empty;
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     string val = obj.SalesItemUpdateRequestWindows(clientId, "");
-                    ReturnVal Iteminvoice = JsonConvert.DeserializeObject<ReturnVal>(val);
-                    if (!string.IsNullOrWhiteSpace(Iteminvoice.Val))
+                    ReturnVal request = JsonConvert.DeserializeObject<ReturnVal>(val);
+                    if (!string.IsNullOrWhiteSpace(request.Val))
                     {
                         var processname = string.Empty;
-                        var listitem = JsonConvert.DeserializeObject<List<SalesOrder>>(DecryptString(Iteminvoice.Val));
+                        var listitem = JsonConvert.DeserializeObject<List<SalesOrder>>(DecryptString(request.Val));
                         foreach (var item in listitem)
                         {
                             // Status becomes "Yes" on the first line that is only partly shipped
@@ -201,7 +201,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             processname = listitem[0].SalesOrderNumber;
                         }
-                        obj1.Updateresult(clientId, result, Iteminvoice.id, processname);
+                        obj1.Updateresult(clientId, result, request.id, processname);
                     }
 
                     if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
@@ -230,16 +230,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
 
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
-                    var a = Newtonsoft.Json.JsonConvert.DeserializeObject<Class.Returnlist>(obj.SalesItemGetRequestwindows(clientId, "Windows", ""));
-                    if (!string.IsNullOrWhiteSpace(a.Name2))
+                    var request = Newtonsoft.Json.JsonConvert.DeserializeObject<Class.Returnlist>(obj.SalesItemGetRequestwindows(clientId, "Windows", ""));
+                    if (!string.IsNullOrWhiteSpace(request.Name2))
                     {
                         // Name2 selects the sales order, while Name1 and Name3 are passed back
                         // unchanged with the result.
-                        string salesorderdatajson = JsonConvert.SerializeObject(GetSalesOrder(a.Name2));
+                        string salesorderdatajson = JsonConvert.SerializeObject(GetSalesOrder(request.Name2));
                         // Outgoing results are encrypted, matching the decryption applied to
                         // incoming requests.
                         string salesorderdata = EncryptString(salesorderdatajson);
-                        obj.SalesorderSearchResultWindows(clientId, salesorderdata, true, a.Name1, a.Name3);
+                        obj.SalesorderSearchResultWindows(clientId, salesorderdata, true, request.Name1, request.Name3);
                     }
                     if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
                     {
@@ -265,14 +265,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
 
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
-                    var a = Newtonsoft.Json.JsonConvert.DeserializeObject<Class.Returnlist>(obj.TransferInventoryItemGetRequestWindows(clientId, "Windows", ""));
-                    if (!string.IsNullOrWhiteSpace(a.Name2))
+                    var request = Newtonsoft.Json.JsonConvert.DeserializeObject<Class.Returnlist>(obj.TransferInventoryItemGetRequestWindows(clientId, "Windows", ""));
+                    if (!string.IsNullOrWhiteSpace(request.Name2))
                     {
                         // Name2 and Name3 select the transfer, while Name1 and Name4 are passed
                         // back unchanged.
-                        string Invtrasfertojson = JsonConvert.SerializeObject(GetInventoryTS(a.Name2, a.Name3));
+                        string Invtrasfertojson = JsonConvert.SerializeObject(GetInventoryTS(request.Name2, request.Name3));
                         string Invtrasferdata = EncryptString(Invtrasfertojson);
-                        obj.TransferInventoryItemSearchResultWindows(clientId, Invtrasferdata, true, a.Name1, a.Name4);
+                        obj.TransferInventoryItemSearchResultWindows(clientId, Invtrasferdata, true, request.Name1, request.Name4);
                     }
                     if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
                     {
@@ -299,15 +299,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                 {
                     com.quaravex.www.DataConnecter obj = new com.quaravex.www.DataConnecter();
                     string val = obj.TransferInventoryItemUpdateRequestWindows(clientId, "");
-                    ReturnVal Iteminvoice = JsonConvert.DeserializeObject<ReturnVal>(val);
+                    ReturnVal request = JsonConvert.DeserializeObject<ReturnVal>(val);
 
-                    if (!string.IsNullOrWhiteSpace(Iteminvoice.Val))
+                    if (!string.IsNullOrWhiteSpace(request.Val))
                     {
-                        var data = JsonConvert.DeserializeObject<clsgriddata>(DecryptString(Iteminvoice.Val));
+                        var data = JsonConvert.DeserializeObject<clsgriddata>(DecryptString(request.Val));
                         string ReturnString = "";
                         ReturnString = Updatetrans(data);
                         com.quaravex.www.DataConnecter obj1 = new com.quaravex.www.DataConnecter();
-                        obj1.TransferInventoryItemUpdateResultWindows(clientId, ReturnString, Iteminvoice.id, data.FullItemName, data.ToSiteName, "");
+                        obj1.TransferInventoryItemUpdateResultWindows(clientId, ReturnString, request.id, data.FullItemName, data.ToSiteName, "");
                     }
                     if (string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")))
                     {
