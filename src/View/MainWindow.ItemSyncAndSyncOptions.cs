@@ -148,12 +148,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                         #region Inventory
                         if (inventoryItemNode != null && inventoryItemNode.Count > 0)
                         {
-                            foreach (XmlElement vendorNode in inventoryItemNode)
+                            foreach (XmlElement itemRet in inventoryItemNode)
                             {
-                                XmlNodeList VendorNodes = vendorNode.ChildNodes;
+                                XmlNodeList childNodes = itemRet.ChildNodes;
                                 NameList name = new NameList();
 
-                                foreach (XmlNode childNode in VendorNodes)
+                                foreach (XmlNode childNode in childNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -197,14 +197,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                         #region InventoryAssembly
                         if (inventoryAssemblyItemNode != null && inventoryAssemblyItemNode.Count > 0)
                         {
-                            foreach (XmlElement vendorNode in inventoryAssemblyItemNode)
+                            foreach (XmlElement assemblyRet in inventoryAssemblyItemNode)
                             {
-                                XmlNodeList VendorNodes = vendorNode.ChildNodes;
+                                XmlNodeList childNodes = assemblyRet.ChildNodes;
                                 NameList name = new NameList();
                                 // Assemblies start with an empty parent, so the parent is empty
                                 // when no ParentRef is present.
                                 name.parent = string.Empty;
-                                foreach (XmlNode childNode in VendorNodes)
+                                foreach (XmlNode childNode in childNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -244,11 +244,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // accountlist is a field. It is replaced only when the response
                             // contains accounts; otherwise the list from an earlier run stays.
                             accountlist = new List<string>();
-                            foreach (XmlElement vendorNode in records)
+                            foreach (XmlElement accountRet in records)
                             {
-                                XmlNodeList VendorNodes = vendorNode.ChildNodes;
+                                XmlNodeList childNodes = accountRet.ChildNodes;
                                 string childName = string.Empty, fullName = string.Empty, parentFullName = string.Empty;
-                                foreach (XmlNode childNode in VendorNodes)
+                                foreach (XmlNode childNode in childNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -282,18 +282,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             // Sites without a ParentSiteRef are the top-level sites, and only
                             // these are sent as sites.
-                            var records1 = (from x in sitenode.Cast<XmlNode>().ToList()
+                            var siteRecords = (from x in sitenode.Cast<XmlNode>().ToList()
                                             where !(x.InnerXml.Contains("<ParentSiteRef>"))
                                             select x);
                             // Only named sites with a parent become bins below.
-                            var records = (from x in sitenode.Cast<XmlNode>().ToList()
+                            var binRecords = (from x in sitenode.Cast<XmlNode>().ToList()
                                            where (x.InnerXml.Contains("<Name>") && x.InnerXml.Contains("<ParentSiteRef>"))
                                            select x);
-                            foreach (XmlElement vendorNode in records1)
+                            foreach (XmlElement siteRet in siteRecords)
                             {
-                                XmlNodeList VendorNodes = vendorNode.ChildNodes;
+                                XmlNodeList childNodes = siteRet.ChildNodes;
                                 string childName = string.Empty, listID = string.Empty;
-                                foreach (XmlNode childNode in VendorNodes)
+                                foreach (XmlNode childNode in childNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -312,12 +312,12 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 }
                                 siteList.Add(siteList1);
                             }
-                            foreach (XmlElement vendorNode in records)
+                            foreach (XmlElement binRet in binRecords)
                             {     
                                 BinList bin = new BinList();
-                                XmlNodeList VendorNodes = vendorNode.ChildNodes;
+                                XmlNodeList childNodes = binRet.ChildNodes;
                                 string childName = string.Empty, parSite = string.Empty;
-                                foreach (XmlNode childNode in VendorNodes)
+                                foreach (XmlNode childNode in childNodes)
                                 {
                                     switch (childNode.Name)
                                     {
@@ -352,13 +352,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                             {
                                 if (customNode != null)
                                 {
-                                    foreach (XmlElement vendorNode in customNode)
+                                    foreach (XmlElement dataExtDefRet in customNode)
                                     {
-                                        XmlNodeList VendorNodes = vendorNode.ChildNodes;
+                                        XmlNodeList childNodes = dataExtDefRet.ChildNodes;
                                         // A definition without DataExtName is still added, with
                                         // Name left unset.
                                         CustomFieldList custom = new CustomFieldList();
-                                        foreach (XmlNode childNode in VendorNodes)
+                                        foreach (XmlNode childNode in childNodes)
                                         {
                                             if(childNode.Name== "DataExtName")
                                             {
