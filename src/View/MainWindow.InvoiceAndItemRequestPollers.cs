@@ -488,7 +488,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
 
         /// <summary>
-        /// Keeps CategoryArray, the in-memory item image list, in step with the image folder next
+        /// Keeps ItemImages, the in-memory item image list, in step with the image folder next
         /// to the selected company file. The loop runs off the window's thread, as the pollers do,
         /// so the restart from the catch returns at once; the whole scan runs inside
         /// Dispatcher.Invoke because it reads a text box.
@@ -531,10 +531,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         try
                                         {
-                                            CategoryArray = new ArrayList();
+                                            ItemImages = new ArrayList();
                                             foreach (var res in File.ReadAllLines(Environment.ExpandEnvironmentVariables(bulkImageCsv)).ToList())
                                             {
-                                                ClsItemImage item1 = new ClsItemImage();
+                                                ClsItemImage itemImage = new ClsItemImage();
                                                 // This is a plain comma split with no quoting.
                                                 // Column 2 is the image file, relative to the image
                                                 // folder, and column 3 is the item name. A row with
@@ -542,22 +542,22 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 // skipped.
                                                 string[] val1 = res.Split(',');
                                                 if (val1.Length < 4) continue;
-                                                item1.ItemName = val1[3];
+                                                itemImage.ItemName = val1[3];
                                                 var itmImageString = "";
                                                 if (!string.IsNullOrWhiteSpace(Convert.ToString(val1[2])))
                                                 {
                                                     string imageFileLocation = ImageFolderPath + "\\" + val1[2];
                                                     // Rows with a blank image column or a missing image
                                                     // file are left out, so items without an image never
-                                                    // appear in CategoryArray.
+                                                    // appear in ItemImages.
                                                     if (File.Exists(imageFileLocation))
                                                     {
                                                         // Images are kept as Base64 strings of the raw file
                                                         // bytes. Memory grows with the total size of the
                                                         // listed images.
                                                         itmImageString = Convert.ToBase64String(File.ReadAllBytes(imageFileLocation));
-                                                        item1.ItemImageString = itmImageString;
-                                                        CategoryArray.Add(item1);
+                                                        itemImage.ItemImageString = itmImageString;
+                                                        ItemImages.Add(itemImage);
                                                     }
                                                 }
                                             }
@@ -587,7 +587,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             await ItemGetRequestWindowsPC();
         }
         /// <summary>
-        /// Price-check lookups. Before answering each request, it refreshes CategoryArray with the
+        /// Price-check lookups. Before answering each request, it refreshes ItemImages with the
         /// same manifest rules as ItemGetInventoryImage, so a changed image folder is picked up
         /// before the reply.
         /// </summary>
@@ -627,13 +627,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             {
                                                 try
                                                 {
-                                                    CategoryArray = new ArrayList();
+                                                    ItemImages = new ArrayList();
                                                     foreach (var res in File.ReadAllLines(Environment.ExpandEnvironmentVariables(bulkImageCsv)).ToList())
                                                     {
-                                                        ClsItemImage item1 = new ClsItemImage();
+                                                        ClsItemImage itemImage = new ClsItemImage();
                                                         string[] val1 = res.Split(',');
                                                         if (val1.Length < 4) continue;
-                                                        item1.ItemName = val1[3];
+                                                        itemImage.ItemName = val1[3];
                                                         var itmImageString = "";
                                                         if (!string.IsNullOrWhiteSpace(Convert.ToString(val1[2])))
                                                         {
@@ -641,8 +641,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                             if (File.Exists(imageFileLocation))
                                                             {
                                                                 itmImageString = Convert.ToBase64String(File.ReadAllBytes(imageFileLocation));
-                                                                item1.ItemImageString = itmImageString;
-                                                                CategoryArray.Add(item1);
+                                                                itemImage.ItemImageString = itmImageString;
+                                                                ItemImages.Add(itemImage);
                                                             }
                                                         }
                                                     }
@@ -665,7 +665,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         }
 
                         // The requested item's image, if the image folder lists one.
-                        ItemImageString = CategoryArray == null ? "" : CategoryArray.OfType<ClsItemImage>().Where(x => x.ItemName == result.Name2).Select(x => x.ItemImageString).FirstOrDefault() ?? "";
+                        ItemImageString = ItemImages == null ? "" : ItemImages.OfType<ClsItemImage>().Where(x => x.ItemName == result.Name2).Select(x => x.ItemImageString).FirstOrDefault() ?? "";
                         strVal = JsonConvert.SerializeObject(GetInventoryItemPC(result.Name2, ItemImageString));
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultPriceCheckerWindows(clientId, strEncryptedVal, true, result.Name1, result.Name3);

@@ -32,14 +32,14 @@ namespace Counting_Inventory_Moblie_Connector.View
                         {
                             try
                             {
-                                CategoryArray = new ArrayList();
+                                ItemImages = new ArrayList();
                                 foreach (var lineArr in File.ReadAllLines(Environment.ExpandEnvironmentVariables(ItemManifestFile)).ToList())
                                 {
-                                    Class.ClsItemImage newCategory = new Class.ClsItemImage();
+                                    Class.ClsItemImage itemImage = new Class.ClsItemImage();
                                     string[] ItemArray = lineArr.Split(',');
                                     // A blank line or one with fewer than four fields is skipped.
                                     if (ItemArray.Length < 4) continue;
-                                    newCategory.ItemName = ItemArray[3];
+                                    itemImage.ItemName = ItemArray[3];
                                     string strItemData = "";
                                     if (!string.IsNullOrWhiteSpace(Convert.ToString(ItemArray[2])))
                                     {
@@ -47,8 +47,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         if (File.Exists(fileItemPath))
                                         {
                                             strItemData = Convert.ToBase64String(File.ReadAllBytes(fileItemPath));
-                                            newCategory.ItemImageString = strItemData;
-                                            CategoryArray.Add(newCategory);
+                                            itemImage.ItemImageString = strItemData;
+                                            ItemImages.Add(itemImage);
                                         }
                                     }
                                 }//end for each

@@ -57,7 +57,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         private string AutosyncTime;
         private uint fPreviousExecutionState;
         private System.Collections.Generic.Dictionary<string, bool> MultiSite = new System.Collections.Generic.Dictionary<string, bool>();
-        private ArrayList CategoryArray = null;
+        private ArrayList ItemImages = null;
         Model_class.clsBuildAssemblyLine objBuildAssemblyLine = new Model_class.clsBuildAssemblyLine();
         /// <summary>
         /// Read once when the window is created, and used in the remote settings request.
