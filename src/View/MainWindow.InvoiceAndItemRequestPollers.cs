@@ -37,20 +37,20 @@ namespace Counting_Inventory_Moblie_Connector.View
                 do
                 {
                     DataConnecter objDataConnecter = new DataConnecter();
-                    Returnlist lst1 = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.AddEditInvoiceGetRequestWindows(clientId, "Windows", ""));
+                    Returnlist request = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.AddEditInvoiceGetRequestWindows(clientId, "Windows", ""));
 
                     // An empty Name2 means there is nothing to answer on this pass. Name1 and
                     // Name3 are sent back unchanged with the result.
-                    if (!string.IsNullOrEmpty(lst1.Name2))
+                    if (!string.IsNullOrEmpty(request.Name2))
                     {
-                        string strVal = JsonConvert.SerializeObject(AddEditGetInvoiceOrder(lst1.Name2));
+                        string strVal = JsonConvert.SerializeObject(AddEditGetInvoiceOrder(request.Name2));
 
                         // Results are serialized to JSON and then encrypted before upload. The
                         // service must use the same key and cipher as EncryptString/DecryptString
                         // to read them.
                         string strEncryptedVal = EncryptString(strVal);
 
-                        objDataConnecter.AddEditInvoiceSearchResultWindows(clientId, strEncryptedVal, true, lst1.Name1, lst1.Name3);
+                        objDataConnecter.AddEditInvoiceSearchResultWindows(clientId, strEncryptedVal, true, request.Name1, request.Name3);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
@@ -211,15 +211,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                 while (true)
                 {
                     DataConnecter objDataConnecter = new DataConnecter();
-                    Returnlist lst1 = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.InvoiceGetRequestWindows(clientId, "Windows", ""));
+                    Returnlist request = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.InvoiceGetRequestWindows(clientId, "Windows", ""));
 
-                    if (!string.IsNullOrEmpty(lst1.Name2))
+                    if (!string.IsNullOrEmpty(request.Name2))
                     {
-                        string strVal = JsonConvert.SerializeObject(GetInvoiceOrder(lst1.Name2));
+                        string strVal = JsonConvert.SerializeObject(GetInvoiceOrder(request.Name2));
 
                         string strEncryptedVal = EncryptString(strVal);
 
-                        objDataConnecter.InvoiceSearchResultWindows(clientId, strEncryptedVal, true, lst1.Name1, lst1.Name3);
+                        objDataConnecter.InvoiceSearchResultWindows(clientId, strEncryptedVal, true, request.Name1, request.Name3);
                     }
                 }
             }
@@ -252,15 +252,15 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         string OrderNumber = string.Empty;
 
-                        InvoiceOrder lst = JsonConvert.DeserializeObject<InvoiceOrder>(DecryptString(retValue.Val));
-                        strVal = UpdateInvoice(lst);
+                        InvoiceOrder order = JsonConvert.DeserializeObject<InvoiceOrder>(DecryptString(retValue.Val));
+                        strVal = UpdateInvoice(order);
 
                         DataConnecter objPO = new DataConnecter();
                         // A payload that deserializes to null leaves OrderNumber empty in the
                         // result call.
-                        if (lst != null)
+                        if (order != null)
                         {
-                            OrderNumber = lst.OrderNumber;
+                            OrderNumber = order.OrderNumber;
                         }
                         objPO.InvoiceUpdateresult(clientId, strVal, retValue.id, OrderNumber);
 
@@ -325,12 +325,12 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         // The update result is reported back keyed by item, site and bin, so all
                         // three come from the decrypted payload.
-                        clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
+                        clsItem item = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
-                        strVal1 = UpdateQty(lst);
+                        strVal1 = UpdateQty(item);
 
                         DataConnecter objDataConnecter2 = new DataConnecter();
-                        objDataConnecter2.ItemUpdateResultWindows(clientId, strVal1, retValue.id, lst.Item,lst.SiteName,lst.Bin);
+                        objDataConnecter2.ItemUpdateResultWindows(clientId, strVal1, retValue.id, item.Item,item.SiteName,item.Bin);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
@@ -395,23 +395,23 @@ namespace Counting_Inventory_Moblie_Connector.View
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestNonBinWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
                     {
-                        clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
+                        clsItem item = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
                         string encryptedCustomFieldList = "";
                         // Custom fields travel as their own encrypted JSON string. When the list
                         // is null or empty, an empty string is passed, not an encrypted empty
                         // list.
-                        if (lst.CustomFieldList != null && lst.CustomFieldList.Count > 0)
+                        if (item.CustomFieldList != null && item.CustomFieldList.Count > 0)
                         {
-                            var CustomFieldListString = JsonConvert.SerializeObject(lst.CustomFieldList);
+                            var CustomFieldListString = JsonConvert.SerializeObject(item.CustomFieldList);
                             encryptedCustomFieldList = EncryptString(CustomFieldListString);
                         }
                         // The item name used for the company-file update comes from the service,
-                        // looked up by lst.Item. The result is still reported under lst.Item.
-                        var itemName = objDataConnecter.GetItemName(clientId, lst.Item);
-                        strVal1 = UpdateQty1(itemName, lst.ItemID, lst.QtyOnHand,lst.AccountName,encryptedCustomFieldList,lst.EditSequence, lst.MinValue, lst.MaxValue);
+                        // looked up by item.Item. The result is still reported under item.Item.
+                        var itemName = objDataConnecter.GetItemName(clientId, item.Item);
+                        strVal1 = UpdateQty1(itemName, item.ItemID, item.QtyOnHand,item.AccountName,encryptedCustomFieldList,item.EditSequence, item.MinValue, item.MaxValue);
                         DataConnecter objDataConnecter2 = new DataConnecter();
-                        objDataConnecter2.ItemUpdateResultNonBinWindows(clientId, strVal1, retValue.id, lst.Item);
+                        objDataConnecter2.ItemUpdateResultNonBinWindows(clientId, strVal1, retValue.id, item.Item);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
@@ -470,13 +470,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestCycleCountWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
                     {
-                        clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
+                        clsItem item = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
                         // Cycle-count updates pass only item, item ID, quantity on hand and
                         // account. Unlike the bin update, no site or bin is sent.
-                        strVal1 = UpdateQtyCC(lst.Item, lst.ItemID, lst.QtyOnHand, lst.AccountName);
+                        strVal1 = UpdateQtyCC(item.Item, item.ItemID, item.QtyOnHand, item.AccountName);
                         DataConnecter objDataConnecter2 = new DataConnecter();
-                        objDataConnecter2.ItemUpdateResultCycleCountWindows(clientId, strVal1, retValue.id, lst.Item);
+                        objDataConnecter2.ItemUpdateResultCycleCountWindows(clientId, strVal1, retValue.id, item.Item);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
