@@ -419,7 +419,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // Reads the text of the entry just selected. The delegate
                                         // finishes before SyncSaveValues runs, so this value is
                                         // included in the save.
-                                        string accountName = cboboxaccount.Text.ToString();
+                                        string accountName = cboboxaccount.Text;
                                         ConfigValues.Add("AccountSelectedName", accountName);
                                         txtAccountName.Text = accountName;
                                     }));
@@ -553,7 +553,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                     {
                         System.Windows.Input.Mouse.OverrideCursor = null;
                     }));
-                    System.Windows.MessageBox.Show(ex.Message.ToString(), "Mobile Connector",
+                    System.Windows.MessageBox.Show(ex.Message, "Mobile Connector",
                             MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
             }
@@ -625,7 +625,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                 System.Windows.Input.Mouse.OverrideCursor = Cursors.Wait;
             }));
             // An empty or "0" count means there is nothing to clear, so the service is not called.
-            string mobileCount = GetConfigSettings("InvoiceCount").ToString();
+            string mobileCount = GetConfigSettings("InvoiceCount");
             if (!string.IsNullOrEmpty(mobileCount) && mobileCount != "0")
             {
                 if (System.Windows.MessageBox.Show("If click 'OK' You can clear the sync invoices", "Warning",

@@ -342,11 +342,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     if (!string.IsNullOrEmpty(GetConfigSettings("InvoiceCount")))
                     {
-                        AutoSyncInvoice.Text = "Invoice Count :  " + GetConfigSettings("InvoiceCount").ToString()+" ";
+                        AutoSyncInvoice.Text = "Invoice Count :  " + GetConfigSettings("InvoiceCount")+" ";
                     }
                     if (!string.IsNullOrEmpty(GetConfigSettings("AutoSyncDate")))
                     {
-                        AutoSyncDate.Text = "Last Sync Date :  " + GetConfigSettings("AutoSyncDate").ToString() + " ";
+                        AutoSyncDate.Text = "Last Sync Date :  " + GetConfigSettings("AutoSyncDate") + " ";
                     }
                     if (GetConfigSettings("ImageCheck") == "1" && GetConfigSettings("CompanyFilePath") != "" && GetConfigSettings("CompanyFilePath") != null)
                     {
@@ -558,7 +558,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             else
             {
-                timePicker.Text = "12:00 AM".ToString();
+                timePicker.Text = "12:00 AM";
             }
             // Remote settings are applied only when a body came back and the local ConnectStatus
             // is "1". The body is encrypted JSON that must decrypt and parse.
