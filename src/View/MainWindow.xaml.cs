@@ -57,7 +57,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         private string AutosyncTime;
         private uint fPreviousExecutionState;
         private System.Collections.Generic.Dictionary<string, bool> MultiSite = new System.Collections.Generic.Dictionary<string, bool>();
-        private ArrayList CategoryArray = null;
+        private ArrayList ItemImages = null;
         Model_class.clsBuildAssemblyLine objBuildAssemblyLine = new Model_class.clsBuildAssemblyLine();
         /// <summary>
         /// Read once when the window is created, and used in the remote settings request.
@@ -342,11 +342,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                     if (!string.IsNullOrEmpty(GetConfigSettings("InvoiceCount")))
                     {
-                        AutoSyncInvoice.Text = "Invoice Count :  " + GetConfigSettings("InvoiceCount").ToString()+" ";
+                        AutoSyncInvoice.Text = "Invoice Count :  " + GetConfigSettings("InvoiceCount")+" ";
                     }
                     if (!string.IsNullOrEmpty(GetConfigSettings("AutoSyncDate")))
                     {
-                        AutoSyncDate.Text = "Last Sync Date :  " + GetConfigSettings("AutoSyncDate").ToString() + " ";
+                        AutoSyncDate.Text = "Last Sync Date :  " + GetConfigSettings("AutoSyncDate") + " ";
                     }
                     if (GetConfigSettings("ImageCheck") == "1" && GetConfigSettings("CompanyFilePath") != "" && GetConfigSettings("CompanyFilePath") != null)
                     {
@@ -558,7 +558,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             else
             {
-                timePicker.Text = "12:00 AM".ToString();
+                timePicker.Text = "12:00 AM";
             }
             // Remote settings are applied only when a body came back and the local ConnectStatus
             // is "1". The body is encrypted JSON that must decrypt and parse.
@@ -623,8 +623,8 @@ namespace Counting_Inventory_Moblie_Connector.View
             AlertTestConnection();
             ItemGetRequestWindows();
             ItemUpdateRequestWindows();
-            ItemGetRequestWindows1();
-            ItemUpdateRequestWindows1();
+            ItemGetRequestNonBinWindows();
+            ItemUpdateRequestNonBinWindows();
             TransferInventoryItemGetRequestWindows();
             TransferInventoryItemUpdateRequestWindows();
             ItemGetRequestWindowsPC();

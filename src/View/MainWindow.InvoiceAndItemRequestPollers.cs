@@ -15,7 +15,6 @@ using Hardcodet.Wpf.TaskbarNotification;
 using System.Windows.Threading;
 using System.Windows.Input;
 using MaterialDesignThemes.Wpf;
-using Nancy.Json;
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -37,24 +36,21 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> lstOrdersToGetDetails = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
-                    Returnlist lst1 = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.AddEditInvoiceGetRequestWindows(clientId, "Windows", ""));
+                    Returnlist request = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.AddEditInvoiceGetRequestWindows(clientId, "Windows", ""));
 
                     // An empty Name2 means there is nothing to answer on this pass. Name1 and
                     // Name3 are sent back unchanged with the result.
-                    if (!string.IsNullOrEmpty(lst1.Name2))
+                    if (!string.IsNullOrEmpty(request.Name2))
                     {
-                        string strVal = JsonConvert.SerializeObject(AddEditGetInvoiceOrder(lst1.Name2));
-
-                        ReturnVal rv = new ReturnVal();
+                        string strVal = JsonConvert.SerializeObject(AddEditGetInvoiceOrder(request.Name2));
 
                         // Results are serialized to JSON and then encrypted before upload. The
                         // service must use the same key and cipher as EncryptString/DecryptString
                         // to read them.
                         string strEncryptedVal = EncryptString(strVal);
 
-                        objDataConnecter.AddEditInvoiceSearchResultWindows(clientId, strEncryptedVal, true, lst1.Name1, lst1.Name3);
+                        objDataConnecter.AddEditInvoiceSearchResultWindows(clientId, strEncryptedVal, true, request.Name1, request.Name3);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
@@ -77,8 +73,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 do
                 {
                     string strVal = "";
-                    string lstEdittedOrders = string.Empty;
-                    List<InvoiceOrder> LineItems = new List<InvoiceOrder>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.AddEditInvoiceUpdateRequestWindows(clientId, ""));
                     if (!string.IsNullOrEmpty(retValue.Val))
@@ -216,19 +210,16 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 while (true)
                 {
-                    List<clsItem> lstOrdersToGetDetails = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
-                    Returnlist lst1 = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.InvoiceGetRequestWindows(clientId, "Windows", ""));
+                    Returnlist request = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.InvoiceGetRequestWindows(clientId, "Windows", ""));
 
-                    if (!string.IsNullOrEmpty(lst1.Name2))
+                    if (!string.IsNullOrEmpty(request.Name2))
                     {
-                        string strVal = JsonConvert.SerializeObject(GetInvoiceOrder(lst1.Name2));
-
-                        ReturnVal rv = new ReturnVal();
+                        string strVal = JsonConvert.SerializeObject(GetInvoiceOrder(request.Name2));
 
                         string strEncryptedVal = EncryptString(strVal);
 
-                        objDataConnecter.InvoiceSearchResultWindows(clientId, strEncryptedVal, true, lst1.Name1, lst1.Name3);
+                        objDataConnecter.InvoiceSearchResultWindows(clientId, strEncryptedVal, true, request.Name1, request.Name3);
                     }
                 }
             }
@@ -255,23 +246,21 @@ namespace Counting_Inventory_Moblie_Connector.View
                 while (true)
                 {
                     string strVal = "";
-                    string lstEdittedOrders = string.Empty;
-                    List<InvoiceOrder> LineItems = new List<InvoiceOrder>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.InvoiceUpdateRequestWindows(clientId, ""));
                     if (!string.IsNullOrEmpty(retValue.Val))
                     {
                         string OrderNumber = string.Empty;
 
-                        InvoiceOrder lst = JsonConvert.DeserializeObject<InvoiceOrder>(DecryptString(retValue.Val));
-                        strVal = UpdateInvoice(lst);
+                        InvoiceOrder order = JsonConvert.DeserializeObject<InvoiceOrder>(DecryptString(retValue.Val));
+                        strVal = UpdateInvoice(order);
 
                         DataConnecter objPO = new DataConnecter();
                         // A payload that deserializes to null leaves OrderNumber empty in the
                         // result call.
-                        if (lst != null)
+                        if (order != null)
                         {
-                            OrderNumber = lst.OrderNumber;
+                            OrderNumber = order.OrderNumber;
                         }
                         objPO.InvoiceUpdateresult(clientId, strVal, retValue.id, OrderNumber);
 
@@ -300,14 +289,11 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         string strVal = JsonConvert.SerializeObject(GetInventory(result.Name2, result.Name3));
-                        ReturnVal rv = new ReturnVal();
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultWindows(clientId, strEncryptedVal, true, result.Name1, result.Name4);
 
@@ -332,7 +318,6 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
@@ -340,13 +325,12 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                         // The update result is reported back keyed by item, site and bin, so all
                         // three come from the decrypted payload.
-                        clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
+                        clsItem item = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
-                        strVal1 = UpdateQty(lst);
+                        strVal1 = UpdateQty(item);
 
                         DataConnecter objDataConnecter2 = new DataConnecter();
-                        objDataConnecter2.ItemUpdateResultWindows(clientId, strVal1, retValue.id, lst.Item,lst.SiteName,lst.Bin);
+                        objDataConnecter2.ItemUpdateResultWindows(clientId, strVal1, retValue.id, item.Item,item.SiteName,item.Bin);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
@@ -356,15 +340,15 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             });
         }
-        private async void ItemGetRequestWindows1(System.Object sender, EventArgs e)
+        private async void ItemGetRequestNonBinWindows(System.Object sender, EventArgs e)
         {
-            await ItemGetRequestWindows1();
+            await ItemGetRequestNonBinWindows();
         }
         /// <summary>
         /// Lookups for items without bins. Only Name2 feeds the query, and Name1 and Name3 are
         /// echoed back.
         /// </summary>
-        private async Task ItemGetRequestWindows1()
+        private async Task ItemGetRequestNonBinWindows()
         {
             await Task.Run(() =>
             {
@@ -374,13 +358,11 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestNonBinWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
                         strVal = JsonConvert.SerializeObject(GetInventoryNonBin(result.Name2));
-                        ReturnVal rv = new ReturnVal();
 
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultNonBinWindows(clientId, strEncryptedVal, true, result.Name1, result.Name3);
@@ -389,19 +371,19 @@ namespace Counting_Inventory_Moblie_Connector.View
             }
             catch (Exception ex)
             {
-                ItemGetRequestWindows1();
+                ItemGetRequestNonBinWindows();
             }
             });
         }
-        private async void ItemUpdateRequestWindows1(System.Object sender, EventArgs e)
+        private async void ItemUpdateRequestNonBinWindows(System.Object sender, EventArgs e)
         {
-            await ItemUpdateRequestWindows1();
+            await ItemUpdateRequestNonBinWindows();
         }
         /// <summary>
         /// Non-bin quantity updates. They also carry custom fields, account, edit sequence and
         /// min/max values.
         /// </summary>
-        private async Task ItemUpdateRequestWindows1()
+        private async Task ItemUpdateRequestNonBinWindows()
         {
             await Task.Run(() =>
             {
@@ -409,36 +391,33 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestNonBinWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
                     {
-                        clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
+                        clsItem item = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
                         string encryptedCustomFieldList = "";
                         // Custom fields travel as their own encrypted JSON string. When the list
                         // is null or empty, an empty string is passed, not an encrypted empty
                         // list.
-                        if (lst.CustomFieldList != null && lst.CustomFieldList.Count > 0)
+                        if (item.CustomFieldList != null && item.CustomFieldList.Count > 0)
                         {
-                            var customNum = lst.CustomFieldList.Count;
-                            var CustomFieldListString = JsonConvert.SerializeObject(lst.CustomFieldList);
+                            var CustomFieldListString = JsonConvert.SerializeObject(item.CustomFieldList);
                             encryptedCustomFieldList = EncryptString(CustomFieldListString);
                         }
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         // The item name used for the company-file update comes from the service,
-                        // looked up by lst.Item. The result is still reported under lst.Item.
-                        var itemName = objDataConnecter.GetItemName(clientId, lst.Item);
-                        strVal1 = UpdateQtyNonBin(itemName, lst.ItemID, lst.QtyOnHand,lst.AccountName,encryptedCustomFieldList,lst.EditSequence, lst.MinValue, lst.MaxValue);
+                        // looked up by item.Item. The result is still reported under item.Item.
+                        var itemName = objDataConnecter.GetItemName(clientId, item.Item);
+                        strVal1 = UpdateQtyNonBin(itemName, item.ItemID, item.QtyOnHand,item.AccountName,encryptedCustomFieldList,item.EditSequence, item.MinValue, item.MaxValue);
                         DataConnecter objDataConnecter2 = new DataConnecter();
-                        objDataConnecter2.ItemUpdateResultNonBinWindows(clientId, strVal1, retValue.id, lst.Item);
+                        objDataConnecter2.ItemUpdateResultNonBinWindows(clientId, strVal1, retValue.id, item.Item);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
             catch (Exception ex)
             {
-                ItemUpdateRequestWindows1();
+                ItemUpdateRequestNonBinWindows();
             }
             });
         }
@@ -457,14 +436,11 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestCycleCountWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
                     {
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         string strVal = JsonConvert.SerializeObject(GetInventoryCC(result.Name2));
-                        ReturnVal rv = new ReturnVal();
 
                         string strEncryptedVal = EncryptString(strVal);
 
@@ -490,19 +466,17 @@ namespace Counting_Inventory_Moblie_Connector.View
             {
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     ReturnVal retValue = JsonConvert.DeserializeObject<ReturnVal>(objDataConnecter.ItemUpdateRequestCycleCountWindows(clientId, ""));
                     if (!string.IsNullOrWhiteSpace(retValue.Val))
                     {
-                        clsItem lst = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
+                        clsItem item = JsonConvert.DeserializeObject<clsItem>(DecryptString(retValue.Val));
                         string strVal1 = "";
-                        JavaScriptSerializer jss = new JavaScriptSerializer();
                         // Cycle-count updates pass only item, item ID, quantity on hand and
                         // account. Unlike the bin update, no site or bin is sent.
-                        strVal1 = UpdateQtyCC(lst.Item, lst.ItemID, lst.QtyOnHand, lst.AccountName);
+                        strVal1 = UpdateQtyCC(item.Item, item.ItemID, item.QtyOnHand, item.AccountName);
                         DataConnecter objDataConnecter2 = new DataConnecter();
-                        objDataConnecter2.ItemUpdateResultCycleCountWindows(clientId, strVal1, retValue.id, lst.Item);
+                        objDataConnecter2.ItemUpdateResultCycleCountWindows(clientId, strVal1, retValue.id, item.Item);
                     }
                 } while (!string.IsNullOrWhiteSpace(GetConfigSettings("SecretId")));
             }
@@ -514,7 +488,7 @@ namespace Counting_Inventory_Moblie_Connector.View
         }
 
         /// <summary>
-        /// Keeps CategoryArray, the in-memory item image list, in step with the image folder next
+        /// Keeps ItemImages, the in-memory item image list, in step with the image folder next
         /// to the selected company file. The loop runs off the window's thread, as the pollers do,
         /// so the restart from the catch returns at once; the whole scan runs inside
         /// Dispatcher.Invoke because it reads a text box.
@@ -557,10 +531,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         try
                                         {
-                                            CategoryArray = new ArrayList();
+                                            ItemImages = new ArrayList();
                                             foreach (var res in File.ReadAllLines(Environment.ExpandEnvironmentVariables(bulkImageCsv)).ToList())
                                             {
-                                                ClsItemImage item1 = new ClsItemImage();
+                                                ClsItemImage itemImage = new ClsItemImage();
                                                 // This is a plain comma split with no quoting.
                                                 // Column 2 is the image file, relative to the image
                                                 // folder, and column 3 is the item name. A row with
@@ -568,22 +542,22 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                 // skipped.
                                                 string[] val1 = res.Split(',');
                                                 if (val1.Length < 4) continue;
-                                                item1.ItemName = val1[3];
+                                                itemImage.ItemName = val1[3];
                                                 var itmImageString = "";
                                                 if (!string.IsNullOrWhiteSpace(Convert.ToString(val1[2])))
                                                 {
                                                     string imageFileLocation = ImageFolderPath + "\\" + val1[2];
                                                     // Rows with a blank image column or a missing image
                                                     // file are left out, so items without an image never
-                                                    // appear in CategoryArray.
+                                                    // appear in ItemImages.
                                                     if (File.Exists(imageFileLocation))
                                                     {
                                                         // Images are kept as Base64 strings of the raw file
                                                         // bytes. Memory grows with the total size of the
                                                         // listed images.
                                                         itmImageString = Convert.ToBase64String(File.ReadAllBytes(imageFileLocation));
-                                                        item1.ItemImageString = itmImageString;
-                                                        CategoryArray.Add(item1);
+                                                        itemImage.ItemImageString = itmImageString;
+                                                        ItemImages.Add(itemImage);
                                                     }
                                                 }
                                             }
@@ -613,7 +587,7 @@ namespace Counting_Inventory_Moblie_Connector.View
             await ItemGetRequestWindowsPC();
         }
         /// <summary>
-        /// Price-check lookups. Before answering each request, it refreshes CategoryArray with the
+        /// Price-check lookups. Before answering each request, it refreshes ItemImages with the
         /// same manifest rules as ItemGetInventoryImage, so a changed image folder is picked up
         /// before the reply.
         /// </summary>
@@ -626,7 +600,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                 string strVal = "";
                 do
                 {
-                    List<clsItem> objProductAttribute = new List<clsItem>();
                     DataConnecter objDataConnecter = new DataConnecter();
                     Returnlist result = JsonConvert.DeserializeObject<Returnlist>(objDataConnecter.ItemGetRequestPriceCheckerWindows(clientId, "Windows", ""));
                     if (!string.IsNullOrWhiteSpace(result.Name2))
@@ -654,13 +627,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             {
                                                 try
                                                 {
-                                                    CategoryArray = new ArrayList();
+                                                    ItemImages = new ArrayList();
                                                     foreach (var res in File.ReadAllLines(Environment.ExpandEnvironmentVariables(bulkImageCsv)).ToList())
                                                     {
-                                                        ClsItemImage item1 = new ClsItemImage();
+                                                        ClsItemImage itemImage = new ClsItemImage();
                                                         string[] val1 = res.Split(',');
                                                         if (val1.Length < 4) continue;
-                                                        item1.ItemName = val1[3];
+                                                        itemImage.ItemName = val1[3];
                                                         var itmImageString = "";
                                                         if (!string.IsNullOrWhiteSpace(Convert.ToString(val1[2])))
                                                         {
@@ -668,8 +641,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                                             if (File.Exists(imageFileLocation))
                                                             {
                                                                 itmImageString = Convert.ToBase64String(File.ReadAllBytes(imageFileLocation));
-                                                                item1.ItemImageString = itmImageString;
-                                                                CategoryArray.Add(item1);
+                                                                itemImage.ItemImageString = itmImageString;
+                                                                ItemImages.Add(itemImage);
                                                             }
                                                         }
                                                     }
@@ -692,9 +665,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                         }
 
                         // The requested item's image, if the image folder lists one.
-                        ItemImageString = CategoryArray == null ? "" : CategoryArray.OfType<ClsItemImage>().Where(x => x.ItemName == result.Name2).Select(x => x.ItemImageString).FirstOrDefault() ?? "";
+                        ItemImageString = ItemImages == null ? "" : ItemImages.OfType<ClsItemImage>().Where(x => x.ItemName == result.Name2).Select(x => x.ItemImageString).FirstOrDefault() ?? "";
                         strVal = JsonConvert.SerializeObject(GetInventoryItemPC(result.Name2, ItemImageString));
-                        ReturnVal rv = new ReturnVal();
                         string strEncryptedVal = EncryptString(strVal);
                         objDataConnecter.ItemSearchResultPriceCheckerWindows(clientId, strEncryptedVal, true, result.Name1, result.Name3);
                     }

@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,8 +16,6 @@ using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
 using Mouse = System.Windows.Input.Mouse;
 using UserControl = System.Windows.Controls.UserControl;
-
-#endregion
 
 namespace Counting_Inventory_Moblie_Connector.View
 {
@@ -77,57 +73,57 @@ namespace Counting_Inventory_Moblie_Connector.View
                             // after the first failing one. A single bad query can therefore leave
                             // later lists such as sites empty in the response.
                             qbXMLMsgsRq1.SetAttribute("onError", "stopOnError");
-                            XmlElement ItemTypeMsgsRq1 = inputXmlDoc1.CreateElement("ItemInventoryQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq1);
+                            XmlElement ItemInventoryRq = inputXmlDoc1.CreateElement("ItemInventoryQueryRq");
+                            qbXMLMsgsRq1.AppendChild(ItemInventoryRq);
                             // The request ids 0 to 6 only label each response; the parsing below
                             // finds results by element name, not by id. All seven queries are
                             // always sent, and the type checkboxes only filter the results
                             // afterwards.
-                            ItemTypeMsgsRq1.SetAttribute("requestID", "0");
+                            ItemInventoryRq.SetAttribute("requestID", "0");
 
 
                             XmlElement OwnerId = inputXmlDoc1.CreateElement("OwnerID");
                             // OwnerID 0 asks QuickBooks to include the item's public custom field
                             // values in each returned item.
                             OwnerId.InnerText = "0";
-                            ItemTypeMsgsRq1.AppendChild(OwnerId);
+                            ItemInventoryRq.AppendChild(OwnerId);
 
 
 
-                            XmlElement ItemTypeMsgsRq11 =
+                            XmlElement ItemInventoryAssemblyRq =
                                 inputXmlDoc1.CreateElement("ItemInventoryAssemblyQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq11);
-                            ItemTypeMsgsRq11.SetAttribute("requestID", "1");
+                            qbXMLMsgsRq1.AppendChild(ItemInventoryAssemblyRq);
+                            ItemInventoryAssemblyRq.SetAttribute("requestID", "1");
 
 
-                            XmlElement OwnerId1 = inputXmlDoc1.CreateElement("OwnerID");
-                            OwnerId1.InnerText = "0";
-                            ItemTypeMsgsRq11.AppendChild(OwnerId1);
+                            XmlElement AssemblyOwnerId = inputXmlDoc1.CreateElement("OwnerID");
+                            AssemblyOwnerId.InnerText = "0";
+                            ItemInventoryAssemblyRq.AppendChild(AssemblyOwnerId);
 
 
-                            XmlElement ItemTypeMsgsRq12 =
+                            XmlElement ItemNonInventoryRq =
                                 inputXmlDoc1.CreateElement("ItemNonInventoryQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq12);
-                            ItemTypeMsgsRq12.SetAttribute("requestID", "2");
+                            qbXMLMsgsRq1.AppendChild(ItemNonInventoryRq);
+                            ItemNonInventoryRq.SetAttribute("requestID", "2");
 
                             XmlElement NonOwnerId = inputXmlDoc1.CreateElement("OwnerID");
                             NonOwnerId.InnerText = "0";
-                            ItemTypeMsgsRq12.AppendChild(NonOwnerId);
+                            ItemNonInventoryRq.AppendChild(NonOwnerId);
 
 
 
-                            XmlElement ItemTypeMsgsRq13 = inputXmlDoc1.CreateElement("ItemServiceQueryRq");
-                            qbXMLMsgsRq1.AppendChild(ItemTypeMsgsRq13);
-                            ItemTypeMsgsRq13.SetAttribute("requestID", "3");
+                            XmlElement ItemServiceRq = inputXmlDoc1.CreateElement("ItemServiceQueryRq");
+                            qbXMLMsgsRq1.AppendChild(ItemServiceRq);
+                            ItemServiceRq.SetAttribute("requestID", "3");
 
                             XmlElement ServiceOwnerId = inputXmlDoc1.CreateElement("OwnerID");
                             ServiceOwnerId.InnerText = "0";
-                            ItemTypeMsgsRq13.AppendChild(ServiceOwnerId);
+                            ItemServiceRq.AppendChild(ServiceOwnerId);
 
 
-                            XmlElement CompanyRq1 = inputXmlDoc1.CreateElement("CompanyQueryRq");
-                            qbXMLMsgsRq1.AppendChild(CompanyRq1);
-                            CompanyRq1.SetAttribute("requestID", "4");
+                            XmlElement CompanyRq = inputXmlDoc1.CreateElement("CompanyQueryRq");
+                            qbXMLMsgsRq1.AppendChild(CompanyRq);
+                            CompanyRq.SetAttribute("requestID", "4");
 
 
                             XmlElement DataExtDefRq = inputXmlDoc1.CreateElement("DataExtDefQueryRq");
@@ -139,13 +135,13 @@ namespace Counting_Inventory_Moblie_Connector.View
                             DataExtDefRq.AppendChild(AssignToObject);
 
 
-                            XmlElement SiteItemTypeMsgsRq14 =
+                            XmlElement InventorySiteRq =
                                 inputXmlDoc1.CreateElement("InventorySiteQueryRq");
-                            qbXMLMsgsRq1.AppendChild(SiteItemTypeMsgsRq14);
-                            SiteItemTypeMsgsRq14.SetAttribute("requestID", "6");
+                            qbXMLMsgsRq1.AppendChild(InventorySiteRq);
+                            InventorySiteRq.SetAttribute("requestID", "6");
 
 
-                            string inputXMLDoc1 = inputXmlDoc1.OuterXml;
+                            string requestXml = inputXmlDoc1.OuterXml;
                             Interop.QBXMLRP2.RequestProcessor2 rp1 = null;
 
                             string ticket1 = null;
@@ -173,7 +169,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     QBFileMode.qbFileOpenDoNotCare);
 
 
-                                resp1 = rp1.ProcessRequest(ticket1, inputXMLDoc1);
+                                resp1 = rp1.ProcessRequest(ticket1, requestXml);
                             }
                             catch (COMException ex)
                             {
@@ -491,7 +487,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         XmlElement nObj1 = (XmlElement) nObj;
 
                                         XmlNodeList xNodeList = nObj1.ChildNodes;
-                                        NameList nameItem = new NameList();
                                         string sitename = string.Empty;
                                         string siteid = string.Empty;
                                         foreach (XmlNode node in xNodeList)
@@ -518,10 +513,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     {
                                         BinList binItem = new BinList();
                                         XmlNodeList xNodeListbin = node.ChildNodes;
-                                        NameList nameItem = new NameList();
                                         string sitename = string.Empty;
                                         string parentName = string.Empty;
-                                        string siteid = string.Empty;
                                         foreach (XmlNode node1 in xNodeListbin)
                                         {
                                             switch (node1.Name)
@@ -567,7 +560,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             XmlElement nObj = (XmlElement) nobj;
 
                                             XmlNodeList xNodeList = nObj.ChildNodes;
-                                            NameList nameItem = new NameList();
                                             CustomFieldList custom = new CustomFieldList();
                                             foreach (XmlNode node in xNodeList)
                                             {
@@ -584,7 +576,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     #endregion
 
 
-                                    var count = customFields.Count;
                                 }
                                 catch (Exception ex) // catch any remaining errors
                                 {
@@ -610,8 +601,6 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     // bins and custom fields together. The lists stored locally
                                     // are encrypted separately.
                                     SyncDataList DataList = new SyncDataList {ItemList = items};
-
-                                    string strDataList = EncryptString(JsonConvert.SerializeObject(items));
 
 
                                     DataList.SiteList = siteitems;
