@@ -61,16 +61,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                 // comparison in the pruning loop.
                 var ToDate = dtoday.ToString();
                 var FromDate = Convert.ToString(dtoday.AddDays(Convert.ToInt32(windowDays)));
-                var aw = new List<InvoiceOrder>();
+                var invoices = new List<InvoiceOrder>();
                 int anyDated = 0;
                 int anyDropped = 0;
                 // The download runs on a pool thread, and Wait blocks here until it finishes. This
-                // ensures aw is settled before the pruning and merge below read it.
+                // ensures invoices is settled before the pruning and merge below read it.
                 Task.Run(async () =>
                 {
 
                     // Any failure in the request, decryption or deserialization is swallowed, and
-                    // a non-success status is ignored as well. In both cases aw keeps its empty
+                    // a non-success status is ignored as well. In both cases invoices keeps its empty
                     // list, and the sync falls through to the branch that builds the list from the
                     // accounting application alone.
                     try
@@ -82,7 +82,7 @@ namespace Counting_Inventory_Moblie_Connector.View
                         if (response.IsSuccessStatusCode)
                         {
                             string body = response.Content.ReadAsStringAsync().Result;
-                            aw = JsonConvert.DeserializeObject<List<InvoiceOrder>>(DecryptString(body));
+                            invoices = JsonConvert.DeserializeObject<List<InvoiceOrder>>(DecryptString(body));
                         }
                     }
                     catch (Exception)
@@ -90,10 +90,10 @@ namespace Counting_Inventory_Moblie_Connector.View
                     }
                 }).Wait();
                 // The null check also covers a service body that deserializes to null.
-                if (aw != null && aw.Count > 0)
+                if (invoices != null && invoices.Count > 0)
                 {
                     List<InvoiceOrder> removeinvoice = new List<InvoiceOrder>();
-                    foreach (InvoiceOrder items in aw)
+                    foreach (InvoiceOrder items in invoices)
                     {
                         // Entries with no date are never pruned and do not set anyDated.
                         if ((items.Date != null) && (items.Date != ""))
@@ -115,11 +115,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                             }
                         }
                     }
-                    // Removed in a second pass because changing aw while the loop above enumerates
+                    // Removed in a second pass because changing invoices while the loop above enumerates
                     // it throws InvalidOperationException.
                     foreach (InvoiceOrder items in removeinvoice)
                     {
-                        aw.Remove(items);
+                        invoices.Remove(items);
                     }
                     // Branch selection: anyDated stays 0 when no cached invoice had a date, and
                     // anyDropped stays 0 when none was old enough to drop. Every branch requests the
@@ -234,10 +234,10 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             foreach (XmlElement invoiceRet in invoiceRets)
                             {
-                                InvoiceOrder procurement = new InvoiceOrder();
+                                InvoiceOrder invoice = new InvoiceOrder();
 
-                                String procurejob = "";
-                                String procureRef = String.Empty;
+                                String customerJob = "";
+                                String refNumber = String.Empty;
 
                                 foreach (XmlElement childNode in invoiceRet.ChildNodes)
                                 {
@@ -249,20 +249,20 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             // exception here, which ends parsing in the catch
                                             // below and skips the count and upload for every
                                             // invoice in this run.
-                                            procurejob = childNode.ChildNodes[1].InnerText ?? "";
-                                            procurement.CustomerJobName = procurejob.ToString();
+                                            customerJob = childNode.ChildNodes[1].InnerText ?? "";
+                                            invoice.CustomerJobName = customerJob;
 
                                             // A "Customer:Job" name is split into customer and
                                             // job, each trimmed. A name without a colon is used as
                                             // both. Example: "Smith : Kitchen" gives customer
                                             // "Smith" and job "Kitchen".
-                                            if (procurejob.Contains(":") == true)
+                                            if (customerJob.Contains(":") == true)
                                             {
-                                                string[] custjob = procurejob.Split(':');
-                                                if (custjob.Length == 2)
+                                                string[] customerAndJob = customerJob.Split(':');
+                                                if (customerAndJob.Length == 2)
                                                 {
-                                                    procurement.CustomerName = custjob[0].Trim().ToString();
-                                                    procurement.JobName = custjob[1].Trim().ToString();
+                                                    invoice.CustomerName = customerAndJob[0].Trim();
+                                                    invoice.JobName = customerAndJob[1].Trim();
                                                 }
                                                 else
                                                 {
@@ -277,58 +277,58 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             }
                                             else
                                             {
-                                                procurement.JobName = procurejob.ToString();
-                                                procurement.CustomerName = procurejob.ToString();
+                                                invoice.JobName = customerJob;
+                                                invoice.CustomerName = customerJob;
                                             }
                                             break;
                                         case "RefNumber":
-                                            procureRef = childNode.InnerText ?? "";
-                                            procurement.OrderNumber = procureRef;
+                                            refNumber = childNode.InnerText ?? "";
+                                            invoice.OrderNumber = refNumber;
                                             break;
                                         case "TxnDate":
                                             // Kept as the text read. The next sync parses it with
                                             // Convert.ToDateTime to prune by age.
-                                            procurement.Date = childNode.InnerText;
+                                            invoice.Date = childNode.InnerText;
                                             break;
                                     }
                                 }
 
                                 // Every cached entry with this order number is dropped before the
                                 // fresh one is appended, so the accounting application's version
-                                // always wins. Each order number it returns ends up once in aw.
-                                // Matches are collected first because removing from aw inside its
+                                // always wins. Each order number it returns ends up once in invoices.
+                                // Matches are collected first because removing from invoices inside its
                                 // own foreach throws InvalidOperationException.
                                 List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
 
-                                foreach (InvoiceOrder items in aw)
+                                foreach (InvoiceOrder items in invoices)
                                 {
-                                    if (items.OrderNumber == procurement.OrderNumber)
+                                    if (items.OrderNumber == invoice.OrderNumber)
                                     {
                                         removeorders.Add(items);
                                     }
                                 }
                                 foreach (InvoiceOrder items in removeorders)
                                 {
-                                    aw.Remove(items);
+                                    invoices.Remove(items);
                                 }
 
-                                aw.Add(procurement);
+                                invoices.Add(invoice);
 
                             }
                             // The count is saved and shown before the upload, so both reflect the
                             // merged list even when SyncSaveInvoices throws.
-                            clsGeneral.SaveLabelFile(aw.Count.ToString(), "InvoiceCount");
+                            clsGeneral.SaveLabelFile(invoices.Count.ToString(), "InvoiceCount");
                             this.Dispatcher.Invoke(new Action(() =>
                             {
-                                AutoSyncInvoice.Text = "Invoice Count : " + aw.Count.ToString();
+                                AutoSyncInvoice.Text = "Invoice Count : " + invoices.Count.ToString();
                             }));
 
                             DataConnecter dc = new DataConnecter();
                             // The download above goes through DecryptString before parsing, and
                             // this list goes through EncryptString after serializing. Both count
-                            // and upload use aw, which now holds the surviving cached entries plus
+                            // and upload use invoices, which now holds the surviving cached entries plus
                             // every invoice just read.
-                            string sd = EncryptString(JsonConvert.SerializeObject(aw));
+                            string sd = EncryptString(JsonConvert.SerializeObject(invoices));
                             dc.SyncSaveInvoices(clientId, sd);
                             synced = true;
 
@@ -445,26 +445,26 @@ namespace Counting_Inventory_Moblie_Connector.View
 
                             foreach (XmlElement invoiceRet in invoiceRets)
                             {
-                                InvoiceOrder procurement = new InvoiceOrder();
+                                InvoiceOrder invoice = new InvoiceOrder();
 
-                                String procurejob = "";
-                                String procureRef = String.Empty;
+                                String customerJob = "";
+                                String refNumber = String.Empty;
 
                                 foreach (XmlElement childNode in invoiceRet.ChildNodes)
                                 {
                                     switch (childNode.Name)
                                     {
                                         case "CustomerRef":
-                                            procurejob = childNode.ChildNodes[1].InnerText ?? "";
-                                            procurement.CustomerJobName = procurejob.ToString();
+                                            customerJob = childNode.ChildNodes[1].InnerText ?? "";
+                                            invoice.CustomerJobName = customerJob;
 
-                                            if (procurejob.Contains(":") == true)
+                                            if (customerJob.Contains(":") == true)
                                             {
-                                                string[] custjob = procurejob.Split(':');
-                                                if (custjob.Length == 2)
+                                                string[] customerAndJob = customerJob.Split(':');
+                                                if (customerAndJob.Length == 2)
                                                 {
-                                                    procurement.CustomerName = custjob[0].Trim().ToString();
-                                                    procurement.JobName = custjob[1].Trim().ToString();
+                                                    invoice.CustomerName = customerAndJob[0].Trim();
+                                                    invoice.JobName = customerAndJob[1].Trim();
                                                 }
                                                 else
                                                 {
@@ -476,16 +476,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             }
                                             else
                                             {
-                                                procurement.JobName = procurejob.ToString();
-                                                procurement.CustomerName = procurejob.ToString();
+                                                invoice.JobName = customerJob;
+                                                invoice.CustomerName = customerJob;
                                             }
                                             break;
                                         case "RefNumber":
-                                            procureRef = childNode.InnerText ?? "";
-                                            procurement.OrderNumber = procureRef;
+                                            refNumber = childNode.InnerText ?? "";
+                                            invoice.OrderNumber = refNumber;
                                             break;
                                         case "TxnDate":
-                                            procurement.Date = childNode.InnerText;
+                                            invoice.Date = childNode.InnerText;
                                             break;
                                     }
                                 }
@@ -494,28 +494,28 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 // accounting application's copy replaces any cached one.
                                 List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
 
-                                foreach (InvoiceOrder items in aw)
+                                foreach (InvoiceOrder items in invoices)
                                 {
-                                    if (items.OrderNumber == procurement.OrderNumber)
+                                    if (items.OrderNumber == invoice.OrderNumber)
                                     {
                                         removeorders.Add(items);
                                     }
                                 }
                                 foreach (InvoiceOrder items in removeorders)
                                 {
-                                    aw.Remove(items);
+                                    invoices.Remove(items);
                                 }
 
-                                aw.Add(procurement);
+                                invoices.Add(invoice);
 
                             }
-                            clsGeneral.SaveLabelFile(aw.Count.ToString(), "InvoiceCount");
+                            clsGeneral.SaveLabelFile(invoices.Count.ToString(), "InvoiceCount");
                             this.Dispatcher.Invoke(new Action(() =>
                             {
-                                AutoSyncInvoice.Text = "Invoice Count : " + aw.Count.ToString();
+                                AutoSyncInvoice.Text = "Invoice Count : " + invoices.Count.ToString();
                             }));
                             DataConnecter dc = new DataConnecter();
-                            string sd = EncryptString(JsonConvert.SerializeObject(aw));
+                            string sd = EncryptString(JsonConvert.SerializeObject(invoices));
                             dc.SyncSaveInvoices(clientId, sd);
                             synced = true;
                         }
@@ -631,26 +631,26 @@ namespace Counting_Inventory_Moblie_Connector.View
                             XmlNodeList invoiceRets = xmlDoc.GetElementsByTagName("InvoiceRet");
                             foreach (XmlElement invoiceRet in invoiceRets)
                             {
-                                InvoiceOrder procurement = new InvoiceOrder();
+                                InvoiceOrder invoice = new InvoiceOrder();
 
-                                String procurejob = "";
-                                String procureRef = String.Empty;
+                                String customerJob = "";
+                                String refNumber = String.Empty;
 
                                 foreach (XmlElement childNode in invoiceRet.ChildNodes)
                                 {
                                     switch (childNode.Name)
                                     {
                                         case "CustomerRef":
-                                            procurejob = childNode.ChildNodes[1].InnerText ?? "";
-                                            procurement.CustomerJobName = procurejob.ToString();
+                                            customerJob = childNode.ChildNodes[1].InnerText ?? "";
+                                            invoice.CustomerJobName = customerJob;
 
-                                            if (procurejob.Contains(":") == true)
+                                            if (customerJob.Contains(":") == true)
                                             {
-                                                string[] custjob = procurejob.Split(':');
-                                                if (custjob.Length == 2)
+                                                string[] customerAndJob = customerJob.Split(':');
+                                                if (customerAndJob.Length == 2)
                                                 {
-                                                    procurement.CustomerName = custjob[0].Trim().ToString();
-                                                    procurement.JobName = custjob[1].Trim().ToString();
+                                                    invoice.CustomerName = customerAndJob[0].Trim();
+                                                    invoice.JobName = customerAndJob[1].Trim();
                                                 }
                                                 else
                                                 {
@@ -662,16 +662,16 @@ namespace Counting_Inventory_Moblie_Connector.View
                                             }
                                             else
                                             {
-                                                procurement.JobName = procurejob.ToString();
-                                                procurement.CustomerName = procurejob.ToString();
+                                                invoice.JobName = customerJob;
+                                                invoice.CustomerName = customerJob;
                                             }
                                             break;
                                         case "RefNumber":
-                                            procureRef = childNode.InnerText ?? "";
-                                            procurement.OrderNumber = procureRef;
+                                            refNumber = childNode.InnerText ?? "";
+                                            invoice.OrderNumber = refNumber;
                                             break;
                                         case "TxnDate":
-                                            procurement.Date = childNode.InnerText;
+                                            invoice.Date = childNode.InnerText;
                                             break;
                                     }
                                 }
@@ -681,27 +681,27 @@ namespace Counting_Inventory_Moblie_Connector.View
                                 // number.
                                 List<InvoiceOrder> removeorders = new List<InvoiceOrder>();
 
-                                foreach (InvoiceOrder items in aw)
+                                foreach (InvoiceOrder items in invoices)
                                 {
-                                    if (items.OrderNumber == procurement.OrderNumber)
+                                    if (items.OrderNumber == invoice.OrderNumber)
                                     {
                                         removeorders.Add(items);
                                     }
                                 }
                                 foreach (InvoiceOrder items in removeorders)
                                 {
-                                    aw.Remove(items);
+                                    invoices.Remove(items);
                                 }
 
-                                aw.Add(procurement);
+                                invoices.Add(invoice);
                             }
-                            clsGeneral.SaveLabelFile(aw.Count.ToString(), "InvoiceCount");
+                            clsGeneral.SaveLabelFile(invoices.Count.ToString(), "InvoiceCount");
                             this.Dispatcher.Invoke(new Action(() =>
                             {
-                                AutoSyncInvoice.Text = "Invoice Count : " + aw.Count.ToString();
+                                AutoSyncInvoice.Text = "Invoice Count : " + invoices.Count.ToString();
                             }));
                             DataConnecter dc = new DataConnecter();
-                            string sd = EncryptString(JsonConvert.SerializeObject(aw));
+                            string sd = EncryptString(JsonConvert.SerializeObject(invoices));
                             dc.SyncSaveInvoices(clientId, sd);
                             synced = true;
                         }
@@ -720,8 +720,8 @@ namespace Counting_Inventory_Moblie_Connector.View
                 else
                 {
                     // Create a new XmlDocument
-                    aw = new List<InvoiceOrder>();
-                    // No usable cached list: aw is reset here, since a null deserialization result
+                    invoices = new List<InvoiceOrder>();
+                    // No usable cached list: invoices is reset here, since a null deserialization result
                     // would otherwise remain. The full window is requested.
                     XmlDocument doc = new XmlDocument();
 
@@ -815,26 +815,26 @@ namespace Counting_Inventory_Moblie_Connector.View
                         List<InvoiceOrder> lstInvoice = new List<InvoiceOrder>();
                         foreach (XmlElement invoiceRet in invoiceRets)
                         {
-                            InvoiceOrder procurement = new InvoiceOrder();
+                            InvoiceOrder invoice = new InvoiceOrder();
 
-                            String procurejob = "";
-                            String procureRef = String.Empty;
+                            String customerJob = "";
+                            String refNumber = String.Empty;
 
                             foreach (XmlElement childNode in invoiceRet.ChildNodes)
                             {
                                 switch (childNode.Name)
                                 {
                                     case "CustomerRef":
-                                        procurejob = childNode.ChildNodes[1].InnerText ?? "";
-                                        procurement.CustomerJobName = procurejob.ToString();
+                                        customerJob = childNode.ChildNodes[1].InnerText ?? "";
+                                        invoice.CustomerJobName = customerJob;
 
-                                        if (procurejob.Contains(":") == true)
+                                        if (customerJob.Contains(":") == true)
                                         {
-                                            string[] custjob = procurejob.Split(':');
-                                            if (custjob.Length == 2)
+                                            string[] customerAndJob = customerJob.Split(':');
+                                            if (customerAndJob.Length == 2)
                                             {
-                                                procurement.CustomerName = custjob[0].Trim().ToString();
-                                                procurement.JobName = custjob[1].Trim().ToString();
+                                                invoice.CustomerName = customerAndJob[0].Trim();
+                                                invoice.JobName = customerAndJob[1].Trim();
                                             }
                                             else
                                             {
@@ -846,23 +846,23 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         }
                                         else
                                         {
-                                            procurement.JobName = procurejob.ToString();
-                                            procurement.CustomerName = procurejob.ToString();
+                                            invoice.JobName = customerJob;
+                                            invoice.CustomerName = customerJob;
                                         }
                                         break;
                                     case "RefNumber":
-                                        procureRef = childNode.InnerText ?? "";
-                                        procurement.OrderNumber = procureRef;
+                                        refNumber = childNode.InnerText ?? "";
+                                        invoice.OrderNumber = refNumber;
                                         break;
                                     case "TxnDate":
-                                        procurement.Date = childNode.InnerText;
+                                        invoice.Date = childNode.InnerText;
                                         break;
                                 }
                             }
-                            lstInvoice.Add(procurement);
-                            // No merge is needed because nothing cached exists to replace. aw
+                            lstInvoice.Add(invoice);
+                            // No merge is needed because nothing cached exists to replace. invoices
                             // receives the same entries as lstInvoice.
-                            aw.Add(procurement);
+                            invoices.Add(invoice);
                         }
                         // In this branch the count, display and upload use lstInvoice, which holds
                         // exactly the invoices just read from the accounting application.
