@@ -150,18 +150,18 @@ namespace Counting_Inventory_Moblie_Connector.View
                                         // example, if orderVal holds "7", "4", "9" and the field's
                                         // order equals "9", FindIndex returns 2 and the box shows
                                         // "3". The same pattern repeats in every case below.
-                                        var test1 = orderVal.ToList<string>();
+                                        var orderLetters = orderVal.ToList<string>();
                                         // This uses the same case-insensitive name predicate as
                                         // the check above. Both take the first match in the sorted
                                         // list, so they land on the same entry whose Value is "1".
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
                                             // The match uses string Equals on each orderVal entry.
                                             // An order only matches an entry that is a string with
                                             // the same characters; a value of another type never
                                             // matches.
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             // If the order is not found in orderVal, the box stays
                                             // ticked and its position text box stays visible but
                                             // empty.
@@ -177,11 +177,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox2.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection2.Text = (findex + 1).ToString();
                                         }
@@ -194,11 +194,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox3.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection3.Text = (findex + 1).ToString();
                                         }
@@ -211,11 +211,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox4.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection4.Text = (findex + 1).ToString();
                                         }
@@ -228,11 +228,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox5.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection5.Text = (findex + 1).ToString();
                                         }
@@ -245,11 +245,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox6.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection6.Text = (findex + 1).ToString();
                                         }
@@ -262,11 +262,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox7.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection7.Text = (findex + 1).ToString();
                                         }
@@ -279,11 +279,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox8.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection8.Text = (findex + 1).ToString();
                                         }
@@ -296,11 +296,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox9.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection9.Text = (findex + 1).ToString();
                                         }
@@ -313,11 +313,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox10.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection10.Text = (findex + 1).ToString();
                                         }
@@ -330,11 +330,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox11.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection11.Text = (findex + 1).ToString();
                                         }
@@ -347,11 +347,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox12.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection12.Text = (findex + 1).ToString();
                                         }
@@ -364,11 +364,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox13.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection13.Text = (findex + 1).ToString();
                                         }
@@ -381,11 +381,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox14.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection14.Text = (findex + 1).ToString();
                                         }
@@ -398,11 +398,11 @@ namespace Counting_Inventory_Moblie_Connector.View
                                     if (getEnabledCF.AsEnumerable().Where(x => x.Name.ToLower().Equals(listCustom[i].Name.ToLower())).Select(x => x.Value).FirstOrDefault() == "1")
                                     {
                                         CfCheckBox15.IsChecked = true;
-                                        var test1 = orderVal.ToList<string>();
-                                        var test = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
-                                        if (test != -1)
+                                        var orderLetters = orderVal.ToList<string>();
+                                        var enabledIndex = getEnabledCF.FindIndex(a => a.Name.ToLower().Equals(listCustom[i].Name.ToLower()));
+                                        if (enabledIndex != -1)
                                         {
-                                            var findex = test1.FindIndex((x => x.Equals(getEnabledCF[test].order)));
+                                            var findex = orderLetters.FindIndex((x => x.Equals(getEnabledCF[enabledIndex].order)));
                                             if (findex != -1)
                                                 txtselection15.Text = (findex + 1).ToString();
                                         }
